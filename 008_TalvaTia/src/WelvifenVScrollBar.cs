@@ -969,9 +969,9 @@ namespace TalvaTia
 		{
 			if (PanelScroller==null)
 				return;
-			if (PanelScroller.VScrollMode==WelvifenScrollablePanel.ScrollModes.Transform)
+			if (PanelScroller.VScrollMode==WelvifenPanelVScrollMode.WholePanel)
 			{
-				// Transform mode moves the panel itself to -Value.
+				// WholePanel mode moves the panel itself to -Value.
 				int newTop=-Value;
 				// While the panel is anchored to the top, the parent's layout keeps its top
 				// offset, so that anchor is dropped before Top is moved. The Top anchor is

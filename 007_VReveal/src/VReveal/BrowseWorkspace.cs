@@ -1939,7 +1939,7 @@ namespace VReveal
 		private VReveal.Controls.Animation processAnim;
 		private System.Windows.Forms.PictureBox pictureZoom;
 		private DraneNia.Skin.TrackBar trackBarZoom;
-		private TalvaTia.CarmelSplitContainer splitContainer1;
+		private TalvaTia.WelvifenSplitContainer splitContainer1;
 		private VReveal.Browse.EventListBrowser eventListBrowser;
 		private DraneNia.Skin.vRevealTheme.Theme theme1;
 		private DraneNia.Skin.GroupBox groupBoxSearch;
@@ -1991,7 +1991,7 @@ namespace VReveal
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BrowseWorkspace));
-			this.splitContainer1 = new TalvaTia.CarmelSplitContainer();
+			this.splitContainer1 = new TalvaTia.WelvifenSplitContainer();
 			this.eventListBrowser = new VReveal.Browse.EventListBrowser();
 			this.panelCloseFolderBrowser = new DraneNia.Skin.Panel();
 			this.buttonCloseFolderBrowser = new DraneNia.Skin.Button();

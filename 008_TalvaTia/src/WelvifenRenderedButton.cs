@@ -1,0 +1,141 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TalvaTia
+{
+    /// <summary>
+    /// Button whose state images are built by WelvifenSkinRenderer from the skin pieces of its
+    /// RenderingSize, with an optional icon drawn on them. The images are rendered on the first
+    /// paint and again on each text change or RenderButton call.
+    /// </summary>
+    public class WelvifenRenderedButton : WelvifenButton
+    {
+        private WelvifenSkinRenderer.WelvifenRenderingButtonSize _renderingSize;
+        private int _buttonSkinWidth = -1;
+        private int _buttonSkinHeight = -1;
+        private Image _imageIcon;
+        private Image _imageIconDown;
+        private Image _imageIconOver;
+        private Image _imageIconDownOver;
+        private Image _imageIconDisabled;
+        private Point _imageIconPosition = new Point(-1, -1);
+        private byte _disabledOpacity = 255;
+        private byte _disabledIconOpacity = 255;
+        private bool firstPaint = true;
+
+        public WelvifenSkinRenderer.WelvifenRenderingButtonSize RenderingSize
+        {
+            get { return _renderingSize; }
+            set { _renderingSize = value; }
+        }
+
+        /// <summary>
+        /// Width the resizeable skins are stretched to; -1 fits them to the text.
+        /// </summary>
+        public int ButtonSkinWidth
+        {
+            get { return _buttonSkinWidth; }
+            set { _buttonSkinWidth = value; }
+        }
+
+        /// <summary>
+        /// Height the resizeable skins are stretched to; -1 keeps the skin height.
+        /// </summary>
+        public int ButtonSkinHeight
+        {
+            get { return _buttonSkinHeight; }
+            set { _buttonSkinHeight = value; }
+        }
+
+        public Image ImageIcon
+        {
+            get { return _imageIcon; }
+            set { _imageIcon = value; }
+        }
+
+        // The state icons fall back to ImageIcon when their own icon is unset.
+        public Image ImageIconDown
+        {
+            get { return _imageIconDown != null ? _imageIconDown : _imageIcon; }
+            set { _imageIconDown = value; }
+        }
+
+        public Image ImageIconOver
+        {
+            get { return _imageIconOver != null ? _imageIconOver : _imageIcon; }
+            set { _imageIconOver = value; }
+        }
+
+        public Image ImageIconDownOver
+        {
+            get { return _imageIconDownOver != null ? _imageIconDownOver : _imageIcon; }
+            set { _imageIconDownOver = value; }
+        }
+
+        public Image ImageIconDisabled
+        {
+            get { return _imageIconDisabled != null ? _imageIconDisabled : _imageIcon; }
+            set { _imageIconDisabled = value; }
+        }
+
+        /// <summary>
+        /// Icon position on the button image; (-1, -1) centres it.
+        /// </summary>
+        public Point ImageIconPosition
+        {
+            get { return _imageIconPosition; }
+            set { _imageIconPosition = value; }
+        }
+
+        /// <summary>
+        /// Opacity of the whole disabled image; 255 leaves it unfaded.
+        /// </summary>
+        public byte DisabledOpacity
+        {
+            get { return _disabledOpacity; }
+            set { _disabledOpacity = value; }
+        }
+
+        /// <summary>
+        /// Opacity of the icon on the disabled image; 255 leaves it unfaded.
+        /// </summary>
+        public byte DisabledIconOpacity
+        {
+            get { return _disabledIconOpacity; }
+            set { _disabledIconOpacity = value; }
+        }
+
+        /// <summary>
+        /// Renders the normal, down, over and disabled images from the current settings.
+        /// </summary>
+        public void RenderButton()
+        {
+            Image = WelvifenSkinRenderer.RenderButtonImages(this, RenderingSize, WelvifenSkinRenderer.ImageType.Normal);
+            ImageDown = WelvifenSkinRenderer.RenderButtonImages(this, RenderingSize, WelvifenSkinRenderer.ImageType.Down);
+            ImageOver = WelvifenSkinRenderer.RenderButtonImages(this, RenderingSize, WelvifenSkinRenderer.ImageType.Over);
+            ImageDisabled = WelvifenSkinRenderer.RenderButtonImages(this, RenderingSize, WelvifenSkinRenderer.ImageType.Disabled);
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            if (firstPaint)
+            {
+                firstPaint = false;
+                RenderButton();
+            }
+            base.OnPaint(pe);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            // Before the first paint the images are rendered there, with the final settings.
+            if (!firstPaint)
+            {
+                RenderButton();
+                Invalidate();
+            }
+        }
+    }
+}
