@@ -166,6 +166,10 @@ namespace DraneNia.Skin
 				{
 					return Theme.Settings.InfoBoxCorners;
 				}
+				else if (this is TextBoxEx)
+				{
+					return Theme.Settings.TextBoxCorners;
+				}
 				else
 				{
 					return Padding.Empty; // some control we don't support yet

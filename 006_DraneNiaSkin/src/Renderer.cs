@@ -42,6 +42,14 @@ namespace DraneNia.Skin
             }
         }
 
+        /// <summary>
+        /// PreRender without image attributes.
+        /// </summary>
+        public static void PreRender(ref Bitmap bmp, Size size, Padding corners, Image bmpRes)
+        {
+            PreRender(ref bmp, size, corners, bmpRes as Bitmap, null);
+        }
+
         private static bool AttrModified(Bitmap bmp, ImageAttributes iaPic)
         {
             // No attributes on both sides counts as unchanged, and attributes on only one side
@@ -175,6 +183,14 @@ namespace DraneNia.Skin
         }
 
         /// <summary>
+        /// DrawImage without image attributes.
+        /// </summary>
+        public static void DrawImage(Graphics gr, Bitmap bmpRes, Rectangle dstRect, Rectangle srcRect)
+        {
+            DrawImage(gr, bmpRes, dstRect, srcRect, null);
+        }
+
+        /// <summary>
         /// Deallocates a bitmap if its size differ from the required one
         /// </summary>
         public static bool AllocRenderBitmap(ref Bitmap bmp, Size size)
@@ -261,7 +277,7 @@ namespace DraneNia.Skin
         /// <param name="bitmap">Image to use</param>
         /// <param name="opacity">Opacity (value of 255 fully changes opacity to per-pixel as defined by image alpha,
         /// smaller values make the window more transparent</param>
-        public static void UpdateLayeredWindowFromBitmap(Control ctrl, Bitmap bitmap, byte opacity)
+        public static void UpdateLayeredWindowFromBitmap(System.Windows.Forms.Control ctrl, Bitmap bitmap, byte opacity)
         {
             if (ctrl.IsDisposed || !ctrl.IsHandleCreated)
                 return;
@@ -408,7 +424,7 @@ namespace DraneNia.Skin
         /// <param name="control">Target control</param>
         /// <param name="enable">If the window is enabled to be composited
         /// If set to false, composition is disabled</param>
-        public static void SetComposited(Control control, bool enable)
+        public static void SetComposited(System.Windows.Forms.Control control, bool enable)
         {
             // Reading Handle creates the window handle if it does not exist yet. Other extended
             // style bits are kept; only WS_EX_COMPOSITED is toggled.

@@ -11,7 +11,7 @@ namespace DraneNia.Skin
 		/// calls measure with that first window's context.
 		/// </summary>
 		private static Graphics _measureGraphics;
-		public static Graphics getMeasureGraphics(Control ctrl)
+		public static Graphics getMeasureGraphics(System.Windows.Forms.Control ctrl)
 		{
 			if(_measureGraphics == null)
 			{
@@ -20,11 +20,11 @@ namespace DraneNia.Skin
 			return _measureGraphics;
 		}
 		
-		public static string TrimStringEllipsis(string original, Control ctrl, int width)
+		public static string TrimStringEllipsis(string original, System.Windows.Forms.Control ctrl, int width)
 		{
 			return TrimStringEllipsis(original, ctrl, width, "...");
 		}
-		public static string TrimStringEllipsis(string original, Control ctrl, int width, string ellipsis)
+		public static string TrimStringEllipsis(string original, System.Windows.Forms.Control ctrl, int width, string ellipsis)
 		{
 			Font font				= ctrl.Font;
 			Graphics g				= getMeasureGraphics(ctrl);
@@ -64,7 +64,7 @@ namespace DraneNia.Skin
 			return workstr;
 		}
 	
-		public static void SuspendDrawing(Control ctrl)
+		public static void SuspendDrawing(System.Windows.Forms.Control ctrl)
 		{
 			if(ctrl == null)
 				return;
@@ -72,7 +72,7 @@ namespace DraneNia.Skin
 			// WM_SETREDRAW with 0 stops repainting; every call needs a matching ResumeDrawing.
 			Win32API.SendMessage(ctrl.Handle, Win32API.WM_SETREDRAW, 0, 0);
 		}
-		public static void ResumeDrawing(Control ctrl)
+		public static void ResumeDrawing(System.Windows.Forms.Control ctrl)
 		{
 			if(ctrl == null)
 				return;

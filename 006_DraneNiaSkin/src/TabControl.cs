@@ -210,7 +210,7 @@ namespace DraneNia.Skin
 		{
 			get
 			{
-				foreach (Control control in panelPage.Controls)
+				foreach (System.Windows.Forms.Control control in panelPage.Controls)
 				{
 					// Pages are expected to carry their button in Tag, as AddTab sets. Returns
 					// null when no button is checked.

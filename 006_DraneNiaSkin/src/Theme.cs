@@ -14,7 +14,7 @@ namespace DraneNia.Skin
     /// the component designer.  Kept out of the toolbox.
     /// </summary>
     [ToolboxItem(false)]
-    public class Theme : System.ComponentModel.Component
+    public class Theme : ThemeComponent
 	{
         private System.ComponentModel.IContainer components;
         /// <summary>

@@ -820,7 +820,9 @@ namespace DraneNia.Skin
             None,
             OnFrequency,
             OnLockingValue,
-            OnDefaultValue
+            OnDefaultValue,
+            Both,
+            BottomRight
         }
 
         private void OnScroll()

@@ -299,13 +299,13 @@ namespace DraneNia.Skin
             
         }
 
-        private void PaintChildren(Control parentControl, Graphics gr)
+        private void PaintChildren(System.Windows.Forms.Control parentControl, Graphics gr)
         {
             // Index 0 is the top of the z-order, so walking backwards paints the bottom child
             // first and the topmost child last.
             for (int ix = parentControl.Controls.Count - 1; ix >= 0; ix--)
             {
-                Control control=parentControl.Controls[ix];
+                System.Windows.Forms.Control control=parentControl.Controls[ix];
                 // gr.Clip returns a copy. Restoring it keeps one sibling's bounds from clipping
                 // the next.
                 Region oldClip = gr.Clip;
@@ -480,7 +480,7 @@ namespace DraneNia.Skin
         /// Queues a redraw on the nearest TransparentControl ancestor and returns false if there is
         /// none. When the control is itself a TransparentControl, `now` is ignored.
         /// </summary>
-        internal static bool Update(Control control, bool now)
+        internal static bool Update(System.Windows.Forms.Control control, bool now)
         {
             if (control is TransparentControl)
             {
@@ -489,7 +489,7 @@ namespace DraneNia.Skin
             }
             else
             {
-                Control p = control.Parent;
+                System.Windows.Forms.Control p = control.Parent;
                 Point po = control.Location;
                 while (p != null && !(p is TransparentControl))
                 {

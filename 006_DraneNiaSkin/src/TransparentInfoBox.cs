@@ -14,7 +14,7 @@ namespace DraneNia.Skin
 		public override void OnPaintClient(PaintEventArgs pe)
 		{
 			// The shared infobox skin is drawn first so the text lands on top of it.
-			PreRender(pe.Graphics, "infobox");
+			PreRender(pe.Graphics, "infobox", null);
 			PaintText(pe.Graphics);
 			
 			base.OnPaintClient(pe);
