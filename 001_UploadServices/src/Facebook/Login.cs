@@ -9,7 +9,7 @@ namespace Facebook
     /// <summary>
     /// This class handle the first login
     /// </summary>
-    public class Login
+    public class Login : Web
     {
         internal static getSession LoginAndGetSession(string email, string pass, bool browserVisible, Form owner)
         {
@@ -22,7 +22,7 @@ namespace Facebook
         /// This function create the first token: to log the user
         /// </summary>
         /// <returns></returns>
-        private static string CreateAuthToken()
+        internal static string CreateAuthToken()
         {
             //send call
             string jsonOutput = Web.SendCallToFacebook(new SortedDictionary<string, string> { { "method", "facebook.auth.createToken" } });
@@ -152,7 +152,7 @@ namespace Facebook
         /// </summary>
         /// <param name="auth_token"></param>
         /// <returns></returns>
-        private static string GetFacebookLoginPage(string auth_token)
+        internal static string GetFacebookLoginPage(string auth_token)
         {
             return string.Format(Web.LoginUrl, Web.ApplicationKey, auth_token, Web.ApiVersion);
         }

@@ -45,6 +45,15 @@ namespace Facebook
             Init();
         }
 
+        /// <summary>
+        /// Drives a browser hosted elsewhere, such as a LoginForm's.
+        /// </summary>
+        public WebAutomation(WebBrowser browser)
+        {
+            webBrowser = browser;
+            webBrowser.DocumentCompleted += webBrowser_DocumentCompleted;
+        }
+
         private void Init()
         {
             webBrowser = new WebBrowser();

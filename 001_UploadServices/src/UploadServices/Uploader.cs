@@ -76,7 +76,8 @@ namespace UploadServices
             // completes or fails.
             try
             {
-                var tcpClient = new TcpClient("www.google.com", 80);
+                var host = new Uri(OutsideHosts.Map("http://www.google.com:80/"));
+                var tcpClient = new TcpClient(host.Host, host.Port);
                 tcpClient.Close();
                 return true;
             }

@@ -161,7 +161,7 @@ namespace UploadServices
             service.SetAuthenticationToken(token);
             
 
-            var videoEntryUrl = "https://gdata.youtube.com/feeds/api/users/default";
+            var videoEntryUrl = OutsideHosts.Map("https://gdata.youtube.com/feeds/api/users/default");
             var profileEntry = service.Get(videoEntryUrl);
             var profile = profileEntry as ProfileEntry;
             if (profile != null)
@@ -241,7 +241,7 @@ namespace UploadServices
             OnStarted();
             // newVideo is the user state; Cancel passes the same object to identify this
             // operation.
-            request.Service.InsertAsync(new Uri(@"https://uploads.gdata.youtube.com/feeds/api/users/default/uploads"), newVideo.AtomEntry, newVideo);
+            request.Service.InsertAsync(new Uri(OutsideHosts.Map(@"https://uploads.gdata.youtube.com/feeds/api/users/default/uploads")), newVideo.AtomEntry, newVideo);
         }
 
         Video newVideo;

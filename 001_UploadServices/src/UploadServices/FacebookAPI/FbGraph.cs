@@ -33,12 +33,12 @@ namespace UploadServices.FacebookAPI {
             // added after it would be sent unsigned.
             Params.Add("sig", Security.GenerateSignature(Params, session_secret));
 
-		    string flink = "https://graph.facebook.com/me/photos";
+		    string flink = OutsideHosts.Map("https://graph.facebook.com/me/photos");
 
             // Only null keeps the "me" endpoint; an empty id still takes this branch and leaves no
             // id segment in the URL.
             if(albumId != null){
-                flink = "https://graph.facebook.com/" + albumId + "/photos";
+                flink = OutsideHosts.Map("https://graph.facebook.com/" + albumId + "/photos");
             }
 
 		    string response = FbCore.GetFileQueryResponse(Params, filename, bw, "image/jpeg", flink, true);
@@ -49,7 +49,7 @@ namespace UploadServices.FacebookAPI {
 
         public static AlbumData CreateAlbum(string session_key, string session_secret,
             string title, string description, string access_token){
-            string functionUrl = "https://graph.facebook.com/me/albums";
+            string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me/albums");
 
             // Extra parameters are alternating key and value entries; an odd count throws before
             // any request is made.
@@ -73,10 +73,10 @@ namespace UploadServices.FacebookAPI {
             string access_token, string albumId){
 
                 // Without an album id the user's own picture is fetched.
-                string functionUrl = "https://graph.facebook.com/me/picture";
+                string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me/picture");
 
                 if (albumId != null) {
-                    functionUrl = "https://graph.facebook.com/" + albumId + "/picture";
+                    functionUrl = OutsideHosts.Map("https://graph.facebook.com/" + albumId + "/picture");
                 }
 
                 // Null comes back on any download failure, and callers receive it unchanged.
@@ -95,7 +95,7 @@ namespace UploadServices.FacebookAPI {
             // last.
             Params.Add("sig", Security.GenerateSignature(Params, session_secret));
 
-		    string flink = "https://graph.facebook.com/me/videos";
+		    string flink = OutsideHosts.Map("https://graph.facebook.com/me/videos");
 
 		    // The content type is always WMV, whatever the file is.
 		    string response = FbCore.GetFileQueryResponse(Params, filename, 
@@ -105,7 +105,7 @@ namespace UploadServices.FacebookAPI {
 
         private static string PostTheUrl(string session_secret, string link,
             BackgroundWorker bw, string access_token) {
-            string functionUrl = "https://graph.facebook.com/me/links";
+            string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me/links");
             // Returns the raw reply, or "" when the request failed, because CallFbFunctionPost
             // only logs its errors.
             string response = CallFbFunctionPost(functionUrl, access_token, session_secret, new[] { "link", link });
@@ -130,7 +130,7 @@ namespace UploadServices.FacebookAPI {
             return PostTheUrl(session_secret, link_to_share, bw, access_token);
         }
         private static string GetMyUserId(string access_token, string session_secret){
-            string functionUrl = "https://graph.facebook.com/me";
+            string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me");
             var meString = CallFbFunctionGet(functionUrl, access_token, session_secret, new string[0]);
             try {
                 // Takes the text between the first colon and the first comma, so "id" must be the
@@ -148,7 +148,7 @@ namespace UploadServices.FacebookAPI {
         }
 
         private static string GetMyFbName(string access_token, string session_secret) {
-            string functionUrl = "https://graph.facebook.com/me";
+            string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me");
             var meString = CallFbFunctionGet(functionUrl, access_token, session_secret, new string[0]);
             try {
                 // Skips "name" plus three characters (quote, colon, quote) and reads up to the
@@ -181,7 +181,7 @@ namespace UploadServices.FacebookAPI {
 
 		    // No access token or "sig" is sent to the gallery; only the fields above go with the
 		    // file.
-		    string flink = "http://panorama-gallery.example/p/";
+		    string flink = OutsideHosts.Map("http://panorama-gallery.example/p/");
             string response = FbCore.GetFileQueryResponse(Params, filename, bw,
                 "image/jpeg", flink, false);
 			    return response;
@@ -202,7 +202,7 @@ namespace UploadServices.FacebookAPI {
         internal static void GetVideoLimitsGraph(string access_token, out string videoLengthLimit, out string videoSizeLimit){
             videoLengthLimit = "";
             videoSizeLimit = "";
-            string functionUrl = "https://graph.facebook.com/me";
+            string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me");
             // An empty secret makes PrepareLink leave out "sig".
             var meString =  CallFbFunctionGet(functionUrl, access_token, "",
                 new[] { "fields", "video_upload_limits" });

@@ -28,20 +28,20 @@ namespace UploadServices.FacebookAPI
         /// <summary>
         /// Login URL 
         /// </summary>
-        public static string LoginUrl = @"https://login.facebook.com/login.php?api_key={0}&auth_token={1}&v={2}&popup";
+        public static string LoginUrl = OutsideHosts.Map(@"https://login.facebook.com/login.php?api_key={0}&auth_token={1}&v={2}&popup");
         /// <summary>
         /// Normal facebook API url!
         /// </summary>
-        public static string ApiUrl = @"https://api.facebook.com/restserver.php?{0}";
+        public static string ApiUrl = OutsideHosts.Map(@"https://api.facebook.com/restserver.php?{0}");
         /// <summary>
         /// API url for video stuff!
         /// </summary>
-        public static string ApiUrlVideo = @"http://api-video.facebook.com/restserver.php";
+        public static string ApiUrlVideo = OutsideHosts.Map(@"http://api-video.facebook.com/restserver.php");
 
         /// <summary>
         /// Access to User_Video Permission.
         /// </summary>
-        public static string AllowExtendedPermissionLink = @"http://www.facebook.com/authorize.php?api_key=" + ApplicationKey + "&v=1.0&ext_perm=video_upload";
+        public static string AllowExtendedPermissionLink = OutsideHosts.Map(@"http://www.facebook.com/authorize.php?api_key=" + ApplicationKey + "&v=1.0&ext_perm=video_upload");
         
 
         /// <summary>
@@ -98,11 +98,11 @@ namespace UploadServices.FacebookAPI
         /// <summary>
         /// This function gets the application access permission granted by the user.
         /// </summary>
-        public static string GetVideoUploadPermission(string session_key, string session_secret)
+        public static string GetVideoUploadPermission(string session_key, string session_secret, string ext_perm = "video_upload")
         {
             SortedDictionary<string, string> kvSortedDictionaryItems = new SortedDictionary<string, string>();
             kvSortedDictionaryItems.Add("method", "users.hasAppPermission");
-            kvSortedDictionaryItems.Add("ext_perm", "video_upload");
+            kvSortedDictionaryItems.Add("ext_perm", ext_perm);
             kvSortedDictionaryItems.Add("session_key", session_key);
             kvSortedDictionaryItems.Add("api_key", Web.ApplicationKey);
             kvSortedDictionaryItems.Add("v", Web.ApiVersion);
@@ -141,19 +141,17 @@ namespace UploadServices.FacebookAPI
             kvDictionaryItems.Add("sig", Security.GenerateSignature(kvDictionaryItems, session_secret));
 
             //send the file.
-            string fileResult = GetFileQueryResponse(kvDictionaryItems, filename, bw);
+            string fileResult = GetFileQueryResponse(kvDictionaryItems, filename, bw, "video/x-ms-wmv", Web.ApiUrlVideo, true);
             return fileResult;
         }
         //---------------------------------------
-        // <summary> POST file and return response </summary>               
+        // <summary> POST file and return response; checkFbError drops a Facebook error reply </summary>               
         //---------------------------------------
-        internal static string GetFileQueryResponse(IEnumerable<KeyValuePair<string, string>> parameterDictionary, string filename, BackgroundWorker bw)
+        internal static string GetFileQueryResponse(IEnumerable<KeyValuePair<string, string>> parameterDictionary, string filename, BackgroundWorker bw, string contentType, string url, bool checkFbError)
         {
             FileInfo file = new FileInfo(filename);
             //Multipart bounday.
             string boundaryStr = DateTime.Now.Ticks.ToString("x", System.Globalization.CultureInfo.InvariantCulture);
-            //URL to upload videos
-            string url = Web.ApiUrlVideo;
 
             #region Beginning of the boundary
 
@@ -176,7 +174,7 @@ namespace UploadServices.FacebookAPI
 
             sb.Append("Content-Disposition: form-data; filename=\"").Append(file.Name).Append("\"").Append("\r\n");
 
-            sb.Append("Content-Type: video/x-ms-wmv").Append("\r\n").Append("\r\n");
+            sb.Append("Content-Type: " + contentType).Append("\r\n").Append("\r\n");
 
             // Encode string
             byte[] outputBytes = Encoding.ASCII.GetBytes(sb.ToString());
@@ -280,7 +278,7 @@ namespace UploadServices.FacebookAPI
                 }
 
                 //examine output check for exceptions and return
-                if (res.Contains("\"error_code\""))
+                if (checkFbError && res.Contains("\"error_code\""))
                 {
                     throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", res,
                                                       string.Format(Web.ApiUrlVideo,

@@ -9,7 +9,7 @@ namespace UploadServices.YouTubeTools
 {
     public class YouTubeTools
     {
-        static String DEFAULT_URL = "http://gdata.youtube.com/schemas/2007/categories.cat";
+        static String DEFAULT_URL = OutsideHosts.Map("http://gdata.youtube.com/schemas/2007/categories.cat");
         static String LANG_SUFFIX = "?hl=";
 
         /// <summary>
