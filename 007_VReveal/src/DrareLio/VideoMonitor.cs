@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DraneNiaWinAPI.ShellAPI;
-using Windows7.DesktopIntegration;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
-using DraneNiaWinAPI.MpUtilsAPI;
-using vRevealGui;
 using System.ComponentModel;
-using DrareLio.Properties;
 using DrareLio.Shell;
-using DrareLio.Debugging;
 
-namespace DrareLio
+namespace VReveal
 {
     public class VideoMonitor
     {
@@ -25,14 +19,13 @@ namespace DrareLio
 
         public event FileSystemEventHandler VideoFound;
         public event FileSystemEventHandler FolderScanBegin;
-        public event EventHandler ScanningFinished;
+        public event ScanningFinishedEventHandler ScanningFinished;
 
         private DeleteUnusedThumbs deleteThumbs = new DeleteUnusedThumbs();
 
         /// <summary>
-        /// This deletes thumbnail images no longer referenced by the library, and the .mem cache
-        /// files of folders that are no longer monitored, on a BackgroundWorker. Only one run
-        /// happens at a time.
+        /// This deletes thumbnail images no longer referenced by the library, on a
+        /// BackgroundWorker. Only one run happens at a time.
         /// </summary>
         private class DeleteUnusedThumbs
         {
@@ -97,27 +90,6 @@ namespace DrareLio
                                 }
                             }
                         }
-                    }
-                }
-                string p;
-                string c;
-                string n;
-                foreach (string Folder in obsoliteFolders)
-                {
-                    p = Path.GetFileName(Folder);
-                    uint i = MemoryBitmapForThumbnails.CheckSum(Folder);
-                    c = i.ToString();
-                    // The cache file name is built as the folder's last segment, an underscore,
-                    // the folder's checksum, and ".mem". For example, a folder named "clips" with
-                    // checksum 12345 gives cache\clips_12345.mem under ApplicationData. This must
-                    // match the name used where the cache is written.
-                    n = CustomConstants.ApplicationData + "\\cache\\" + p + "_" + c + ".mem";
-                    try
-                    {
-                        File.Delete(n);
-                    }
-                    catch
-                    {
                     }
                 }
             }
@@ -213,7 +185,7 @@ namespace DrareLio
 
         private void AddVideoEntry(object sender, string fileName)
         {
-            _videoManager.Add(fileName, false);
+            _videoManager.Add(fileName, "", false);
         }
 
         /// <summary>
@@ -253,7 +225,7 @@ namespace DrareLio
         {
         }
 
-        private void _videoScanner_ScanningFinished(object sender, EventArgs e)
+        private void _videoScanner_ScanningFinished(object sender, ScanningFinishedEventArgs e)
         {
             if (ScanningFinished != null && _parentControl != null && !_parentControl.IsDisposed)
             {
@@ -300,6 +272,14 @@ namespace DrareLio
             _videoScanner = null;
         }
 
+        /// <summary>
+        /// Stops the running scan for now; the next start or restart scans again.
+        /// </summary>
+        public void PostponeScanning()
+        {
+            StopScanning();
+        }
+
         public MonitorConfig Config
         {
             get
@@ -323,32 +303,26 @@ namespace DrareLio
             {
                 _monitorConfig = new MonitorConfig();
             }
-            _monitorConfig.removeDeletedFolders();
             _monitorConfig.Save(MonitorConfig.Location);
-            SyncDatabase();
             if (_monitorConfig.active)
             {
                 init();
                 initImported();
             }
-            _videoScanner = new VideoScanner(_parentControl, _monitorConfig);
+            _videoScanner = new VideoScanner(this);
             _videoScanner.VideoFound += new FileSystemEventHandler(_videoScanner_VideoFound);
             _videoScanner.FolderScanBegin += new FileSystemEventHandler(_videoScanner_FolderScanBegin);
-            _videoScanner.ScanningFinished += new EventHandler(_videoScanner_ScanningFinished);
-            _videoScanner.BackgroundScanningThreadActivated += new EventHandler(_videoScanner_BackgroundScanningThreadActivated);
-            // Find with an empty name and the Imported type locates the imported-videos event
-            // folder. It may be null.
-            _videoScanner.ImportFolder = _videoManager.Events.Find("", EventEntry.Type.Imported);
+            _videoScanner.ScanningFinished += new ScanningFinishedEventHandler(_videoScanner_ScanningFinished);
             _videoScanner.start();
         }
 
         /// <summary>
-        /// This prunes the library at startup. It drops entries with no thumbnail when a full
-        /// thumbnail refresh is requested. It also removes non-imported videos whose folders are no
-        /// longer monitored, and queues cleanup of orphaned thumbnails and of those folders'
-        /// caches.
+        /// This prunes the library before a scan, on the scanner's worker thread. It drops entries
+        /// with no thumbnail when a full thumbnail refresh is requested. It also removes
+        /// non-imported videos whose folders are no longer monitored, and queues cleanup of
+        /// orphaned thumbnails.
         /// </summary>
-        private void SyncDatabase()
+        public void PrepareConfigAndDatabaseForScanning()
         {
             List<IntPtr> folderPidls = new List<IntPtr>();
             List<IntPtr> nmfolderPidls = new List<IntPtr>();
@@ -386,13 +360,13 @@ namespace DrareLio
                 IntPtr pidl = IntPtr.Zero;
                 // The PIDLs are collected once and reused for every isMonitored check. Each
                 // non-zero one is freed with FreeCoTaskMem after use.
-                Tools.GetPIDL(folderPath, out pidl);
+                DrareLio.Shell.Tools.GetPIDL(folderPath, ref pidl);
                 folderPidls.Add(pidl);
             }
             foreach (string nmfolderPath in _monitorConfig.nmfolders)
             {
                 IntPtr pidl = IntPtr.Zero;
-                Tools.GetPIDL(nmfolderPath, out pidl);
+                DrareLio.Shell.Tools.GetPIDL(nmfolderPath, ref pidl);
                 nmfolderPidls.Add(pidl);
             }
             VideoEntry _entry;
@@ -532,14 +506,9 @@ namespace DrareLio
             // also drives checkImported, so it is rebuilt on each start. It requires that init()
             // has already created _fswList.
             _importedFolders.Clear();
-            EventFolder folder = _videoManager.Events.Find("", EventEntry.Type.Imported);
-            if (folder == null)
-            {
-                return;
-            }
             string s;
             FileSystemWatcher fsw_imported;
-            foreach (VideoEntry ve in folder.Videos)
+            foreach (VideoEntry ve in _videoManager.Videos.FindAll(v => v.ContainsFlags(VideoEntry.Flags.Imported)))
             {
                 try
                 {

@@ -12,7 +12,6 @@ using VReveal.Controls;
 using VReveal.Share;
 using PanoramaViewer = VReveal.Fix.PanoramaViewer;
 using VReveal.Fix;
-using VReveal.Tutorial;
 using VReveal.Browse;
 using AldeZo.presenter;
 using AldeZo.model;
@@ -302,7 +301,7 @@ namespace VReveal
 			List<VideoEntry> entries = this.videoBrowser.FindAllEntries(flagsEx);
 			if (entries.Count <= 1) { return false; }
 			
-			if (select == PrevNextImageSelection.None) { return true; } // always do test
+			if (select == PrevNextImageSelection.TestPrev) { return true; } // always do test
 			if (select == PrevNextImageSelection.TestNext) { return true; } // always do test
 
 			int curIndex = -1;

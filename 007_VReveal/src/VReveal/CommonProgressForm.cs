@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DraneNia.Skin;
 using System.Drawing;
-using DraneNia.vReveal;
 
 namespace VReveal
 {

@@ -9,7 +9,7 @@ namespace VReveal
     using DraneNia.Tools;
     using DraneNia.Core;
     using DraneNia.Skin.vRevealTheme;
-    using DraneNia.Protection.DrmUtil;
+    using static DraneNia.Protection.DrmUtil;
 
     /// <summary>
     /// About dialog form.

@@ -473,7 +473,7 @@ namespace VReveal
         {
             // A stop requested during the copy's final moments is still honoured here, and nothing
             // is deleted.
-            if (_afterCopyAction == AfterCopyAction.none || _terminate)
+            if (_afterCopyAction == AfterCopyAction.doNothing || _terminate)
             {
                 if(_terminate)
                     Finish(ImporterExitResult.Canceled, "");

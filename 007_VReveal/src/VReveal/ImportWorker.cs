@@ -57,7 +57,7 @@ namespace VReveal
                 VideoManager.CheckVideoState state = _videoManager.CheckVideoSize(resolution);
 
                 // Consume only proper videos
-                if (state == VideoManager.CheckVideoState.State_OK)
+                if (state == VideoManager.CheckVideoState.OK)
                 {
                     entry = _videoManager.Add(file, thumbnailPath, true );
 

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 using DrareLio;
 using DrareLio.Shell;
-using DrareLio.Shell.Types;
+using static DrareLio.Shell.Types;
 
 using System.Drawing;
 using System.Management;

@@ -2,24 +2,10 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using DraneNia.Mapping;
-using DraneNia.Filters;
-using DraneNia.Protection.DrmUtil;
-using DraneNia.Sharing;
-using DraneNia.Common;
-using VReveal.Processing;
-using DraneNia.Tracking;
-using DraneNia.Importing;
-using VReveal.Utility;
-using DraneNia.Exporting;
-using DraneNia.Appearance;
-using DraneNia.Appearance.Visualizations;
-using DraneNia.Core.IO;
+using static DraneNia.Protection.DrmUtil;
 using DraneNia.Processing;
 using System.IniFiles;
-using DraneNia.Monitoring;
 
-using DraneNia.Date;
 
 namespace VReveal
 {

@@ -4,7 +4,7 @@ using System.Globalization;
 using DraneNia.Core;
 using System.IO;
 using DraneNia.Processing;
-using DraneNia.Protection.DrmUtil;
+using static DraneNia.Protection.DrmUtil;
 using VReveal.Tools.Processing;
 using DraneNia;
 
@@ -134,7 +134,7 @@ namespace VReveal
         {
             // Only the current step's output is removed: the bin file for PREPROCESS, otherwise
             // the final image. Its ".csr" companion goes too.
-            string outputFilename = Step == PanoramaMode.PREPROCESS ? BinFileName : (this._parent as PanoramaRenderer).OutputFileName;
+            string outputFilename = Step == PanoramaMode.Preprocess ? BinFileName : (this._parent as PanoramaRenderer).OutputFileName;
             if (File.Exists(outputFilename)) File.Delete(outputFilename);
             if (File.Exists(outputFilename + ".csr")) File.Delete(outputFilename + ".csr");
         }
@@ -156,7 +156,7 @@ namespace VReveal
             ConfigWriter w = new ConfigWriter(pchainPathTemp);
             // The names in parentheses are the filter instance names that SetupFilters addresses.
             // Both must change together.
-            if (this.Step == PanoramaMode.PREPROCESS)
+            if (this.Step == PanoramaMode.Preprocess)
             {
                 w.AddFilter("DeinterlaceFilter(deinterlace)");
                 w.AddFilter("NullFilter( null_filter )");
@@ -192,7 +192,7 @@ namespace VReveal
         {
             FixConfig fixConfig = this.fixConfig as FixConfig;
 
-            if (this.Step == PanoramaMode.PREPROCESS)
+            if (this.Step == PanoramaMode.Preprocess)
             {
                 filters.Enable("deinterlace", fixConfig.deinterlacing);
                 filters.SetParam("deinterlace", "use_gpu", this.toolConfig.useGPU ? "true" : "false");
@@ -232,7 +232,7 @@ namespace VReveal
         
         public override string ToString()
         {
-            string l = (this.Step == PanoramaMode.PREPROCESS) ? Localization.useString("strLocPanoramaPreprocess") : Localization.useString("strLocPanoramaCreate");
+            string l = (this.Step == PanoramaMode.Preprocess) ? Localization.useString("strLocPanoramaPreprocess") : Localization.useString("strLocPanoramaCreate");
             return l;
         }
     }

@@ -6,7 +6,6 @@ using System.Drawing;
 
 using DraneNia.Core;
 using DraneNia.Processing;
-using DraneNia.Utility;
 using VReveal.Fix;
 
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Threading;
 using System.Xml.Serialization;
 using System.Diagnostics;
-using VReveal.Cameras;
 using VReveal.Controls;
 using VReveal.Tools;
 using DraneNia.Core;

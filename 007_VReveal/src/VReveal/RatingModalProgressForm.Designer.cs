@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VReveal.Localization.Helpers;
 
 namespace VReveal
 {

@@ -3,7 +3,6 @@ using System;
 using DraneNia.Processing;
 using VReveal.UsageTracking;
 using VReveal.Tools.Processing;
-using DraneNia.Components;
 
 namespace VReveal
 {

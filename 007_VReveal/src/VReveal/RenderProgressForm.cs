@@ -401,8 +401,8 @@ namespace VReveal
 
 		protected override void Dispose(bool disposing)
 		{
-			if(disposing && ag != null)
-				ag.Dispose();
+			if(disposing && components != null)
+				components.Dispose();
 
 			base.Dispose(disposing);
 		}

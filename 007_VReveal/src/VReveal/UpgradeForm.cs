@@ -8,7 +8,7 @@ using DraneNia.Skin;
 using DraneNia.Tools;
 using DraneNia.Core;
 using DraneNia.Protection;
-using DraneNia.Protection.DrmUtil;
+using static DraneNia.Protection.DrmUtil;
 using VReveal.Tools;
 using VReveal.Upgrade;
 

@@ -97,7 +97,7 @@ namespace VReveal
             }
             
             // Facebook
-            if( upType == UploadType.Facebook ){
+            if( upType == UploadType.FacebookVideo ){
                 panelSite.Image = VReveal.Properties.Resources.facebook_icon;
                 uploadCompletePopup.SetLink("http://www.facebook.com/video/");
                 uploadCompletePopup.NotificationText = useString + " \n" + useString2;
@@ -242,9 +242,9 @@ namespace VReveal
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (ag != null))
+            if (disposing && (components != null))
             {
-                ag.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -23,7 +23,7 @@ namespace VReveal
         private const int MIN_THUMB_WIDTH = 50;
         private const int MIN_ITEMS_IN_ROW = 2;
 
-        public VideoEntry.FlagsEx SearchFlags = VideoEntry.FlagsEx.all;
+        public VideoEntry.FlagsEx SearchFlags = VideoEntry.FlagsEx.None;
 
         public string SearchString = "";
 

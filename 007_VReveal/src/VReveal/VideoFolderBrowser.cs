@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using DraneNia.Skin;
 using System.Drawing;
 using System.IO;
-using DraneNia.Skin.Controls;
 using VReveal;
 using VReveal.Browse;
 using VReveal.Controls;
 using VReveal.Properties;
-using VReveal.Gallery.VideoFolderBrowser;
 using Control=DraneNia.Skin.Control;
 
 namespace VReveal

@@ -1017,7 +1017,7 @@ namespace VReveal.Browse
             _selectedBeforeMouseDown = null;
             // Clicks are ignored while the browser is scrolling. A VideoBrowser ancestor is
             // required, since its result is used without a null check.
-            if (GetParentVideoBrowser().ScrollDirection != ScrollDirection.None)
+            if (GetParentVideoBrowser().ScrollDirection != VideoBrowser.ScrollingDirection.None)
             {
                 return;
             }
@@ -1092,7 +1092,7 @@ namespace VReveal.Browse
         {
             base.OnMouseUp(e);
 
-            if (GetParentVideoBrowser().ScrollDirection != ScrollDirection.None)
+            if (GetParentVideoBrowser().ScrollDirection != VideoBrowser.ScrollingDirection.None)
             {
                 return;
             }
@@ -1343,7 +1343,7 @@ namespace VReveal.Browse
         {
             base.OnMouseMove(e);
 
-            if (GetParentVideoBrowser().ScrollDirection != ScrollDirection.None)
+            if (GetParentVideoBrowser().ScrollDirection != VideoBrowser.ScrollingDirection.None)
             {
                 return;
             }

@@ -122,7 +122,7 @@ namespace VReveal.Controls
         {
             InitializeComponent();
 
-            FontPatcher.SetSystemFont(this);
+            Tools.FontPatcher.SetSystemFont(this);
 
             this.StartPosition = FormStartPosition.Manual;
             this.timer = new System.Windows.Forms.Timer();

@@ -6,19 +6,16 @@ using System.IO;
 using System.Drawing;
 using System.Globalization;
 
-using DrareLio.Shell.Types;
+using static DrareLio.Shell.Types;
 using DrareLio.Shell;
 
 using VReveal.Tools;
-using VReveal.Desktop;
-using VReveal.Data;
 
 using VReveal.Controls;
-using VReveal.Controls.Library;
 
 using DraneNia.Player;
 using DraneNia.Core;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Tools;
 using VReveal.Tools.MediaInfo;
 

@@ -4,7 +4,6 @@ namespace VReveal.Fix
     using System.Drawing;
     using System.Windows.Forms;
 
-    using DraneNia.Filters;
 
     partial class FixWorkspace
     {
@@ -57,14 +56,14 @@ namespace VReveal.Fix
             this.separator6 = new DraneNia.Skin.Separator();
             this.panelTabHost = new DraneNia.Skin.Panel();
             this.separatorEnd = new DraneNia.Skin.Separator();
-            this.fixSettingsEffectsFine = new VReveal.Fix.FixSettingsEffectsFine();
-            this.fixSettingsFine = new VReveal.Fix.FixSettingsFine();
+            this.fixSettingsEffectsFine = new VReveal.FixSettingsEffectsFine();
+            this.fixSettingsFine = new VReveal.FixSettingsFine();
             this.separator1 = new DraneNia.Skin.Separator();
-            this.fixSettingsEffects = new VReveal.Fix.FixSettingsEffects();
-            this.fixSettingsBasic = new VReveal.Fix.FixSettingsBasic();
+            this.fixSettingsEffects = new VReveal.FixSettingsEffects();
+            this.fixSettingsBasic = new VReveal.FixSettingsBasic();
             this.separator2 = new DraneNia.Skin.Separator();
-            this.fixSettingsFadeOut = new VReveal.Fix.FixSettingsFade();
-            this.fixSettingsFadeIn = new VReveal.Fix.FixSettingsFade();
+            this.fixSettingsFadeOut = new VReveal.FixSettingsFade();
+            this.fixSettingsFadeIn = new VReveal.FixSettingsFade();
             this.separator7 = new DraneNia.Skin.Separator();
             this.separator5 = new DraneNia.Skin.Separator();
             this.menuStrip.SuspendLayout();

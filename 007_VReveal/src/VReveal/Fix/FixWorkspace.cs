@@ -2,8 +2,6 @@ namespace VReveal.Fix
 {
     using System.Windows.Forms;
 
-    using DraneNia.Filters;
-    using DraneNia.Tools.MathTools;
 
     public partial class FixWorkspace : DraneNia.Skin.UserControl
     {

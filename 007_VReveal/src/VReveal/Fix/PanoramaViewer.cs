@@ -5,9 +5,7 @@ using System.IO;
 using System.Resources;
 using System.Drawing;
 using DraneNia.Skin;
-using DraneNia.Visions.Enhancement;
 using DraneNia.Player;
-using DraneNia.Mosaicker;
 using DraneNia.Tools;
 
 namespace VReveal.Fix
@@ -24,7 +22,6 @@ namespace VReveal.Fix
 		/// Returns true when a target exists and writes its path into selectedFilePath. TestNext
 		/// only asks, and drives both Prev and Next buttons.
 		/// </summary>
-		public delegate bool SelectPrevNextImageEventHandler(PrevNextImageSelection selection, bool panorama, string currentFilePath, ref string selectedFilePath);
 		public event SelectPrevNextImageEventHandler SelectPrevNextImage;
 		public event EventHandler PanoramaModified;
 

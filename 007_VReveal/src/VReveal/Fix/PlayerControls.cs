@@ -17,7 +17,6 @@ using DraneNia.Player;
 using DraneNia;
 using VReveal.Controls;
 using VReveal.Tools;
-using VReveal.Backgrounds;
 
 namespace VReveal.Fix
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Win32.SafeHandles;
 using System.Security.Permissions;
 
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 
 namespace VReveal.Share
 {

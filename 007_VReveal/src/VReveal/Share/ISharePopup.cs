@@ -1,10 +1,7 @@
 using System;
 using DraneNia.Skin;
-using DraneNia.Language;
 using System.Windows.Forms;
 using System.Drawing;
-using DraneNia.Exporting;
-using DraneNia.Sharing;
 using System.Web;
 using System.ComponentModel;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Core;
 using VReveal.Fix;
 using System.Drawing;
@@ -13,7 +13,7 @@ using System.ComponentModel;
 using VReveal.Controls;
 using VReveal;
 using VReveal.Tools;
-using DraneNia.Protection.DrmUtil;
+using static DraneNia.Protection.DrmUtil;
 using VReveal.UsageTracking;
 
 namespace VReveal.Share
@@ -66,7 +66,7 @@ namespace VReveal.Share
             shareYouTube.LocaleCode = desktopConfig.culture;
             youTubeLoginForm = new YouTubeLoginForm();
             facebookLoginForm = new FacebookLoginForm();
-            shareFacebook = new ShareFacebookPopup(isVideo: true);
+            shareFacebook = new ShareFacebookPopup(useDrm: true);
             shareFacebook.StartPosition = FormStartPosition.CenterScreen;
             shareImgFacebook = new ShareImageToFacebookPopup();
             shareImgFacebook.StartPosition = FormStartPosition.CenterScreen;
@@ -190,7 +190,7 @@ namespace VReveal.Share
                 {
                     string title = Localization.useString("strLocWarning");
                     string message = Localization.useString("strLocVideoTooLong");
-                    MessageBoxEx messageBoxEx = new MessageBoxEx(title, message, hideCloseButton: false)
+                    MessageBoxEx messageBoxEx = new MessageBoxEx(title, message, showCheckBox: false, checkBoxText: "")
                     {
                         Width = 480,
                         StartPosition = FormStartPosition.CenterParent,
@@ -235,7 +235,7 @@ namespace VReveal.Share
                 {
                     string text3 = Localization.useString("strLocShareVideoSizeLimit");
                     string title = Localization.useString("strLocWarning");
-                    MessageBoxEx messageBoxEx2 = new MessageBoxEx(title, text3, hideCloseButton: false)
+                    MessageBoxEx messageBoxEx2 = new MessageBoxEx(title, text3, showCheckBox: false, checkBoxText: "")
                     {
                         Width = 480,
                         StartPosition = FormStartPosition.CenterParent,

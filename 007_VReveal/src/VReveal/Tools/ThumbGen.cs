@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using DraneNia.Framework;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.IO;

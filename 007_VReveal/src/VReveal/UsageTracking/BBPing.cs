@@ -2,7 +2,7 @@ using System;
 using System.Management;
 using DeskMetrics;
 using VReveal.Performance;
-using DraneNia.Protection.DrmUtil;
+using static DraneNia.Protection.DrmUtil;
 using VReveal.Tools.MediaInfo;
 using System.IO;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using DraneNia.Core;
-using DraneNia.Share.Controls;
 using DraneNia.Processing;
 using DraneNia.Tools;
 
@@ -255,7 +254,7 @@ namespace VReveal.Share.ProgressForms
             progressBarRender.Maximum = maxValue;
 
             //reset time
-            if (myItem != null && myItem.Step == PanoramaProcessVideoItem.PanoramaStep.generate_mask)
+            if (myItem != null && myItem.Step == PanoramaMode.Preprocess)
             {
                 oldSecsRendered = 0;
                 progressBarRender.Value = 0;
@@ -327,7 +326,7 @@ namespace VReveal.Share.ProgressForms
             int newVal = (int)(eventArgs.Value * 1000);
             if (myItem != null)
             {
-                if (myItem.Step == PanoramaProcessVideoItem.PanoramaStep.generate_mask)
+                if (myItem.Step == PanoramaMode.Preprocess)
                 {
                     startHalf = 0;
                     maskDuration = 0.0;

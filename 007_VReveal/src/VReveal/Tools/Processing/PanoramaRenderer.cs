@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using DraneNia.Core.Common;
-using DraneNia.Utility;
+using static DraneNia.Core.Common;
 using DraneNia.Processing;
 using VReveal.Fix;
 using VReveal.UsageTracking;

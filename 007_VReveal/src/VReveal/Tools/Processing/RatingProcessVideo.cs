@@ -1,9 +1,7 @@
 using System;
-using DraneNia.DShow;
 using DraneNia.Processing;
 using DraneNia.Tools;
 using System.Windows.Forms;
-using DraneNia.Threading;
 
 namespace VReveal.Tools.Processing
 {

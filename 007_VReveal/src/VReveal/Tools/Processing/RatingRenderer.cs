@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Processing;
 
 namespace VReveal.Tools.Processing
@@ -54,7 +54,7 @@ namespace VReveal.Tools.Processing
             // The snapshot step also supplies the clip's duration and frame size, which both
             // configs below use.
             var result = thumbGen.Create(TEST_VIDEO, TEST_SNAPSHOT);
-            if (result != ThumbGen.Result.Ok)
+            if (result != ThumbGen.Result.OK)
             {
                 return null;
             }

@@ -1,0 +1,61 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Theme = DraneNia.Skin.vRevealTheme.Theme;
+
+namespace VReveal
+{
+    /// <summary>
+    /// Layout shared by the code-built dialogs: the dark fixed frame of MessageBoxEx, grey text
+    /// and skinned buttons.
+    /// </summary>
+    internal static class SkinnedDialog
+    {
+        public static readonly Color TextColor = Color.FromArgb(204, 204, 204);
+
+        public static void Setup(Form form, string title, int width, int height)
+        {
+            form.Text = title;
+            form.BackColor = Color.FromArgb(53, 53, 53);
+            form.ForeColor = TextColor;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.ShowIcon = false;
+            form.ShowInTaskbar = false;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.ClientSize = new Size(width, height);
+        }
+
+        /// <summary>
+        /// Places the button with its right edge at right; it is at least 80 pixels wide.
+        /// </summary>
+        public static DraneNia.Skin.Button AddButton(Control parent, Theme theme, string text, DialogResult result, int right, int top)
+        {
+            DraneNia.Skin.Button button = new DraneNia.Skin.Button();
+            button.Theme = theme;
+            button.ImageSet = "button";
+            button.ForeColor = TextColor;
+            button.Text = text;
+            button.DialogResult = result;
+            button.Size = new Size(Math.Max(80, TextRenderer.MeasureText(text, button.Font).Width + 25), 25);
+            button.Location = new Point(right - button.Width, top);
+            parent.Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>
+        /// Wraps the text at width and grows downwards.
+        /// </summary>
+        public static Label AddLabel(Control parent, string text, int left, int top, int width)
+        {
+            Label label = new Label();
+            label.AutoSize = true;
+            label.MaximumSize = new Size(width, 0);
+            label.Location = new Point(left, top);
+            label.Text = text;
+            parent.Controls.Add(label);
+            return label;
+        }
+    }
+}

@@ -1,0 +1,291 @@
+/* Stand-in for mdspproc.dll, the native video engine of DraneNia (player, renderers, processing tools,
+ * CUDA queries, licence state). Build: gcc -shared -fPIC -O2 -o libmdspproc.so mdspproc.c -lpthread
+ *
+ * It decodes, renders and enhances nothing; it gives the callers what they need to run: a per-thread
+ * error text cleared on every call, non-null handles, the opened file's video size (read by running
+ * Debian's ffprobe), reprocess events, a blocking tool job that copies its input to its output, and
+ * snapshots written as a plain grey BMP. Licence: always the trial state, no key ever installs.
+ * Mono maps DllImport("mdspproc.dll") to libmdspproc.so beside the exe.
+ *
+ * Layouts follow the C# declarations; StreamInfo is this stand-in's own: int32 type (StreamType,
+ * 1 = video) @0, then for video int32 width @4, height @8, double frameRate @16,
+ * int32 aspectWidth @24, aspectHeight @28 (32 bytes). */
+#include <stdarg.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <unistd.h>
+#include <pthread.h>
+
+typedef uint16_t wchar16;
+typedef void (*PlayerCallback)(int32_t eventType, int32_t status);
+typedef void (*ToolCallback)(const char *toolName, int32_t eventType, double value);
+typedef struct { int32_t left, top, right, bottom; } RECT;
+typedef struct { char *szVersion, *szRevision, *szBuildDate, *szBuildTime, *szDistro; } VersionInfo;
+typedef struct { char *name, *format; double duration; char *fileMask; } FormatInfo;
+typedef struct { double playbackFps, streamFps; int32_t inProcessing; } PlaybackStats;
+typedef struct { int32_t type, width, height; double frameRate; int32_t aspectWidth, aspectHeight; } StreamInfo;
+typedef struct QualitySettings QualitySettings; /* 64 bytes (Common.QualitySettings), never read */
+
+typedef struct { int w, h; double fps, dur; char fmt[64]; } Media;
+typedef struct Player {
+    void *r, *f; /* renderers and filter handles point here; each holds the player */
+    pthread_mutex_t mu; pthread_t th; int busy;
+    PlayerCallback cb; int32_t inProcessing, cuda; double pos; Media m;
+} Player;
+typedef struct Tool {
+    void *f; ToolCallback cb; int stop, n; char name[64];
+    struct { char k[64], v[256]; } kv[32];
+} Tool;
+
+static __thread char err[1024]; /* the last-error text, one per thread, cleared on every call */
+
+static int ok(void) { err[0] = 0; return 1; }
+static int fail(const char *fmt, ...) { va_list a; va_start(a, fmt); vsnprintf(err, sizeof err, fmt, a); va_end(a); return 0; }
+static int text(char *buf, size_t cap, const char *s) { ok(); snprintf(buf, cap, "%s", s); return 1; }
+
+/* UTF-16 path -> UTF-8, backslashes made slashes (as MONO_IOMAP does for the managed side) */
+static char *u8(const wchar16 *s, char *o, size_t cap) {
+    size_t n = 0;
+    for (; s && *s && n + 5 < cap; s++) {
+        uint32_t c = *s;
+        if (c >= 0xD800 && c < 0xDC00 && s[1] >= 0xDC00 && s[1] < 0xE000) c = 0x10000 + ((c - 0xD800) << 10) + (*++s - 0xDC00);
+        if (c == '\\') c = '/';
+        if (c < 0x80) o[n++] = c;
+        else if (c < 0x800) { o[n++] = 0xC0 | c >> 6; o[n++] = 0x80 | (c & 63); }
+        else if (c < 0x10000) { o[n++] = 0xE0 | c >> 12; o[n++] = 0x80 | (c >> 6 & 63); o[n++] = 0x80 | (c & 63); }
+        else { o[n++] = 0xF0 | c >> 18; o[n++] = 0x80 | (c >> 12 & 63); o[n++] = 0x80 | (c >> 6 & 63); o[n++] = 0x80 | (c & 63); }
+    }
+    o[n] = 0;
+    return o;
+}
+
+/* first video stream's size and rate, and the container's name and duration, from ffprobe */
+static int probe(const char *path, Media *m) {
+    char cmd[9000], line[256]; int a, b; FILE *f;
+    size_t n = snprintf(cmd, sizeof cmd, "ffprobe -v error -select_streams v:0 -show_entries "
+        "stream=width,height,r_frame_rate:format=format_name,duration -of default=nw=1 '");
+    for (; *path && n < sizeof cmd - 32; path++) n += *path == '\'' ? (size_t)sprintf(cmd + n, "'\\''") : (cmd[n] = *path, 1);
+    strcpy(cmd + n, "' 2>/dev/null");
+    memset(m, 0, sizeof *m);
+    if (!(f = popen(cmd, "r"))) return 0;
+    while (fgets(line, sizeof line, f))
+        if (sscanf(line, "width=%d", &m->w) || sscanf(line, "height=%d", &m->h) || sscanf(line, "duration=%lf", &m->dur)) ;
+        else if (sscanf(line, "r_frame_rate=%d/%d", &a, &b) == 2 && b) m->fps = (double)a / b;
+        else sscanf(line, "format_name=%63[^\n]", m->fmt);
+    return pclose(f) == 0 && m->w > 0 && m->h > 0;
+}
+
+static void put32(uint8_t *p, uint32_t v) { for (int i = 0; i < 4; i++) p[i] = v >> 8 * i; }
+
+static int write_bmp(const char *path, int w, int h) {
+    uint32_t row = (w * 3 + 3) & ~3u; uint8_t hd[54] = { 'B', 'M' }, *line; FILE *f; int r;
+    if (!(f = fopen(path, "wb"))) return 0;
+    put32(hd + 2, 54 + row * h); put32(hd + 10, 54); put32(hd + 14, 40); put32(hd + 18, w); put32(hd + 22, h);
+    hd[26] = 1; hd[28] = 24; put32(hd + 34, row * h);
+    r = fwrite(hd, 1, 54, f) == 54;
+    memset(line = malloc(row), 0x80, row);
+    for (int y = 0; r && y < h; y++) r = fwrite(line, 1, row, f) == row;
+    free(line);
+    return fclose(f) == 0 && r;
+}
+
+/* ---- lifetime, version, errors, misc ---- */
+int wInit_mdspproc(void) { return ok(); }
+int wUninit_mdspproc(void) { return ok(); }
+int wGetInitStatus(void) { ok(); return 0; /* InitializeStatus OK */ }
+int wGetVersionInfo(VersionInfo *v) {
+    ok();
+    snprintf(v->szVersion, 16, "1.0.0"); snprintf(v->szRevision, 16, "0"); snprintf(v->szDistro, 16, "stub");
+    snprintf(v->szBuildDate, 16, "%s", __DATE__); snprintf(v->szBuildTime, 16, "%s", __TIME__);
+    return 1;
+}
+int wSetLastError(const char *s) { snprintf(err, sizeof err, "%s", s ? s : ""); return 1; }
+int wGetLastError(char *buf) { snprintf(buf, 1024, "%s", err); err[0] = 0; return 1; }
+int wEnumCaptureDevices(wchar16 *list, int32_t video) { ok(); list[0] = 0; return 1; }
+int wEnumAllFilters(wchar16 *list) { ok(); list[0] = 0; return 1; }
+int wShowCompressorDialog(void *hwnd, int32_t type, QualitySettings *q) { return ok(); }
+int wHasCompressor(QualitySettings *q, int32_t *result) { ok(); *result = 0; return 1; }
+int wGetSmartSerial(char *buf) { return text(buf, 256, ""); }
+int wTraceInit(const wchar16 *file, int32_t level, int32_t append) { return ok(); }
+int wTraceWrite(const char *s, int32_t level) { return ok(); }
+int wCreateDirectShowDump(const wchar16 *file) { return ok(); }
+
+/* ---- protection: always the trial state, no key, no features ---- */
+int wGetProtectionState(int32_t *state) { ok(); *state = 1; /* PELSAVIA_TRIAL */ return 1; }
+int32_t wBuyNow(void *hwnd) { ok(); return 0; }
+int32_t wShowReminderMessage(void *hwnd) { ok(); return 0; }
+int32_t wInstallKey(const char *key, const char *activation) { ok(); return 0; /* always refused */ }
+int wGetEnhFingerprint(char *buf) { return text(buf, 20, ""); }
+int wRefreshArmadillo(void) { return ok(); }
+int wGetWelsanoProtectionFeatures(char *buf) { return text(buf, 4096, ""); }
+
+/* ---- CUDA: no device ---- */
+int wCUDAGetDeviceCount(int32_t *count) { ok(); *count = 0; return 1; }
+int wCUDAGetDeviceName(int32_t dev, char *buf) { return text(buf, 256, ""); }
+int wCUDAGetGPUMemory(int32_t dev, int32_t *mb) { ok(); *mb = 0; return 1; }
+int wCUDAIsOutOfMemory(int32_t dev, int32_t *oom) { ok(); *oom = 0; return 1; }
+int wCUDASetDevice(void *h, int32_t dev) { ok(); ((Player *)h)->cuda = dev; return 1; }
+int wCUDAGetDevice(void *h, int32_t *dev) { ok(); *dev = ((Player *)h)->cuda; return 1; }
+
+/* ---- player ---- */
+static void *reprocess_run(void *a) {
+    Player *p = a; PlayerCallback cb = p->cb;
+    if (cb) cb(0, 0); /* StartProcessing, OK */
+    __atomic_store_n(&p->inProcessing, 0, __ATOMIC_SEQ_CST);
+    if (cb) cb(1, 0); /* EndProcessing, OK */
+    return NULL;
+}
+/* reprocesses the current frame on a thread of its own, as the engine does */
+static int reprocess(Player *p) {
+    pthread_mutex_lock(&p->mu);
+    if (p->busy) pthread_join(p->th, NULL);
+    __atomic_store_n(&p->inProcessing, 1, __ATOMIC_SEQ_CST);
+    if (!(p->busy = pthread_create(&p->th, NULL, reprocess_run, p) == 0)) p->inProcessing = 0;
+    pthread_mutex_unlock(&p->mu);
+    return 1;
+}
+
+int wPlayerCreate(void **h) {
+    Player *p = calloc(1, sizeof *p);
+    ok(); p->r = p->f = p; p->cuda = -1; pthread_mutex_init(&p->mu, NULL); *h = p;
+    return 1;
+}
+int wPlayerDestroy(void *h) {
+    Player *p = h;
+    ok(); pthread_mutex_lock(&p->mu);
+    if (p->busy) pthread_join(p->th, NULL);
+    pthread_mutex_unlock(&p->mu); pthread_mutex_destroy(&p->mu); free(p);
+    return 1;
+}
+int wPlayerOpen(void *h, const wchar16 *file, const wchar16 *pchain, QualitySettings *q) {
+    Player *p = h; char path[4096];
+    ok(); p->pos = 0;
+    return probe(u8(file, path, sizeof path), &p->m) ? 1 : fail("Cannot open video file '%s'", path);
+}
+int wPlayerClose(void *h) { ok(); memset(&((Player *)h)->m, 0, sizeof(Media)); return 1; }
+int wPlayerSeek(void *h, double t) { ok(); ((Player *)h)->pos = t; return reprocess(h); }
+int wPlayerPlay(void *h) { return ok(); }
+int wPlayerPause(void *h) { return ok(); }
+int wPlayerStep(void *h) { ok(); return reprocess(h); }
+int wPlayerGetPos(void *h, double *t) { ok(); *t = ((Player *)h)->pos; return 1; }
+int wPlayerGetEos(void *h, int32_t *eos) { ok(); *eos = 0; return 1; }
+int wPlayerSetVolume(void *h, int32_t v) { return ok(); }
+int wPlayerGetRenderers(void *h, void **r) { ok(); *r = &((Player *)h)->r; return 1; }
+int wPlayerGetFilterConfig(void *h, void **f) { ok(); *f = &((Player *)h)->f; return 1; }
+int wPlayerSetFilterConfig(void *h, void *f, RECT roi, int32_t streamType) { ok(); return reprocess(h); }
+int wPlayerGetStreamInfo(void *h, StreamInfo *s) {
+    Media *m = &((Player *)h)->m;
+    ok();
+    if (s && s->type == 1) { s->width = s->aspectWidth = m->w; s->height = s->aspectHeight = m->h; s->frameRate = m->fps; }
+    return 1;
+}
+int wPlayerQueryStreamInfo(void *h, StreamInfo *s) { return wPlayerGetStreamInfo(h, s); }
+int wPlayerGetFormatInfo(void *h, FormatInfo *f) {
+    Media *m = &((Player *)h)->m;
+    ok(); snprintf(f->format, 256, "%s", m->fmt); snprintf(f->fileMask, 260, "%s", ""); f->duration = m->dur;
+    return 1;
+}
+int wPlayerGetStats(void *h, PlaybackStats *s) {
+    Player *p = h;
+    ok(); s->playbackFps = s->streamFps = p->m.fps; s->inProcessing = __atomic_load_n(&p->inProcessing, __ATOMIC_SEQ_CST);
+    return 1;
+}
+int wPlayerShowCaptureDialog(void *h, void *hwnd, int32_t type, int32_t bits) { return ok(); }
+int wPlayerSetCapture(void *h, const wchar16 *outO, const wchar16 *outE, QualitySettings *q) { return ok(); }
+int wPlayerSetStreaming(void *h, const wchar16 *url) { return ok(); }
+int wPlayerIsIPSource(void *h, int32_t *r) { ok(); *r = 0; return 1; }
+int wPlayerHasCrossbar(void *h, int32_t *r) { ok(); *r = 0; return 1; }
+int wPlayerHasTuner(void *h, int32_t *r) { ok(); *r = 0; return 1; }
+int wPlayerShowCrossbarDialog(void *h, void *hwnd) { return ok(); }
+int wPlayerShowTunerDialog(void *h, void *hwnd) { return ok(); }
+int wPlayerSetCallback(void *h, PlayerCallback cb) { ok(); ((Player *)h)->cb = cb; return 1; }
+int wPlayerGetProcessingError(void *h, char *buf) { return text(buf, 4096, ""); }
+int wPlayerTransformForward(void *h, int32_t *x, int32_t *y) { return ok(); }
+int wPlayerTransformBackward(void *h, int32_t *x, int32_t *y) { return ok(); }
+int wPlayerSetOutputSettings(void *h, int32_t w, int32_t ht, int32_t scaling, int64_t timePerFrame) { return ok(); }
+int wPlayerSetRealTime(void *h, int32_t realTime) { return ok(); }
+
+/* ---- renderers (handle = &player->r) ---- */
+int wRenderersAddRenderer(void *r, void *hwnd, int32_t type) { return ok(); }
+int wRenderersSetRect(void *r, RECT dst, int32_t mask) { return ok(); }
+int wRenderersSetSelectionRect(void *r, RECT roi, uint32_t argb) { return ok(); }
+int wRenderersRequestReset(void *r) { return ok(); }
+int wRenderersSetCompare(void *r, int32_t lineX) { return ok(); }
+int wRenderersSetFlags(void *r, uint32_t flags) { return ok(); }
+int wRenderersSetBkGndColor(void *r, uint32_t argb, int32_t mask) { return ok(); }
+int wRenderersRepaint(void *r) { return ok(); }
+int wRenderersLockFrame(void *r, int32_t locked) { return ok(); }
+int wRenderersRenderImages(void *r, const wchar16 *orig, const wchar16 *enh) { return ok(); }
+int wRenderersSnapshot(void *r, const wchar16 *file, int32_t w, int32_t h, int32_t enhanced, RECT *roi) {
+    Media *m = &(*(Player **)r)->m; char path[4096];
+    ok();
+    if (w <= 0 || h <= 0) w = m->w, h = m->h;
+    if (w <= 0 || h <= 0) return fail("No frame to snapshot");
+    if (!write_bmp(u8(file, path, sizeof path), w, h)) return fail("Cannot write snapshot '%s'", path);
+    roi->left = roi->top = 0; roi->right = m->w; roi->bottom = m->h;
+    return 1;
+}
+
+/* ---- processing tools ---- */
+static const char *param(Tool *t, const char *k) {
+    for (int i = 0; i < t->n; i++) if (!strcmp(t->kv[i].k, k)) return t->kv[i].v;
+    return NULL;
+}
+static double seconds(Tool *t, const char *k) { /* "MMM:SS.hh" */
+    const char *v = param(t, k); int mm; double ss;
+    return v && sscanf(v, "%d:%lf", &mm, &ss) == 2 ? mm * 60 + ss : 0;
+}
+static void emit(Tool *t, int ev, double v) { if (t->cb) t->cb(t->name, ev, v); }
+
+int wToolCreate(void **h, const char *name) {
+    Tool *t = calloc(1, sizeof *t);
+    ok(); t->f = t; snprintf(t->name, sizeof t->name, "%s", name ? name : ""); *h = t;
+    return 1;
+}
+int wToolDestroy(void *h) { ok(); free(h); return 1; }
+int wToolSetCallback(void *h, ToolCallback cb) { ok(); ((Tool *)h)->cb = cb; return 1; }
+int wToolGetFilterConfig(void *h, void **f, int32_t streamType) { ok(); *f = &((Tool *)h)->f; return 1; }
+int wToolTerminate(void *h) { ok(); __atomic_store_n(&((Tool *)h)->stop, 1, __ATOMIC_SEQ_CST); return 1; }
+int wToolSetParam(void *h, const char *k, const char *v) {
+    Tool *t = h; int i = 0;
+    ok();
+    while (i < t->n && strcmp(t->kv[i].k, k)) i++;
+    if (i == 32) return fail("Too many parameters for tool '%s'", t->name);
+    if (i == t->n) snprintf(t->kv[t->n++].k, 64, "%s", k);
+    snprintf(t->kv[i].v, 256, "%s", v);
+    return 1;
+}
+int wToolGetParam(void *h, const char *k, char *buf) {
+    const char *v = param(h, k);
+    ok();
+    return v ? text(buf, 256, v) : fail("Unknown parameter '%s'", k);
+}
+#define STEPS 10
+#define STEP_US 200000
+/* blocks until the job ends: copies input to output in STEPS parts, reporting the seconds done */
+int wToolProcess(void *h, const wchar16 *in, const wchar16 *out, const wchar16 *pchain, void *filters) {
+    Tool *t = h; char src[4096], dst[4096], buf[65536]; Media m; FILE *i, *o; long size, done = 0, n = 0; int k, bad = 0;
+    double start = seconds(t, "start"), end = seconds(t, "end");
+    ok(); u8(in, src, sizeof src); u8(out, dst, sizeof dst);
+    emit(t, 0, 0); /* Started */
+    if (!(i = fopen(src, "rb"))) return fail("Cannot open input file '%s'", src);
+    if (!(o = fopen(dst, "wb"))) { fclose(i); return fail("Cannot create output file '%s'", dst); }
+    if (end <= 0) end = seconds(t, "duration");
+    if (end <= 0 && probe(src, &m)) end = m.dur;
+    fseek(i, 0, SEEK_END); size = ftell(i); rewind(i);
+    emit(t, 1, 0); /* Opened */
+    for (k = 1; k <= STEPS && !bad && !__atomic_load_n(&t->stop, __ATOMIC_SEQ_CST); k++) {
+        for (long want = size * k / STEPS; done < want && !bad; done += n) {
+            n = fread(buf, 1, want - done < (long)sizeof buf ? want - done : (long)sizeof buf, i);
+            bad = n <= 0 || fwrite(buf, 1, n, o) != (size_t)n;
+        }
+        emit(t, 2, end > start ? (end - start) * k / STEPS : 0); /* Running */
+        usleep(STEP_US);
+    }
+    fclose(i);
+    if ((fclose(o) != 0) | bad) return fail("Cannot write output file '%s'", dst);
+    emit(t, t->stop ? 4 : 3, 0); /* Terminated or Finished */
+    return 1;
+}
