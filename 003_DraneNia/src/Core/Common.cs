@@ -210,6 +210,7 @@ namespace DraneNia.Core
     {
       OK,
       COMPILING,
+      CoreDone = COMPILING
     };
 
     public enum videoQuality

@@ -3,7 +3,6 @@ using System.Text;
 using System.Management;
 using System.Security;
 using System.Security.Cryptography;
-using DraneNia.Core.WindowsApi;
 
 namespace DraneNia.Core
 {

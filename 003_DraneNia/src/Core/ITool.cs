@@ -27,7 +27,8 @@ namespace DraneNia.Core
     none,
     video,
     audio,
-    data
+    data,
+    player = video
   }
 
   public enum StreamSourceType

@@ -13,7 +13,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using DrareLio.Shell;
 
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 
 #endregion
 

@@ -37,15 +37,16 @@ namespace DraneNia.Core
             public static extern int dll_RefreshArmadillo();
         }
 
-        //TYPE enum
+        //TYPE enum: the value wGetProtectionState reports (0-5; 6 for an expired licence)
         public enum Type
         {
-            PELSAVIA_REGISTERED,
-            PELSAVIA_TRIAL,
-            PELSAVIA_UNPROTECTED,
-            PELSAVIA_NONE,
-            PELSAVIA_FULL,
-			PELSAVIA_V2
+            Registered,
+            Trial,
+            Unprotected,
+            Invalid,
+            Full,
+			Enhanced,
+            Expired
         };
 
         /// <summary>
@@ -69,7 +70,7 @@ namespace DraneNia.Core
         {
             get
             {
-                return State == Type.PELSAVIA_REGISTERED;
+                return State == Type.Registered;
             }
         }
 
@@ -130,7 +131,7 @@ namespace DraneNia.Core
 					if( i == 4)
 						break;
 
-					if( b <= 0x07)
+					if( b <= 0x0F)
 						str += "0" + b.ToString("X");
 					else
 						str += b.ToString("X");

@@ -8,6 +8,8 @@ namespace DraneNia.Player
   {
     D3D,
     GDI,
+    Auto,
+    StillImage
   }
 
   /// <summary>
@@ -26,8 +28,10 @@ namespace DraneNia.Player
   [Flags]
   public enum RendererFlags
   {
+    Default = 0x00,
     DrawFrameROI = 0x01,
     DrawSelectionRect = 0x02,
+    MultiSelection = DrawSelectionRect
   }
 
   [Serializable()]

@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using DraneNia.Core;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 namespace DraneNia.Player
 {
     public class Player: Component

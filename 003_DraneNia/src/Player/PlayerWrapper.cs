@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
@@ -814,7 +814,7 @@ namespace DraneNia.Player
 		/// </summary>
 		void OnPlayerEvent(EventType eventType, Common.ProcessingStatus status)
 		{
-			if(eventType == EventType.BeginProcessing)
+			if(eventType == EventType.StartProcessing)
 			{
 				_events.OnReprocessStarted(_parentControlHandle);
 			}

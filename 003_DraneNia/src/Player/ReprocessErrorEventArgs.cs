@@ -1,5 +1,5 @@
 using System;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 
 namespace DraneNia.Player
 {

@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using DraneNia.Core;
-using DraneNia.Core.Tool;
+using static DraneNia.Core.Tool;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Localization;
 
 namespace DraneNia.Processing
@@ -335,7 +335,7 @@ namespace DraneNia.Processing
 					break;
 
 				case EventType.ProcessingError:
-					if ((ProcessingStatus)value == ProcessingStatus.GL_ERROR || (ProcessingStatus)value == ProcessingStatus.GL_NO_SUPPORT)
+					if ((ProcessingStatus)value == ProcessingStatus.CUDAERROR || (ProcessingStatus)value == ProcessingStatus.GPUOUTOFMEM)
 					{
 						string s = LocalizationPelsaviaCore.useString("strLocGpuError");
 						throw new ProcessingException(s, (ProcessingStatus)value);

@@ -3,10 +3,9 @@ using System.Management;
 using System.Windows.Forms;
 
 using DraneNia.Core;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Player;
 using DraneNia.Protection.Implementations;
-using DraneNia.Constants;
 
 namespace DraneNia.Processing
 {

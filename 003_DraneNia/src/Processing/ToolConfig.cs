@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Xml.Serialization;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 
 namespace DraneNia.Processing
 {

@@ -1,7 +1,7 @@
 using System;
 using DraneNia.Core;
 using DraneNia.Processing;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Localization;
 
 namespace DraneNia.Protection

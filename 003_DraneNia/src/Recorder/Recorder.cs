@@ -1,6 +1,6 @@
 using System;
 
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 using DraneNia.Player;
 
 using System.Windows.Forms;

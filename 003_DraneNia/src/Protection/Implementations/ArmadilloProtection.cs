@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using DraneNia.Core;
-using DraneNia.Core.Common;
+using static DraneNia.Core.Common;
 
 namespace DraneNia.Protection.Implementations
 {
