@@ -27,8 +27,7 @@ namespace VReveal
             SkinnedDialog.Setup(this, Application.ProductName, 420, 120);
             labelMessage = SkinnedDialog.AddLabel(this, "", 16, 16, 388);
             linkLabel = new LinkLabel();
-            linkLabel.AutoSize = true;
-            linkLabel.MaximumSize = new Size(388, 0);
+            linkLabel.Width = 388;
             linkLabel.LinkColor = Color.Yellow;
             linkLabel.LinkClicked += delegate { HttpHelper.OpenInBrowser(LinkAddress); };
             Controls.Add(linkLabel);
@@ -51,6 +50,7 @@ namespace VReveal
 
         protected override void OnLoad(EventArgs e)
         {
+            SkinnedDialog.FitHeight(labelMessage);
             int bottom = labelMessage.Bottom;
             linkLabel.Visible = _linkAreaVisible;
             if (_linkAreaVisible)
@@ -59,6 +59,7 @@ namespace VReveal
                 linkLabel.Text = LinkInfoText + link;
                 linkLabel.LinkArea = new LinkArea(LinkInfoText.Length, link.Length);
                 linkLabel.Location = new Point(16, bottom + 12);
+                SkinnedDialog.FitHeight(linkLabel);
                 bottom = linkLabel.Bottom;
             }
             buttonOk.Top = bottom + 16;

@@ -68,6 +68,7 @@ namespace VReveal
         protected override void OnLoad(EventArgs e)
         {
             // The message sets the height: check box below it, then the buttons.
+            SkinnedDialog.FitHeight(labelMessage);
             checkBoxDontShowAgain.Location = new Point(16, labelMessage.Bottom + 16);
             int top = checkBoxDontShowAgain.Bottom + 12;
             foreach (Control button in buttons)

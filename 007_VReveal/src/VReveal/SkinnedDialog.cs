@@ -45,17 +45,22 @@ namespace VReveal
         }
 
         /// <summary>
-        /// Wraps the text at width and grows downwards.
+        /// Label of fixed width whose text wraps; FitHeight sizes it to the text.
         /// </summary>
         public static Label AddLabel(Control parent, string text, int left, int top, int width)
         {
             Label label = new Label();
-            label.AutoSize = true;
-            label.MaximumSize = new Size(width, 0);
-            label.Location = new Point(left, top);
+            label.SetBounds(left, top, width, 0);
             label.Text = text;
+            FitHeight(label);
             parent.Controls.Add(label);
             return label;
+        }
+
+        public static void FitHeight(Label label)
+        {
+            label.Height = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, int.MaxValue),
+                TextFormatFlags.WordBreak).Height + 2;
         }
     }
 }

@@ -60,6 +60,7 @@ namespace VReveal
         {
             // Stacks the text, the folder choice (new configuration only), the check box and the
             // button.
+            SkinnedDialog.FitHeight(labelWelcome);
             int top = labelWelcome.Bottom + 16;
             List<Control> rows = new List<Control>();
             if (_newConfig)

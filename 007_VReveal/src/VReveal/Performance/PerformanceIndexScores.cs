@@ -12,6 +12,7 @@ namespace VReveal.Performance
     {
         private Label labelCpu;
         private Label labelGpu;
+        private DraneNia.Skin.Button buttonOk;
 
         public double CpuScore = -1;
         public double GpuScore = -1;
@@ -21,17 +22,23 @@ namespace VReveal.Performance
         public PerformanceIndexScores()
         {
             Theme theme = new Theme();
-            SkinnedDialog.Setup(this, Localization.useString("strLocPerformanceScores"), 400, 150);
+            SkinnedDialog.Setup(this, Localization.useString("strLocPerformanceScores"), 400, 120);
             labelCpu = SkinnedDialog.AddLabel(this, "", 16, 16, 368);
-            labelGpu = SkinnedDialog.AddLabel(this, "", 16, 64, 368);
-            AcceptButton = SkinnedDialog.AddButton(this, theme, "OK", DialogResult.OK, 384, 113);
-            CancelButton = AcceptButton;
+            labelGpu = SkinnedDialog.AddLabel(this, "", 16, 0, 368);
+            buttonOk = SkinnedDialog.AddButton(this, theme, "OK", DialogResult.OK, 384, 0);
+            AcceptButton = buttonOk;
+            CancelButton = buttonOk;
         }
 
         protected override void OnLoad(EventArgs e)
         {
             labelCpu.Text = Localization.useString("strLocCpuScore") + " " + Score(CpuScore) + Environment.NewLine + CpuModelText;
             labelGpu.Text = Localization.useString("strLocGpuScore") + " " + Score(GpuScore) + Environment.NewLine + GpuModelText;
+            SkinnedDialog.FitHeight(labelCpu);
+            labelGpu.Top = labelCpu.Bottom + 12;
+            SkinnedDialog.FitHeight(labelGpu);
+            buttonOk.Top = labelGpu.Bottom + 16;
+            ClientSize = new System.Drawing.Size(ClientSize.Width, buttonOk.Bottom + 12);
             base.OnLoad(e);
         }
 
