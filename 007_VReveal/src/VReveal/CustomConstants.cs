@@ -26,6 +26,6 @@ namespace VReveal
         /// </summary>
         public const int CM_LOAD_VIDEO = 0x0401;
         public const int CM_AUTOPLAY = 0x0402;
-        public const int CM_RESTART = 0x0692;
+        public const int CM_RESTART = 0x069A;
     }
 }

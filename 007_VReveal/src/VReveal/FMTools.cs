@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using System.Runtime.InteropServices;
 using DrareLio;
+using DrareLio.Shell;
 
 namespace VReveal
 {
@@ -92,7 +93,7 @@ namespace VReveal
         /// </summary>
         public static void GetShellFolder(TreeNode node, ref IShellFolder shellFolder)
         {
-            Shell.Const SHC = new Shell.Const();
+            DrareLio.Shell.Const SHC = new DrareLio.Shell.Const();
             int hr;
             IntPtr pidl = IntPtr.Zero;
             IntPtr ptrSF = IntPtr.Zero;
@@ -108,7 +109,7 @@ namespace VReveal
                 tmpNode = tmpNode.Parent;
             }
 
-            Shell.Tools.GetDesktopShellFolder(ref shellFolder);
+            DrareLio.Shell.Tools.GetDesktopShellFolder(ref shellFolder);
             for (int i = 0; i < pidls.Count; i++)
             {
                 pidl = (IntPtr)((IntPtr)pidls[i]);
@@ -118,7 +119,7 @@ namespace VReveal
                     break;
                 // The runtime wrapper holds its own reference, so the raw pointer from
                 // BindToObject is released right after.
-                shellFolder = (IShellFolder)(Marshal.GetTypedObjectForIUnknown(ptrSF, typeof(IShellFolder)));
+                shellFolder = (IShellFolder)(Marshal.GetObjectForIUnknown(ptrSF));
                 Marshal.Release(ptrSF);
             }
             // Clearing only drops the list. The pidls stay owned by the nodes' tags and are freed

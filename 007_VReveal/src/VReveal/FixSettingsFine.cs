@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using DraneNia.Core;
 using DraneNia.Skin;
+using Control = System.Windows.Forms.Control;
 
 using VReveal.Tools;
 using VReveal.Controls;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DrareLio;
 using DrareLio.Shell;
 using DraneNia.Skin;
+using Panel = System.Windows.Forms.Panel;
 
 namespace VReveal
 {
@@ -710,7 +711,7 @@ namespace VReveal
 			if (ret == SHCONST.S_OK)
 			{
 				pEnumIDList = 
-					(IEnumIDList)Marshal.GetTypedObjectForIUnknown(pEnumIDListTmp, typeof(IEnumIDList));
+					(IEnumIDList)Marshal.GetObjectForIUnknown(pEnumIDListTmp);
 				while ((pEnumIDList.Next(1, out lpL, out i) == SHCONST.S_OK) && (i == 1))
 				{
 					//items conflicting with Armadillo are skipped
@@ -746,7 +747,7 @@ namespace VReveal
 				}
 				if (pEnumIDList != null)
 				{
-					Marshal.ReleaseComObject(pEnumIDList);
+					if (Marshal.IsComObject(pEnumIDList)) Marshal.ReleaseComObject(pEnumIDList);
 					Marshal.Release(pEnumIDListTmp);
 				}
 			}
@@ -820,7 +821,7 @@ namespace VReveal
 					if (ret2 == SHCONST.S_OK)
 					{
 						pEnumIDList = 
-							(IEnumIDList)Marshal.GetTypedObjectForIUnknown(pEnumIDListTmp, typeof(IEnumIDList));
+							(IEnumIDList)Marshal.GetObjectForIUnknown(pEnumIDListTmp);
 						while ((pEnumIDList.Next(1, out lpL, out i) == SHCONST.S_OK) && (i == 1))
 						{
 							if (!DrareLio.Shell.Tools.conflictWithArmadillo(shellFolder, lpL))
@@ -903,11 +904,11 @@ namespace VReveal
 						}
 						if (pEnumIDList != null)
 						{
-							Marshal.ReleaseComObject(pEnumIDList);
+							if (Marshal.IsComObject(pEnumIDList)) Marshal.ReleaseComObject(pEnumIDList);
 							Marshal.Release(pEnumIDListTmp);
 						}
 					}
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(shellFolder);
+					if (Marshal.IsComObject(shellFolder)) System.Runtime.InteropServices.Marshal.ReleaseComObject(shellFolder);
 					//Helper to sort the tree nodes lists in accordance to
 					//their specific properties
 					FMTools.SortTreeNodesList(ref listDrives, true);
@@ -1241,10 +1242,10 @@ namespace VReveal
 			IShellFolder isfParent = null;
 			DrareLio.Shell.API.SHBindToParent(pidl, ref SHCONST.IID_IShellFolder,
 				out pObjParent, out relativePIDL);
-			isfParent = (IShellFolder)Marshal.GetTypedObjectForIUnknown(pObjParent, typeof(IShellFolder));
+			isfParent = (IShellFolder)Marshal.GetObjectForIUnknown(pObjParent);
 			int iconIndex = SetIconEx(isfParent, pidl, folderType);
 			if (isfParent != null)
-				Marshal.ReleaseComObject(isfParent);
+				if (Marshal.IsComObject(isfParent)) Marshal.ReleaseComObject(isfParent);
 			Marshal.Release(pObjParent);
 			return iconIndex;
 		}

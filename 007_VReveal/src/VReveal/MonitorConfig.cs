@@ -49,13 +49,13 @@ namespace VReveal
         {
             // Only folders that exist on disk are added.
             string dsk = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            CheckAndAddFolder(Tools.MyVideo());
+            CheckAndAddFolder(DrareLio.Shell.Tools.MyVideo());
             CheckAndAddFolder(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures));
             CheckAndAddFolder(dsk);
             IShellFolder ppshf = null;
             IntPtr pidl = IntPtr.Zero;
 
-            Tools.GetDesktopShellFolder(ref ppshf);
+            DrareLio.Shell.Tools.GetDesktopShellFolder(ref ppshf);
             Const consts = new Const(); 
             
             int hr = ppshf.EnumObjects(IntPtr.Zero, SHCONTF.FOLDERS, out pidl);
@@ -63,9 +63,9 @@ namespace VReveal
             if (hr == consts.S_OK)
             {
                 string pm = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                String mp = Tools.CurProfile();
+                String mp = DrareLio.Shell.Tools.CurProfile();
 
-                IEnumIDList ie = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(pidl, typeof(IEnumIDList));
+                IEnumIDList ie = (IEnumIDList)Marshal.GetObjectForIUnknown(pidl);
 
                 IntPtr rg;
                 int pceltFetched;
@@ -77,19 +77,19 @@ namespace VReveal
                     
                     // Desktop items outside the file system are always candidates. File-system
                     // items without STORAGE are skipped.
-                    if (!Tools.HaveAttribute(ppshf, rg, SFGAO.FILESYSTEM))
+                    if (!DrareLio.Shell.Tools.HaveAttribute(ppshf, rg, SFGAO.FILESYSTEM))
                     {
                         dodajemo = true;
                     }
-                    else if (!Tools.HaveAttribute(ppshf, rg, SFGAO.STORAGE))
+                    else if (!DrareLio.Shell.Tools.HaveAttribute(ppshf, rg, SFGAO.STORAGE))
                     {
                         continue;
                     }
 
-                    monitor = Tools.HaveAttribute(ppshf, rg, SFGAO.LINK);
-                    library = Tools.HaveAttribute(ppshf, rg, SFGAO.READONLY);
+                    monitor = DrareLio.Shell.Tools.HaveAttribute(ppshf, rg, SFGAO.LINK);
+                    library = DrareLio.Shell.Tools.HaveAttribute(ppshf, rg, SFGAO.READONLY);
                     String fname = "";
-                    Tools.ExtractPath(ppshf, rg, ref fname);
+                    DrareLio.Shell.Tools.ExtractPath(ppshf, rg, ref fname);
                     // Items whose path cannot be extracted are ignored.
                     if (fname != "")
                     {
@@ -109,12 +109,12 @@ namespace VReveal
                 // The enumerator and pidl are released only when EnumObjects succeeded.
                 if (ie != null)
                 {
-                    Marshal.ReleaseComObject(ie);
+                    if (Marshal.IsComObject(ie)) Marshal.ReleaseComObject(ie);
                     Marshal.Release(pidl);
                 }
             }
 
-            Marshal.ReleaseComObject(ppshf);
+            if (Marshal.IsComObject(ppshf)) Marshal.ReleaseComObject(ppshf);
         }
 
         private void CheckAndAddFolder(string folderName)
@@ -228,14 +228,14 @@ namespace VReveal
             foreach (string st in this.folders)
             {
                 IntPtr mpidl = IntPtr.Zero;
-                Tools.GetPIDL(st, ref mpidl);
+                DrareLio.Shell.Tools.GetPIDL(st, ref mpidl);
                 lmons.Add(mpidl);
             }
 
             foreach (string st in this.nmfolders)
             {
                 IntPtr mpidl = IntPtr.Zero;
-                Tools.GetPIDL(st, ref mpidl);
+                DrareLio.Shell.Tools.GetPIDL(st, ref mpidl);
                 lnmons.Add(mpidl);
             }
 
@@ -264,7 +264,7 @@ namespace VReveal
             Boolean stop = false;
 
             IntPtr ipPIDL = IntPtr.Zero;
-            Tools.GetPIDL(folderName, ref ipPIDL);
+            DrareLio.Shell.Tools.GetPIDL(folderName, ref ipPIDL);
 
 	        foreach(IntPtr pidl in monPIDLS) 
 	        {
@@ -294,7 +294,7 @@ namespace VReveal
             {
 
 		        IntPtr cpidl = IntPtr.Zero;
-		        Tools.GetPIDL(folderName,ref cpidl);
+		        DrareLio.Shell.Tools.GetPIDL(folderName,ref cpidl);
 
 		        Boolean ismonitored = false;
                 Boolean isnotmonitored = false;

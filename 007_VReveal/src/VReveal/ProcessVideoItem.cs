@@ -12,7 +12,7 @@ using VReveal.Fix;
 namespace VReveal
 {
     [Serializable]
-    class ProcessVideoItem : DraneNia.Processing.ProcessVideoItem
+    public class ProcessVideoItem : DraneNia.Processing.ProcessVideoItem
     {
         public ProcessVideoItem(AbstractProcessVideo parent, ToolConfig toolConfig, FixConfig fixConfig) :
                                 base(parent, toolConfig, fixConfig)

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using DraneNia.Skin;
+using Panel = System.Windows.Forms.Panel;
 using DraneNia.Tools;
 using DraneNia.Core;
 using DraneNia.Protection;
@@ -573,7 +574,7 @@ namespace VReveal
    
         private void buttonUpgrade_Click(object sender, EventArgs e)
         {
-            Version progVersion = Common.GetVersion();
+            Common.VersionInfo progVersion = Common.GetVersion();
             
             if (!Protection.IsTrialVersion() && !Protection.CheckFeature(Features.Panorama))
             {

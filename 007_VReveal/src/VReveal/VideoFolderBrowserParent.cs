@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using DraneNia.Skin;
+using Control = System.Windows.Forms.Control;
 using System.Drawing;
 
 namespace VReveal

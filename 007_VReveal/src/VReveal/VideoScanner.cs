@@ -111,7 +111,7 @@ namespace VReveal
             foreach (string d in _monitorConfig.folders)
             {
                 IntPtr pidl = IntPtr.Zero;
-                Tools.GetPIDL(d, ref pidl);
+                DrareLio.Shell.Tools.GetPIDL(d, ref pidl);
                 monPIDLS.Add(pidl);
             }
         }
@@ -138,7 +138,7 @@ namespace VReveal
             foreach (string d in _monitorConfig.nmfolders)
             {
                 IntPtr pidl = IntPtr.Zero;
-                Tools.GetPIDL(d, ref pidl);
+                DrareLio.Shell.Tools.GetPIDL(d, ref pidl);
                 notMonPIDLS.Add(pidl);
             }
         }
@@ -200,10 +200,10 @@ namespace VReveal
                 // Subfolders come from the shell. Without a PIDL, the files are still reported,
                 // but the folder is neither recorded nor descended.
                 IntPtr dirp = IntPtr.Zero;
-                Tools.GetPIDL(sDir, ref dirp);
+                DrareLio.Shell.Tools.GetPIDL(sDir, ref dirp);
                 if (dirp != IntPtr.Zero)
                 {
-                    List<string> dirlist = Tools.GetSubFolders(dirp);
+                    List<string> dirlist = DrareLio.Shell.Tools.GetSubFolders(dirp);
                     Marshal.FreeCoTaskMem(dirp);
                     // Recorded before recursing, so a path reached again below is skipped.
                     searchedDirs.Add(sDir);

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using DrareLio.Tools;
+using VReveal.Tools;
 
 using TalvaTia;
 
@@ -19,16 +19,16 @@ namespace DrareLio.Share
     {
         #region VS.NET Designer support declarations
 
-        private TalvaTia.CarmelRenderedButton buttonRender;
-        private TalvaTia.CarmelRenderedButton buttonEmail;
-        private TalvaTia.CarmelRenderedButton buttonYouTube;
+        private TalvaTia.WelvifenRenderedButton buttonRender;
+        private TalvaTia.WelvifenRenderedButton buttonEmail;
+        private TalvaTia.WelvifenRenderedButton buttonYouTube;
         private System.Windows.Forms.Label label1;
-        private TalvaTia.CarmelPanel panel1;
+        private TalvaTia.WelvifenPanel panel1;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Label labelYouTube;
         private System.Windows.Forms.Label labelEmail;
         private System.Windows.Forms.Label labelRender;
-        private TalvaTia.CarmelRenderedButton buttonFacebook;
+        private TalvaTia.WelvifenRenderedButton buttonFacebook;
         private System.Windows.Forms.Label labelFacebook;
 
         #endregion
@@ -57,7 +57,7 @@ namespace DrareLio.Share
 
             // When the DPI setting has changed, the buttons are laid out left to right with a 16
             // pixel gap, and each caption is aligned to its button.
-            if (TalvaTia.CarmelTools.dpiIsChanged)
+            if (TalvaTia.WelvifenTools.dpiIsChanged)
             {
                 this.buttonRender.Left = 16;
                 this.labelRender.Left = 16;
@@ -159,13 +159,13 @@ namespace DrareLio.Share
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ShareMain));
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-            this.buttonFacebook = new TalvaTia.CarmelRenderedButton();
-            this.buttonYouTube = new TalvaTia.CarmelRenderedButton();
-            this.buttonRender = new TalvaTia.CarmelRenderedButton();
-            this.panel1 = new TalvaTia.CarmelPanel();
+            this.buttonFacebook = new TalvaTia.WelvifenRenderedButton();
+            this.buttonYouTube = new TalvaTia.WelvifenRenderedButton();
+            this.buttonRender = new TalvaTia.WelvifenRenderedButton();
+            this.panel1 = new TalvaTia.WelvifenPanel();
             this.labelEmail = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.buttonEmail = new TalvaTia.CarmelRenderedButton();
+            this.buttonEmail = new TalvaTia.WelvifenRenderedButton();
             this.labelFacebook = new System.Windows.Forms.Label();
             this.labelRender = new System.Windows.Forms.Label();
             this.labelYouTube = new System.Windows.Forms.Label();
@@ -186,18 +186,16 @@ namespace DrareLio.Share
             this.buttonFacebook.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonFacebook.ImageDisabled = null;
             this.buttonFacebook.ImageDown = null;
-            this.buttonFacebook.ImageIcon = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_facebook_icon));
-            this.buttonFacebook.ImageIconDisabled = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_facebook_icon));
-            this.buttonFacebook.ImageIconDown = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_facebook_icon));
-            this.buttonFacebook.ImageIconDownOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_facebook_icon));
-            this.buttonFacebook.ImageIconOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_facebook_icon));
+            this.buttonFacebook.ImageIcon = VReveal.Properties.Resources.facebook_icon;
+            this.buttonFacebook.ImageIconDisabled = VReveal.Properties.Resources.facebook_icon;
+            this.buttonFacebook.ImageIconDown = VReveal.Properties.Resources.facebook_icon;
+            this.buttonFacebook.ImageIconDownOver = VReveal.Properties.Resources.facebook_icon;
+            this.buttonFacebook.ImageIconOver = VReveal.Properties.Resources.facebook_icon;
             this.buttonFacebook.ImageIconPosition = new System.Drawing.Point(10, 10);
             this.buttonFacebook.ImageOver = null;
             this.buttonFacebook.Name = "buttonFacebook";
             this.buttonFacebook.NeighborButton = null;
-            this.buttonFacebook.PreRendered = false;
-            this.buttonFacebook.RenderButtonOnTextChange = true;
-            this.buttonFacebook.RenderingSize = TalvaTia.CarmelSkinRenderer.CarmelRenderingButtonSize.small;
+            this.buttonFacebook.RenderingSize = TalvaTia.WelvifenSkinRenderer.WelvifenRenderingButtonSize.Small;
             this.buttonFacebook.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonFacebook.TextLeftOffset = 0;
             this.buttonFacebook.TextTopOffset = 45;
@@ -219,18 +217,16 @@ namespace DrareLio.Share
             this.buttonYouTube.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonYouTube.ImageDisabled = null;
             this.buttonYouTube.ImageDown = null;
-            this.buttonYouTube.ImageIcon = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_youtube_icon));
-            this.buttonYouTube.ImageIconDisabled = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_youtube_icon));
-            this.buttonYouTube.ImageIconDown = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_youtube_icon));
-            this.buttonYouTube.ImageIconDownOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_youtube_icon));
-            this.buttonYouTube.ImageIconOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_youtube_icon));
+            this.buttonYouTube.ImageIcon = VReveal.Properties.Resources.youtube_icon;
+            this.buttonYouTube.ImageIconDisabled = VReveal.Properties.Resources.youtube_icon;
+            this.buttonYouTube.ImageIconDown = VReveal.Properties.Resources.youtube_icon;
+            this.buttonYouTube.ImageIconDownOver = VReveal.Properties.Resources.youtube_icon;
+            this.buttonYouTube.ImageIconOver = VReveal.Properties.Resources.youtube_icon;
             this.buttonYouTube.ImageIconPosition = new System.Drawing.Point(10, 10);
             this.buttonYouTube.ImageOver = null;
             this.buttonYouTube.Name = "buttonYouTube";
             this.buttonYouTube.NeighborButton = null;
-            this.buttonYouTube.PreRendered = false;
-            this.buttonYouTube.RenderButtonOnTextChange = true;
-            this.buttonYouTube.RenderingSize = TalvaTia.CarmelSkinRenderer.CarmelRenderingButtonSize.small;
+            this.buttonYouTube.RenderingSize = TalvaTia.WelvifenSkinRenderer.WelvifenRenderingButtonSize.Small;
             this.buttonYouTube.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonYouTube.TextLeftOffset = 0;
             this.buttonYouTube.TextTopOffset = 45;
@@ -253,18 +249,16 @@ namespace DrareLio.Share
             this.buttonRender.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonRender.ImageDisabled = null;
             this.buttonRender.ImageDown = null;
-            this.buttonRender.ImageIcon = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_computer_icon));
-            this.buttonRender.ImageIconDisabled = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_computer_icon));
-            this.buttonRender.ImageIconDown = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_computer_icon));
-            this.buttonRender.ImageIconDownOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_computer_icon));
-            this.buttonRender.ImageIconOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_computer_icon));
+            this.buttonRender.ImageIcon = VReveal.Properties.Resources.savetodisk_icon;
+            this.buttonRender.ImageIconDisabled = VReveal.Properties.Resources.savetodisk_icon;
+            this.buttonRender.ImageIconDown = VReveal.Properties.Resources.savetodisk_icon;
+            this.buttonRender.ImageIconDownOver = VReveal.Properties.Resources.savetodisk_icon;
+            this.buttonRender.ImageIconOver = VReveal.Properties.Resources.savetodisk_icon;
             this.buttonRender.ImageIconPosition = new System.Drawing.Point(10, 10);
             this.buttonRender.ImageOver = null;
             this.buttonRender.Name = "buttonRender";
             this.buttonRender.NeighborButton = null;
-            this.buttonRender.PreRendered = false;
-            this.buttonRender.RenderButtonOnTextChange = true;
-            this.buttonRender.RenderingSize = TalvaTia.CarmelSkinRenderer.CarmelRenderingButtonSize.small;
+            this.buttonRender.RenderingSize = TalvaTia.WelvifenSkinRenderer.WelvifenRenderingButtonSize.Small;
             this.buttonRender.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonRender.TextLeftOffset = 0;
             this.buttonRender.TextTopOffset = 45;
@@ -277,8 +271,8 @@ namespace DrareLio.Share
             // 
             this.panel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.panel1.BackgroundImageClient = null;
-            this.panel1.BackgroundImageTop = ((System.Drawing.Image)(DrareLio.Properties.Resources.expanded_view_gradient));
-            this.panel1.BackImageStyle = TalvaTia.CarmelPanel.ImageStyle.Scale;
+            this.panel1.BackgroundImageTop = null;
+            this.panel1.BackImageStyle = TalvaTia.WelvifenPanel.ImageStyle.Client;
             this.panel1.Controls.Add(this.buttonFacebook);
             this.panel1.Controls.Add(this.labelEmail);
             this.panel1.Controls.Add(this.label1);
@@ -320,18 +314,16 @@ namespace DrareLio.Share
             this.buttonEmail.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonEmail.ImageDisabled = null;
             this.buttonEmail.ImageDown = null;
-            this.buttonEmail.ImageIcon = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_email_icon));
-            this.buttonEmail.ImageIconDisabled = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_email_icon));
-            this.buttonEmail.ImageIconDown = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_email_icon));
-            this.buttonEmail.ImageIconDownOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_email_icon));
-            this.buttonEmail.ImageIconOver = ((System.Drawing.Image)(DrareLio.Properties.Resources.share_email_icon));
+            this.buttonEmail.ImageIcon = null;
+            this.buttonEmail.ImageIconDisabled = null;
+            this.buttonEmail.ImageIconDown = null;
+            this.buttonEmail.ImageIconDownOver = null;
+            this.buttonEmail.ImageIconOver = null;
             this.buttonEmail.ImageIconPosition = new System.Drawing.Point(10, 10);
             this.buttonEmail.ImageOver = null;
             this.buttonEmail.Name = "buttonEmail";
             this.buttonEmail.NeighborButton = null;
-            this.buttonEmail.PreRendered = false;
-            this.buttonEmail.RenderButtonOnTextChange = true;
-            this.buttonEmail.RenderingSize = TalvaTia.CarmelSkinRenderer.CarmelRenderingButtonSize.small;
+            this.buttonEmail.RenderingSize = TalvaTia.WelvifenSkinRenderer.WelvifenRenderingButtonSize.Small;
             this.buttonEmail.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.buttonEmail.TextLeftOffset = 0;
             this.buttonEmail.TextTopOffset = 45;

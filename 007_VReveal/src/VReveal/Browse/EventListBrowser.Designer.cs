@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using DraneNia.Skin;
+using UserControl = System.Windows.Forms.UserControl;
 using System.Drawing;
 using System;
 using DraneNia.Skin.vRevealTheme;

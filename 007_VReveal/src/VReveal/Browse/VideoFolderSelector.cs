@@ -4,6 +4,8 @@ using System.Drawing;
 using VReveal.Browse;
 using System;
 using DraneNia.Skin;
+using Control = System.Windows.Forms.Control;
+using UserControl = System.Windows.Forms.UserControl;
 
 namespace VReveal.Browse
 {

@@ -1272,7 +1272,7 @@ namespace VReveal.Fix
             // Whatever the error, the video is reopened with GPU off before the message is shown.
             // Listeners of ProcessingError are notified only after the user closes that message.
             Reopen(false);
-            if (e.status == ProcessingStatus.Error_Message_GPU_Processing || e.status == ProcessingStatus.Error_Message_GPU_Processing2)
+            if (e.status == ProcessingStatus.CUDAERROR || e.status == ProcessingStatus.GPUOUTOFMEM)
             {
                 string message = Localization.useString("strLocGpuErrCpu");
                 MessageBox.Show(message,

@@ -50,12 +50,12 @@ namespace VReveal.Share
         /// </summary>
         public ExportFormats(bool capture)
         {
-            this.Add(new ExportFormat("Windows Media (WMV)", ExportFileFormat.WMV, "wmv", videoCompression.Unc, audioCompression.Unc));
-            this.Add(new ExportFormat(Localization.useString("strLocUncompressed"), ExportFileFormat.RAW, "avi", videoCompression.Unc, audioCompression.Unc));
-            this.Add(new ExportFormat("MJPEG (AVI)", ExportFileFormat.MJPG, "avi", videoCompression.MJPG, audioCompression.Unc));
-            QualitySettings qualities = new QualitySettings(videoQuality.Good, videoCompression.H26L, audioCompression.AAC24, true);
+            this.Add(new ExportFormat("Windows Media (WMV)", ExportFileFormat.WMV, "wmv", videoCompression.RAW, audioCompression.PCM));
+            this.Add(new ExportFormat(Localization.useString("strLocUncompressed"), ExportFileFormat.RAW, "avi", videoCompression.RAW, audioCompression.PCM));
+            this.Add(new ExportFormat("MJPEG (AVI)", ExportFileFormat.MJPG, "avi", videoCompression.MJPG, audioCompression.PCM));
+            QualitySettings qualities = new QualitySettings(videoQuality.High, videoCompression.H264, audioCompression.AAC, true);
             string s = "H.264 (MP4)";
-            this.Add(new ExportFormat(s, ExportFileFormat.MP4, "mp4", videoCompression.H26L, audioCompression.AAC24));
+            this.Add(new ExportFormat(s, ExportFileFormat.MP4, "mp4", videoCompression.H264, audioCompression.AAC));
         }
 
         /// <summary>

@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using DraneNia.Skin;
+using Control = System.Windows.Forms.Control;
+using Label = System.Windows.Forms.Label;
 using System.Text;
 using VReveal.Tools;
 using System.Collections.Generic; // List

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using UploadServices;
 using UploadServices.YouTubeTools;
 using DraneNia.Skin;
+using Control = System.Windows.Forms.Control;
 using static DraneNia.Protection.DrmUtil;
 using DraneNia.Tools;
 using VReveal.UsageTracking;
@@ -449,7 +450,7 @@ namespace VReveal.Share
 
 		private void comboBoxCategory_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			Control nextControl = GetNextControl((Control)sender, next: true);
+			Control nextControl = GetNextControl((Control)sender, forward: true);
 			if (nextControl != null)
 			{
 				nextControl.Focus();
@@ -459,7 +460,7 @@ namespace VReveal.Share
 
 		private void comboBox3_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			Control nextControl = GetNextControl((Control)sender, next: true);
+			Control nextControl = GetNextControl((Control)sender, forward: true);
 			if (nextControl != null)
 			{
 				nextControl.Focus();
@@ -469,7 +470,7 @@ namespace VReveal.Share
 
 		private void comboBox2_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			Control nextControl = GetNextControl((Control)sender, next: true);
+			Control nextControl = GetNextControl((Control)sender, forward: true);
 			if (nextControl != null)
 			{
 				nextControl.Focus();

@@ -72,7 +72,7 @@ namespace VReveal.Tools.Processing
             // OutputFileName instead.
             config.outputFile = "null";
             config.frameSize = fixPlayer.player.MediaInfo.Video.Size;
-            config.qualitySettings = new QualitySettings(videoQuality.HIGH, true);
+            config.qualitySettings = new QualitySettings(videoQuality.High, true);
             config.qualitySettings.mediaLooksPriority = desktopConfig.mediaLooksPriority;
             config.compareMode = false;
             config.videoAspect = new System.Drawing.SizeF(fixPlayer.MediaInfo.Video.aspectWidth, fixPlayer.MediaInfo.Video.aspectHeight);

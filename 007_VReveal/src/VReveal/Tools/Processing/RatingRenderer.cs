@@ -79,7 +79,7 @@ namespace VReveal.Tools.Processing
             config.duration = thumbGen.Duration;
             config.outputFile = OUT_CPU;
             config.frameSize = thumbGen.VideoSize;
-            config.qualitySettings = new QualitySettings(videoQuality.VIDEO_QUAL_2, videoCompression.VIDEO_COMP_5, audioCompression.AUDIO_COMP_3, this._desktopConfig.mediaLooksPriority);
+            config.qualitySettings = new QualitySettings(videoQuality.High, videoCompression.H264, audioCompression.AAC, this._desktopConfig.mediaLooksPriority);
             // The processor pass always has this turned off. The graphics pass follows the desktop
             // setting.
             config.qualitySettings.mediaLooksPriority = false;
@@ -94,7 +94,7 @@ namespace VReveal.Tools.Processing
             gpuConfig.useGPU = true;
             gpuConfig.duration = thumbGen.Duration;
             gpuConfig.outputFile = OUT_GPU;
-            gpuConfig.qualitySettings = new QualitySettings(videoQuality.VIDEO_QUAL_2, videoCompression.VIDEO_COMP_5, audioCompression.AUDIO_COMP_3, this._desktopConfig.mediaLooksPriority);
+            gpuConfig.qualitySettings = new QualitySettings(videoQuality.High, videoCompression.H264, audioCompression.AAC, this._desktopConfig.mediaLooksPriority);
             gpuConfig.qualitySettings.mediaLooksPriority = this._desktopConfig.mediaLooksPriority;
             gpuConfig.compareMode = false;
             // The graphics pass sets videoAspect from the frame size, while the processor pass
