@@ -4,12 +4,13 @@
  * It decodes, renders and enhances nothing; it gives the callers what they need to run: a per-thread
  * error text cleared on every call, non-null handles, the opened file's video size (read by running
  * Debian's ffprobe), reprocess events, a blocking tool job that copies its input to its output, and
- * snapshots written as a plain grey BMP. Licence: always the trial state, no key ever installs.
+ * snapshots written as a plain grey BMP, filter parameters kept per filter handle (Dump writes them
+ * to a file). Licence: always the trial state, no key ever installs.
  * Mono maps DllImport("mdspproc.dll") to libmdspproc.so beside the exe.
  *
- * Layouts follow the C# declarations; StreamInfo is this stand-in's own: int32 type (StreamType,
- * 1 = video) @0, then for video int32 width @4, height @8, double frameRate @16,
- * int32 aspectWidth @24, aspectHeight @28 (32 bytes). */
+ * Layouts follow the C# declarations; StreamInfo (Core/MediaInfo.cs): int32 type (StreamType,
+ * 1 = video, 2 = audio) @0, then for video int32 Width @4, Height @8, double frameRate @16,
+ * float aspectWidth @24, aspectHeight @28 (32 bytes). */
 #include <stdarg.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -25,17 +26,20 @@ typedef struct { int32_t left, top, right, bottom; } RECT;
 typedef struct { char *szVersion, *szRevision, *szBuildDate, *szBuildTime, *szDistro; } VersionInfo;
 typedef struct { char *name, *format; double duration; char *fileMask; } FormatInfo;
 typedef struct { double playbackFps, streamFps; int32_t inProcessing; } PlaybackStats;
-typedef struct { int32_t type, width, height; double frameRate; int32_t aspectWidth, aspectHeight; } StreamInfo;
+typedef struct { int32_t type, width, height; double frameRate; float aspectWidth, aspectHeight; } StreamInfo;
 typedef struct QualitySettings QualitySettings; /* 64 bytes (Common.QualitySettings), never read */
 
 typedef struct { int w, h; double fps, dur; char fmt[64]; } Media;
+/* a filter chain: per filter, its parameters, "(class)" from AddFilter and "(enabled)" from Enable */
+typedef struct { pthread_mutex_t mu; int n; struct { char f[64], k[64], v[256]; } kv[128]; } Filters;
 typedef struct Player {
-    void *r, *f; /* renderers and filter handles point here; each holds the player */
+    void *r; /* the renderers handle points here and holds the player */
+    Filters f;
     pthread_mutex_t mu; pthread_t th; int busy;
     PlayerCallback cb; int32_t inProcessing, cuda; double pos; Media m;
 } Player;
 typedef struct Tool {
-    void *f; ToolCallback cb; int stop, n; char name[64];
+    Filters f; ToolCallback cb; int stop, n; char name[64];
     struct { char k[64], v[256]; } kv[32];
 } Tool;
 
@@ -113,7 +117,7 @@ int wTraceWrite(const char *s, int32_t level) { return ok(); }
 int wCreateDirectShowDump(const wchar16 *file) { return ok(); }
 
 /* ---- protection: always the trial state, no key, no features ---- */
-int wGetProtectionState(int32_t *state) { ok(); *state = 1; /* PELSAVIA_TRIAL */ return 1; }
+int wGetProtectionState(int32_t *state) { ok(); *state = 1; /* vRevealProtection.Type.Trial */ return 1; }
 int32_t wBuyNow(void *hwnd) { ok(); return 0; }
 int32_t wShowReminderMessage(void *hwnd) { ok(); return 0; }
 int32_t wInstallKey(const char *key, const char *activation) { ok(); return 0; /* always refused */ }
@@ -149,14 +153,14 @@ static int reprocess(Player *p) {
 
 int wPlayerCreate(void **h) {
     Player *p = calloc(1, sizeof *p);
-    ok(); p->r = p->f = p; p->cuda = -1; pthread_mutex_init(&p->mu, NULL); *h = p;
+    ok(); p->r = p; p->cuda = -1; pthread_mutex_init(&p->mu, NULL); pthread_mutex_init(&p->f.mu, NULL); *h = p;
     return 1;
 }
 int wPlayerDestroy(void *h) {
     Player *p = h;
     ok(); pthread_mutex_lock(&p->mu);
     if (p->busy) pthread_join(p->th, NULL);
-    pthread_mutex_unlock(&p->mu); pthread_mutex_destroy(&p->mu); free(p);
+    pthread_mutex_unlock(&p->mu); pthread_mutex_destroy(&p->mu); pthread_mutex_destroy(&p->f.mu); free(p);
     return 1;
 }
 int wPlayerOpen(void *h, const wchar16 *file, const wchar16 *pchain, QualitySettings *q) {
@@ -241,10 +245,10 @@ static void emit(Tool *t, int ev, double v) { if (t->cb) t->cb(t->name, ev, v); 
 
 int wToolCreate(void **h, const char *name) {
     Tool *t = calloc(1, sizeof *t);
-    ok(); t->f = t; snprintf(t->name, sizeof t->name, "%s", name ? name : ""); *h = t;
+    ok(); pthread_mutex_init(&t->f.mu, NULL); snprintf(t->name, sizeof t->name, "%s", name ? name : ""); *h = t;
     return 1;
 }
-int wToolDestroy(void *h) { ok(); free(h); return 1; }
+int wToolDestroy(void *h) { ok(); pthread_mutex_destroy(&((Tool *)h)->f.mu); free(h); return 1; }
 int wToolSetCallback(void *h, ToolCallback cb) { ok(); ((Tool *)h)->cb = cb; return 1; }
 int wToolGetFilterConfig(void *h, void **f, int32_t streamType) { ok(); *f = &((Tool *)h)->f; return 1; }
 int wToolTerminate(void *h) { ok(); __atomic_store_n(&((Tool *)h)->stop, 1, __ATOMIC_SEQ_CST); return 1; }
@@ -288,4 +292,44 @@ int wToolProcess(void *h, const wchar16 *in, const wchar16 *out, const wchar16 *
     if ((fclose(o) != 0) | bad) return fail("Cannot write output file '%s'", dst);
     emit(t, t->stop ? 4 : 3, 0); /* Terminated or Finished */
     return 1;
+}
+
+/* ---- filter chains (handle = &player->f or &tool->f) ---- */
+static int fset(Filters *c, const char *f, const char *k, const char *v) {
+    int i = 0;
+    ok(); pthread_mutex_lock(&c->mu);
+    while (i < c->n && (strcmp(c->kv[i].f, f) || strcmp(c->kv[i].k, k))) i++;
+    if (i < 128) {
+        if (i == c->n) { snprintf(c->kv[i].f, 64, "%s", f); snprintf(c->kv[i].k, 64, "%s", k); c->n++; }
+        snprintf(c->kv[i].v, 256, "%s", v);
+    }
+    pthread_mutex_unlock(&c->mu);
+    return i < 128 ? 1 : fail("Too many filter parameters");
+}
+/* copies the value into buf (cap bytes, may be NULL); 1 if the parameter is set */
+static int fget(Filters *c, const char *f, const char *k, char *buf, size_t cap) {
+    int i = 0, r;
+    ok(); pthread_mutex_lock(&c->mu);
+    while (i < c->n && (strcmp(c->kv[i].f, f) || strcmp(c->kv[i].k, k))) i++;
+    if ((r = i < c->n) && buf) snprintf(buf, cap, "%s", c->kv[i].v);
+    else if (buf) buf[0] = 0;
+    pthread_mutex_unlock(&c->mu);
+    return r;
+}
+int wFiltersSetParam(void *h, const char *f, const char *k, const char *v) { return fset(h, f, k, v); }
+int wFiltersSetParamQuery(void *h, const char *f, const char *k) { return fget(h, f, k, NULL, 0); }
+int wFiltersGetParam(void *h, const char *f, const char *k, char *buf) {
+    return fget(h, f, k, buf, 256) ? 1 : fail("Unknown parameter '%s' of filter '%s'", k, f);
+}
+int wFiltersEnable(void *h, const char *f, int32_t enabled) { return fset(h, f, "(enabled)", enabled ? "1" : "0"); }
+int wFiltersAddFilter(void *h, const char *f, const char *cls) { return fset(h, f, "(class)", cls); }
+int wFiltersDump(void *h, const wchar16 *file) {
+    Filters *c = h; char path[4096]; FILE *o; int r;
+    ok();
+    if (!(o = fopen(u8(file, path, sizeof path), "w"))) return fail("Cannot write '%s'", path);
+    pthread_mutex_lock(&c->mu);
+    for (int i = 0; i < c->n; i++) fprintf(o, "%s.%s=%s\n", c->kv[i].f, c->kv[i].k, c->kv[i].v);
+    pthread_mutex_unlock(&c->mu);
+    r = fclose(o) == 0;
+    return r ? 1 : fail("Cannot write '%s'", path);
 }

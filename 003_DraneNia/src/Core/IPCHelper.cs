@@ -34,9 +34,10 @@ namespace DraneNia.Core
 					t["authorizedGroup"] = currentUser.Name;
 				}
 								
-				IpcServerChannel serverChannel = new IpcServerChannel(t, serverProv);
+				IpcChannel serverChannel = new IpcChannel(t, null, serverProv);
 				ChannelServices.RegisterChannel(serverChannel, false);
-				RemotingConfiguration.RegisterWellKnownServiceType(ipcObjType, ipcObject, WellKnownObjectMode.Singleton);
+				if (RemotingServices.GetServerTypeForUri(ipcObject) == null)
+					RemotingConfiguration.RegisterWellKnownServiceType(ipcObjType, ipcObject, WellKnownObjectMode.Singleton);
 			}
 		}
 
@@ -90,7 +91,16 @@ namespace DraneNia.Core
 			IChannel ichannel = null;
 			if ((ichannel = ChannelServices.GetChannel(ipcChannel)) != null)
 			{
-				ChannelServices.UnregisterChannel(ichannel);
+				try
+				{
+					ChannelServices.UnregisterChannel(ichannel);
+				}
+				catch (System.Threading.ThreadAbortException)
+				{
+					// Mono stops a server channel by aborting the threads serving it, this one too when
+					// the call came in on it; the call goes on and answers.
+					System.Threading.Thread.ResetAbort();
+				}
 			}
 		}
 	}

@@ -24,12 +24,17 @@ namespace DraneNia.Player
 	{
 		private static InstanceData _instanceData = null;
 		private static Object _workerLock = new object();
+		// The UI's own event sink, served under "PlayerWrapperEvents" to every runtime; the UI adds its
+		// handlers here, as an Events read back from the runtime does not resolve to it under Mono.
+		public static readonly PlayerWrapperEvents Events = new PlayerWrapperEvents();
 		
 		public static void StartNextInstance()
 		{
 			_instanceData = new InstanceData();
 			_instanceData.playerWrapperGuid = System.Guid.NewGuid();
 
+			if (RemotingServices.GetServerTypeForUri("PlayerWrapperEvents") == null)
+				RemotingServices.Marshal(Events, "PlayerWrapperEvents");
 			IPCHelper.CreateServer("PlayerWrapperSink" + _instanceData.playerWrapperGuid.ToString(), "PlayerWrapperEvents", typeof(PlayerWrapperEvents));
 
 			ProcessStartInfo ProcessInfo = new ProcessStartInfo();
@@ -42,7 +47,7 @@ namespace DraneNia.Player
 				throw new Exception("IPCHelper.RuntimeExecutable not set");
 			}
 
-			ProcessInfo.FileName = "\"" + Application.StartupPath + "\\" + IPCHelper.RuntimeExecutable + "\"";
+			ProcessInfo.FileName = System.IO.Path.Combine(Application.StartupPath, IPCHelper.RuntimeExecutable);
 
 			_instanceData.runtimeProcess = Process.Start(ProcessInfo);
 
@@ -72,6 +77,9 @@ namespace DraneNia.Player
 
 		public static InstanceData GetInstance()
 		{
+			// The worker may not have taken the lock yet: wait until it has a result.
+			while (_instanceData.playerWrapper == null && _instanceData.error == null)
+				System.Threading.Thread.Sleep(10);
 			lock (_workerLock)
 			{
 			}

@@ -345,10 +345,10 @@ namespace DraneNia.Player
             this.playerWrapper_ReprocessErrorH = new ReprocessErrorEventHandler(this.playerWrapper_ReprocessError);
             this.playerWrapper_EndPaintH = new EventHandler(this.playerWrapper_EndPaint);
 
-            playerWrapper.Events.ReprocessStarted += this.playerWrapper_ReprocessStartedH;
-            playerWrapper.Events.ReprocessStopped += this.playerWrapper_ReprocessStoppedH;
-            playerWrapper.Events.ReprocessError += this.playerWrapper_ReprocessErrorH;
-            playerWrapper.Events.EndPaint += this.playerWrapper_EndPaintH;
+            InstanceManager.Events.ReprocessStarted += this.playerWrapper_ReprocessStartedH;
+            InstanceManager.Events.ReprocessStopped += this.playerWrapper_ReprocessStoppedH;
+            InstanceManager.Events.ReprocessError += this.playerWrapper_ReprocessErrorH;
+            InstanceManager.Events.EndPaint += this.playerWrapper_EndPaintH;
 
             // The secondary control must be assigned before playerWrapper.Create, which is given
             // the host handle here.
@@ -470,10 +470,10 @@ namespace DraneNia.Player
             {
                 if (playerWrapper != null)
                 {
-                    playerWrapper.Events.ReprocessStarted -= this.playerWrapper_ReprocessStartedH;
-                    playerWrapper.Events.ReprocessStopped -= this.playerWrapper_ReprocessStoppedH;
-                    playerWrapper.Events.ReprocessError -= this.playerWrapper_ReprocessErrorH;
-                    playerWrapper.Events.EndPaint -= this.playerWrapper_EndPaintH;
+                    InstanceManager.Events.ReprocessStarted -= this.playerWrapper_ReprocessStartedH;
+                    InstanceManager.Events.ReprocessStopped -= this.playerWrapper_ReprocessStoppedH;
+                    InstanceManager.Events.ReprocessError -= this.playerWrapper_ReprocessErrorH;
+                    InstanceManager.Events.EndPaint -= this.playerWrapper_EndPaintH;
 
                     playerWrapper.Destroy();
                 }

@@ -78,8 +78,8 @@ namespace DraneNia.Processing
 		}
 
 		public List<RenderVideoItem> Items;
-		public abstract int CountForDisplay { get; }
-		public abstract int CurrentItemIndexForDisplay { get; }
+		public virtual int CountForDisplay { get { return Items.Count; } }
+		public virtual int CurrentItemIndexForDisplay { get { return Items.IndexOf(CurrentItem); } }
 
 		event EventHandler ProcessingBatchStartedHandle;
 		public event EventHandler ProcessingBatchStarted

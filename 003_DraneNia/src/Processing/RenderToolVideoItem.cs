@@ -21,6 +21,8 @@ namespace DraneNia.Processing
 		protected int cudaGpuDeviceID = -1;
 		protected int cudaGpuEncodingDeviceID = -1;
 		private Guid toolGuid;
+		// The UI's own tool event sink, served under "ToolEvents" to every runtime (see Render).
+		private static readonly Tool.ToolEvents _toolEvents = new Tool.ToolEvents();
 		public ProcessPriorityClass PriorityClass = ProcessPriorityClass.Normal;
 
 		public RenderToolVideoItem(AbstractProcessVideo parent, string toolName, ToolConfig toolConfig, IBackendConfig fixConfig)
@@ -94,6 +96,8 @@ namespace DraneNia.Processing
 
 			// The event sink is registered before the helper process starts, so callbacks have a
 			// listener. The per-job GUID keeps channel names unique between jobs.
+			if (System.Runtime.Remoting.RemotingServices.GetServerTypeForUri("ToolEvents") == null)
+				System.Runtime.Remoting.RemotingServices.Marshal(_toolEvents, "ToolEvents");
 			IPCHelper.CreateServer("ToolSink"+toolGuid.ToString(), "ToolEvents", typeof(Tool.ToolEvents));
 
             ProcessStartInfo RuntimePsi=new ProcessStartInfo();
@@ -101,13 +105,16 @@ namespace DraneNia.Processing
             RuntimePsi.Arguments="/process "+toolGuid.ToString();
             RuntimePsi.CreateNoWindow = true;
             RuntimePsi.UseShellExecute = false;
-			RuntimePsi.FileName="\""+Application.StartupPath+"\\"+IPCHelper.RuntimeExecutable+"\"";
+			RuntimePsi.FileName=System.IO.Path.Combine(Application.StartupPath, IPCHelper.RuntimeExecutable);
             _welsanoRuntimeProcess=Process.Start(RuntimePsi);
 			_welsanoRuntimeProcess.PriorityClass = PriorityClass;
 
 			processVideoTool = (ITool) IPCHelper.CreateRemoteInstanceAndWait("ToolProxy" + toolGuid.ToString(), "Tool", typeof(Tool));
 
-			processVideoTool.Events.CallbackEvent += new ToolEventHandler(_parent.OnProcessVideoEvent);
+			// Handlers go on the local sink; processVideoTool.Events, read back from the runtime,
+			// does not resolve to it under Mono.
+			_toolEvents.CallbackEvent -= new ToolEventHandler(_parent.OnProcessVideoEvent);
+			_toolEvents.CallbackEvent += new ToolEventHandler(_parent.OnProcessVideoEvent);
 			processVideoTool.Create(_toolName);
 			_tool = processVideoTool;
 
@@ -146,6 +153,7 @@ namespace DraneNia.Processing
 			IPCHelper.UnregisterChannel("ToolSink"+toolGuid.ToString());
 
             doReleaseGpuDevices();
+			_toolEvents.CallbackEvent -= new ToolEventHandler(_parent.OnProcessVideoEvent);
 		}
 
 	}
