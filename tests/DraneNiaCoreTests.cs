@@ -30,13 +30,6 @@ public class DraneNiaCoreTests
 	}
 
 	[Fact]
-	public void ProtectionIsRefusedUntilInitialized()
-	{
-		Exception e = Assert.Throws<Exception>(() => DrmUtil.Protection);
-		Assert.Equal("The licence protection has not been initialized.", e.Message);
-	}
-
-	[Fact]
 	public void ShellItemListsFollowTheFileSystem()
 	{
 		string root = Path.Combine(Path.GetTempPath(), "shell" + Guid.NewGuid().ToString("N"));

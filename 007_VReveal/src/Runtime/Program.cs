@@ -8,7 +8,7 @@ namespace VReveal
     /// <summary>
     /// The runtime process vRevealR.exe: the UI starts it with "/preview &lt;guid&gt;" for a player or
     /// "/process &lt;guid&gt;" for a processing tool, and it serves the PlayerWrapper or Tool over IPC
-    /// under that guid until the UI kills it.
+    /// under that guid until the UI kills it (a player also ends with the UI).
     /// </summary>
     public static class RuntimeProgram
     {
@@ -32,7 +32,21 @@ namespace VReveal
             else
                 return 1;
 
-            Thread.Sleep(Timeout.Infinite);
+            if (args[0] == "/process")
+                Thread.Sleep(Timeout.Infinite);
+            // A player runtime is started ahead and may never be used: it ends with the program,
+            // once the program's player event sink for this guid no longer answers.
+            try
+            {
+                while (true)
+                {
+                    Thread.Sleep(2000);
+                    Activator.GetObject(typeof(PlayerWrapperEvents), "ipc://PlayerWrapperSink" + guid.ToString() + "/PlayerWrapperEvents").ToString();
+                }
+            }
+            catch (Exception)
+            {
+            }
             return 0;
         }
     }

@@ -363,6 +363,7 @@ namespace VReveal.Controls
 
         private void UpdateBgImage()
         {
+            bool check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
             try
             {
                 System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
@@ -373,7 +374,7 @@ namespace VReveal.Controls
                     panelBackground.BackgroundImage = bgImage;
                     panelBackground.BackgroundImageLayout = ImageLayout.Tile;
                 }
-                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = check;
             }catch(Exception e)
             {
                 SetDefaultLogo();

@@ -52,6 +52,9 @@ namespace VReveal.Controls
                 return;
 
             _premium = premium;
+            // Mono binds the Windows Forms synchronization context to the thread that first creates
+            // it: create it here, on the app thread, before the splash thread does.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // The form is created and run on this thread, not the caller's. A background thread
             // does not keep the process alive, and WinForms needs STA.
             splashThread = new Thread(new ThreadStart(ShowForm));
@@ -75,13 +78,14 @@ namespace VReveal.Controls
         /// <summary>
         /// FadeOutComplete may be raised from a thread other than the one that owns the form. The
         /// cross-thread check is turned off around Close so that call does not throw. The flag is
-        /// static and process-wide, so it is turned back on straight after.
+        /// static and process-wide, so it is set back to what it was straight after.
         /// </summary>
         private static void _instance_FadeOutComplete(object sender, EventArgs e)
         {
+            bool check = Control.CheckForIllegalCrossThreadCalls;
             Control.CheckForIllegalCrossThreadCalls = false;
             _instance.Close();
-            Control.CheckForIllegalCrossThreadCalls = true;
+            Control.CheckForIllegalCrossThreadCalls = check;
         }
 
         /// <summary>

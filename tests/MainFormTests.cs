@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DraneNia.Core;
+using VReveal;
+using VReveal.Fix;
+using VReveal.Share;
+using Xunit;
+
+// The main window started the way Program.Main starts it, behind the licence protection.
+public class MainFormTests
+{
+    static T Find<T>(Control parent) where T : Control
+    {
+        foreach (Control c in parent.Controls)
+        {
+            T found = c as T ?? Find<T>(c);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    [Fact]
+    public void MainFormJoinsTheWorkspacesAndSavesOnClose()
+    {
+        IPCHelper.RuntimeExecutable = Path.Combine(Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location), "vRevealR.exe");
+        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+        Directory.CreateDirectory(CustomConstants.ApplicationData);
+        DesktopConfig config = new DesktopConfig();
+        config.showTipOfTheDay = config.checkUpdates = config.showPerformanceIndexerSplash = false;
+        config.Save();
+        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Common.Initialize();
+
+        MainForm form = new MainForm();
+        BrowseWorkspace browse = null;
+        FixWorkspace fix = null;
+        Timer timer = new Timer { Interval = 1000 };
+        timer.Tick += (s, e) =>
+        {
+            // The trial state shows the welcome dialog at every start.
+            foreach (Form open in Application.OpenForms)
+                if (open.Modal) { open.Close(); return; }
+            timer.Stop();
+            browse = (BrowseWorkspace)Application.OpenForms["BrowseWorkspace"];
+            fix = Find<FixWorkspace>(form);
+            form.Close();
+        };
+        timer.Start();
+        Application.Run(form);
+
+        Assert.Equal("MainForm", form.Name);
+        Assert.NotNull(browse);
+        Assert.Same(browse.FixPlayer, fix.FixPlayer);
+        Assert.NotNull(ShareController.Instance);
+        Assert.True(File.Exists(CustomConstants.LocalApplicationData + "\\desktop.xml"));
+    }
+}
