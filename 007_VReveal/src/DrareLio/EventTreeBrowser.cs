@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using VReveal;
 
 namespace DrareLio
 {
@@ -66,7 +67,7 @@ namespace DrareLio
             if (FolderChanged != null)
             {
                 // The folder is null if the node's Tag does not hold an EventFolder.
-                FolderChanged(this, new EventManager.FolderChangedEventArgs(e.Node.Tag as EventFolder, false));
+                FolderChanged(this, new EventManager.FolderChangedEventArgs(e.Node.Tag as EventFolder));
             }
         }
 

@@ -1,10 +1,11 @@
 using System;
 using System.Windows.Forms;
 using TalvaTia;
+using VReveal;
 
 namespace DrareLio
 {
-    public class PanelFoldersPanel : CarmelScrollablePanel
+    public class PanelFoldersPanel : WelvifenScrollablePanel
     {
         public PanelFoldersPanel()
         {
@@ -18,7 +19,7 @@ namespace DrareLio
         {
             int height = 0;
             // Only computed scroll modes are supported; the designer-defined mode throws.
-            if (VScrollMode == CarmelPanelVScrollMode.DesignerDefined)
+            if (VScrollMode == WelvifenPanelVScrollMode.HideScroller)
             {
                 throw new System.Exception("invalid scroll mode");
             }

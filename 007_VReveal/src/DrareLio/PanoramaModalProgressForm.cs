@@ -1,6 +1,7 @@
 using DraneNia.Processing;
 using System.Windows.Forms;
-using DrareLio.UsageTracking;
+using VReveal;
+using VReveal.UsageTracking;
 
 namespace DrareLio
 {
@@ -19,7 +20,7 @@ namespace DrareLio
         {
             // Both user abort and error are reported as cancelled processing, and only a normal
             // finish counts as stopped.
-            BBPing.CancelProcessing(BBPing.ProcessingType.panorama);
+            BBPing.CancelProcessing(BBPing.ProcessingType.panorama, "null");
         }
 
         /// <summary>
@@ -27,7 +28,7 @@ namespace DrareLio
         /// </summary>
         protected override void OnProcessingFinished(ProcessVideoEventArgs e)
         {
-            BBPing.StopProcessing(BBPing.ProcessingType.panorama);
+            BBPing.StopProcessing(BBPing.ProcessingType.panorama, "null");
         }
 
         /// <summary>
@@ -36,7 +37,7 @@ namespace DrareLio
         /// <param name="eventArgs">Error event data.</param>
         protected override void OnProcessingError(ProcessVideoErrorEventArgs eventArgs)
         {
-            BBPing.CancelProcessing(BBPing.ProcessingType.panorama);
+            BBPing.CancelProcessing(BBPing.ProcessingType.panorama, "null");
         }
 
         /// <summary>
@@ -44,7 +45,7 @@ namespace DrareLio
         /// </summary>
         protected override void OnProcessingStarted(ProcessVideoEventArgs eventArgs)
         {
-            BBPing.StartProcessing(BBPing.ProcessingType.panorama);
+            BBPing.StartProcessing(BBPing.ProcessingType.panorama, "null");
         }
 
         #endregion

@@ -5,7 +5,7 @@ using TalvaTia;
 
 namespace DrareLio.Controls
 {
-    public class CustomThumb : CarmelButton
+    public class CustomThumb : WelvifenButton
     {
         private MouseEventHandler TraverseMouseDownEvent;
         private MouseEventHandler TraverseMouseUpEvent;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DrareLio.Tools;
+using VReveal.Tools;
 using System.Globalization;
 
 namespace DrareLio.Share
