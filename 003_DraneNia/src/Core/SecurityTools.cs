@@ -157,7 +157,7 @@ namespace DraneNia.Core
                 if (omitPathSeparator)
                     charsLength -= 1;
 
-                if (omitVolumeSeparator)
+                if (omitVolumeSeparator && Path.VolumeSeparatorChar != Path.DirectorySeparatorChar)
                     charsLength -= 1;
 
                 char[] charsWithoutPathSeparators = new char[charsLength];

@@ -85,7 +85,7 @@ namespace VReveal.Browse
         {
             try
             {
-                Bitmap source = (Bitmap)Image.FromFile(thumbName);
+                Bitmap source = (Bitmap)Image.FromFile(thumbName.Replace('\\', Path.DirectorySeparatorChar));
                 Bitmap thumb = VReveal.Tools.ThumbGen.CreateImageThumb(source, new Rectangle(0, 0, source.Width, source.Height), thumbSize);
                 source.Dispose();
 
@@ -161,7 +161,7 @@ namespace VReveal.Browse
         {
             try
             {
-                Bitmap source = (Bitmap)Image.FromFile(thumbName);
+                Bitmap source = (Bitmap)Image.FromFile(thumbName.Replace('\\', Path.DirectorySeparatorChar));
                 Bitmap thumb = VReveal.Tools.ThumbGen.CreateImageThumb(source, new Rectangle(0, 0, source.Width, source.Height), thumbSize);
                 source.Dispose();
                 return thumb;
