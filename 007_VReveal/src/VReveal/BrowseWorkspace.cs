@@ -534,6 +534,7 @@ namespace VReveal
 			}
 			// Scanning starts in every case, after any welcome dialog has been closed.
 			_videoMonitor.start();
+			_videoManager.StripeQueue.Start();
 		}
 
 		private void startForm_PrepareCache(object sender, EventArgs e)
@@ -1183,7 +1184,7 @@ namespace VReveal
 		private void PrepareCache()
 		{
 			string strLocGettingStarted = Localization.useString("strLocGettingStarted");
-			string gettingStartedPath = Shell.MyVideo() + "\\vReveal\\" + strLocGettingStarted;
+			string gettingStartedPath = Path.Combine(Shell.MyVideo(), "vReveal", strLocGettingStarted);
 			try
 			{
 				string[] assetFiles = Directory.GetFiles(gettingStartedPath);

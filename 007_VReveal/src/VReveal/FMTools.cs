@@ -30,7 +30,7 @@ namespace VReveal
         {
             if (path == null || path.Trim() == "")
                 return "";
-            else if ((path.StartsWith(":")) || (path.StartsWith(Path.VolumeSeparatorChar.ToString())))
+            else if (path.StartsWith(":"))
                 return Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
             else
             {

@@ -178,7 +178,7 @@ namespace VReveal
                 {
                     _loadedThumbStripeFile = stripBitmapFile;
                     if (File.Exists(stripBitmapFile))
-                        _loadedThumbStripeBitmap = (Bitmap)Image.FromFile(stripBitmapFile);
+                        _loadedThumbStripeBitmap = (Bitmap)Image.FromFile(stripBitmapFile.Replace('\\', Path.DirectorySeparatorChar));
                     else
                         _loadedThumbStripeBitmap = null;
                 }

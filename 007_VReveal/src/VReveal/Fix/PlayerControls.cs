@@ -172,7 +172,7 @@ namespace VReveal.Fix
                 _stripeImage = stripeImage;
                 if (File.Exists(stripeImage))
                 {
-                    trackTimeline.StripeImage = Bitmap.FromFile(stripeImage);
+                    trackTimeline.StripeImage = Bitmap.FromFile(stripeImage.Replace('\\', Path.DirectorySeparatorChar));
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace VReveal.Fix
             // ignored.
             if(stripeFileName == _stripeImage && trackTimeline.StripeImage == null && File.Exists(_stripeImage))
             {
-                trackTimeline.StripeImage = Bitmap.FromFile(_stripeImage);
+                trackTimeline.StripeImage = Bitmap.FromFile(_stripeImage.Replace('\\', Path.DirectorySeparatorChar));
 
                 if (StripeImageChanged != null)
                     StripeImageChanged(this, null);
