@@ -47,6 +47,40 @@ namespace VReveal
         /// <summary>
         /// Label of fixed width whose text wraps; FitHeight sizes it to the text.
         /// </summary>
+        /// <summary>
+        /// The sign-in layout both login dialogs share: user and password boxes, remember-me, and
+        /// Cancel beside the returned log-in button.
+        /// </summary>
+        public static DraneNia.Skin.Button SetupLogin(Form form, string title, string userLabel, out DraneNia.Skin.TextBoxEx user, out DraneNia.Skin.TextBoxEx password, out CheckBox remember)
+        {
+            Theme theme = new Theme();
+            Setup(form, title, 360, 170);
+            form.StartPosition = FormStartPosition.CenterScreen;
+            AddLabel(form, userLabel, 16, 20, 100);
+            AddLabel(form, Localization.useString("strLocPassword"), 16, 56, 100);
+            user = AddTextBox(form, theme, 16);
+            password = AddTextBox(form, theme, 52);
+            password.UseSystemPasswordChar = true;
+            remember = new CheckBox();
+            remember.AutoSize = true;
+            remember.Location = new Point(120, 88);
+            remember.Text = Localization.useString("strLocRememberMe");
+            form.Controls.Add(remember);
+            form.CancelButton = AddButton(form, theme, Localization.useString("strLocCancel"), DialogResult.Cancel, 344, 130);
+            DraneNia.Skin.Button buttonLogin = AddButton(form, theme, Localization.useString("strLocLogin"), DialogResult.None, ((Control)form.CancelButton).Left - 8, 130);
+            form.AcceptButton = buttonLogin;
+            return buttonLogin;
+        }
+
+        private static DraneNia.Skin.TextBoxEx AddTextBox(Form form, Theme theme, int top)
+        {
+            DraneNia.Skin.TextBoxEx textBox = new DraneNia.Skin.TextBoxEx();
+            textBox.Theme = theme;
+            textBox.SetBounds(120, top, 224, 24);
+            form.Controls.Add(textBox);
+            return textBox;
+        }
+
         public static Label AddLabel(Control parent, string text, int left, int top, int width)
         {
             Label label = new Label();

@@ -20,32 +20,8 @@ namespace VReveal.Share
 
         public YouTubeLoginForm()
         {
-            Theme theme = new Theme();
-            SkinnedDialog.Setup(this, Localization.useString("strLocYouTubeLogin"), 360, 170);
-            StartPosition = FormStartPosition.CenterScreen;
-            SkinnedDialog.AddLabel(this, Localization.useString("strLocUserName"), 16, 20, 100);
-            SkinnedDialog.AddLabel(this, Localization.useString("strLocPassword"), 16, 56, 100);
-            textBoxUser = AddTextBox(theme, 16);
-            textBoxPassword = AddTextBox(theme, 52);
-            textBoxPassword.UseSystemPasswordChar = true;
-            checkBoxRemember = new CheckBox();
-            checkBoxRemember.AutoSize = true;
-            checkBoxRemember.Location = new System.Drawing.Point(120, 88);
-            checkBoxRemember.Text = Localization.useString("strLocRememberMe");
-            Controls.Add(checkBoxRemember);
-            CancelButton = SkinnedDialog.AddButton(this, theme, Localization.useString("strLocCancel"), DialogResult.Cancel, 344, 130);
-            DraneNia.Skin.Button buttonLogin = SkinnedDialog.AddButton(this, theme, Localization.useString("strLocLogin"), DialogResult.None, ((Control)CancelButton).Left - 8, 130);
+            DraneNia.Skin.Button buttonLogin = SkinnedDialog.SetupLogin(this, Localization.useString("strLocYouTubeLogin"), Localization.useString("strLocUserName"), out textBoxUser, out textBoxPassword, out checkBoxRemember);
             buttonLogin.Click += new EventHandler(buttonLogin_Click);
-            AcceptButton = buttonLogin;
-        }
-
-        private TextBoxEx AddTextBox(Theme theme, int top)
-        {
-            TextBoxEx textBox = new TextBoxEx();
-            textBox.Theme = theme;
-            textBox.SetBounds(120, top, 224, 24);
-            Controls.Add(textBox);
-            return textBox;
         }
 
         public bool LoginSuccessful
