@@ -3,7 +3,8 @@
  *
  * It decodes, renders and enhances nothing; it gives the callers what they need to run: a per-thread
  * error text cleared on every call, non-null handles, the opened file's video size (read by running
- * Debian's ffprobe), reprocess events, a blocking tool job that copies its input to its output, and
+ * Debian's ffprobe), a position that runs with the clock while playing, reprocess events, a blocking
+ * tool job that copies its input to its output (a panorama job writes a grey image), and
  * snapshots written as a plain grey BMP, filter parameters kept per filter handle (Dump writes them
  * to a file). Licence: always the trial state, no key ever installs.
  * Mono maps DllImport("mdspproc.dll") to libmdspproc.so beside the exe.
@@ -18,6 +19,7 @@
 #include <string.h>
 #include <unistd.h>
 #include <pthread.h>
+#include <time.h>
 
 typedef uint16_t wchar16;
 typedef void (*PlayerCallback)(int32_t eventType, int32_t status);
@@ -36,7 +38,7 @@ typedef struct Player {
     void *r; /* the renderers handle points here and holds the player */
     Filters f;
     pthread_mutex_t mu; pthread_t th; int busy;
-    PlayerCallback cb; int32_t inProcessing, cuda; double pos; Media m;
+    PlayerCallback cb; int32_t inProcessing, cuda, playing; double pos, t0; Media m;
 } Player;
 typedef struct Tool {
     Filters f; ToolCallback cb; int stop, n; char name[64];
@@ -168,13 +170,19 @@ int wPlayerOpen(void *h, const wchar16 *file, const wchar16 *pchain, QualitySett
     ok(); p->pos = 0;
     return probe(u8(file, path, sizeof path), &p->m) ? 1 : fail("Cannot open video file '%s'", path);
 }
-int wPlayerClose(void *h) { ok(); memset(&((Player *)h)->m, 0, sizeof(Media)); return 1; }
-int wPlayerSeek(void *h, double t) { ok(); ((Player *)h)->pos = t; return reprocess(h); }
-int wPlayerPlay(void *h) { return ok(); }
-int wPlayerPause(void *h) { return ok(); }
+/* playback moves the position with the clock, up to the end of the video */
+static double now(void) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return t.tv_sec + t.tv_nsec / 1e9; }
+static double position(Player *p) {
+    double t = p->pos + (p->playing ? now() - p->t0 : 0);
+    return p->m.dur > 0 && t > p->m.dur ? p->m.dur : t;
+}
+int wPlayerClose(void *h) { ok(); memset(&((Player *)h)->m, 0, sizeof(Media)); ((Player *)h)->playing = 0; return 1; }
+int wPlayerSeek(void *h, double t) { Player *p = h; ok(); p->pos = t; p->t0 = now(); return reprocess(h); }
+int wPlayerPlay(void *h) { Player *p = h; ok(); if (!p->playing) p->t0 = now(), p->playing = 1; return 1; }
+int wPlayerPause(void *h) { Player *p = h; ok(); p->pos = position(p); p->playing = 0; return 1; }
 int wPlayerStep(void *h) { ok(); return reprocess(h); }
-int wPlayerGetPos(void *h, double *t) { ok(); *t = ((Player *)h)->pos; return 1; }
-int wPlayerGetEos(void *h, int32_t *eos) { ok(); *eos = 0; return 1; }
+int wPlayerGetPos(void *h, double *t) { ok(); *t = position(h); return 1; }
+int wPlayerGetEos(void *h, int32_t *eos) { Player *p = h; ok(); *eos = p->playing && p->m.dur > 0 && position(p) >= p->m.dur; return 1; }
 int wPlayerSetVolume(void *h, int32_t v) { return ok(); }
 int wPlayerGetRenderers(void *h, void **r) { ok(); *r = &((Player *)h)->r; return 1; }
 int wPlayerGetFilterConfig(void *h, void **f) { ok(); *f = &((Player *)h)->f; return 1; }
@@ -266,6 +274,25 @@ int wToolGetParam(void *h, const char *k, char *buf) {
     ok();
     return v ? text(buf, 256, v) : fail("Unknown parameter '%s'", k);
 }
+static int fget(Filters *c, const char *f, const char *k, char *buf, size_t cap);
+static int on(Filters *c, const char *f) { char v[8]; return c && fget(c, f, "(enabled)", v, sizeof v) && v[0] == '1'; }
+static char *slashes(char *s) { for (char *p = s; *p; p++) if (*p == '\\') *p = '/'; return s; }
+/* the panorama passes write their own files (the output is "null"): the preparing pass its parameters
+ * file, the stitching pass a grey image of the clip's frame size, capped at panorama_height;
+ * -1 when the chain holds neither */
+static int panorama(Filters *c, const char *src) {
+    char v[256]; Media m; FILE *f; int h;
+    if (on(c, "panorama_preprocess") && fget(c, "panorama_preprocess", "params_path", v, sizeof v)) {
+        if (!(f = fopen(slashes(v), "w"))) return fail("Cannot create '%s'", v);
+        fprintf(f, "%s\n", src);
+        return fclose(f) == 0 ? 1 : fail("Cannot write '%s'", v);
+    }
+    if (!on(c, "panorama_stitch") || !fget(c, "panorama_stitch", "image_path", v, sizeof v)) return -1;
+    if (!probe(src, &m)) return fail("Cannot open input file '%s'", src);
+    { char cap[32]; h = fget(c, "panorama_stitch", "panorama_height", cap, sizeof cap) ? atoi(cap) : 0; }
+    if (h > 0 && h < m.h) m.w = m.w * h / m.h, m.h = h;
+    return write_bmp(slashes(v), m.w, m.h) ? 1 : fail("Cannot write '%s'", v);
+}
 #define STEPS 10
 #define STEP_US 200000
 /* blocks until the job ends: copies input to output in STEPS parts, reporting the seconds done */
@@ -274,11 +301,13 @@ int wToolProcess(void *h, const wchar16 *in, const wchar16 *out, const wchar16 *
     double start = seconds(t, "start"), end = seconds(t, "end");
     ok(); u8(in, src, sizeof src); u8(out, dst, sizeof dst);
     emit(t, 0, 0); /* Started */
-    if (!(i = fopen(src, "rb"))) return fail("Cannot open input file '%s'", src);
-    if (!(o = fopen(dst, "wb"))) { fclose(i); return fail("Cannot create output file '%s'", dst); }
+    if (!(k = panorama(filters, src))) return 0;
+    if (k > 0) i = o = NULL, size = 0;
+    else if (!(i = fopen(src, "rb"))) return fail("Cannot open input file '%s'", src);
+    else if (!(o = fopen(dst, "wb"))) { fclose(i); return fail("Cannot create output file '%s'", dst); }
+    else fseek(i, 0, SEEK_END), size = ftell(i), rewind(i);
     if (end <= 0) end = seconds(t, "duration");
     if (end <= 0 && probe(src, &m)) end = m.dur;
-    fseek(i, 0, SEEK_END); size = ftell(i); rewind(i);
     emit(t, 1, 0); /* Opened */
     for (k = 1; k <= STEPS && !bad && !__atomic_load_n(&t->stop, __ATOMIC_SEQ_CST); k++) {
         for (long want = size * k / STEPS; done < want && !bad; done += n) {
@@ -288,8 +317,8 @@ int wToolProcess(void *h, const wchar16 *in, const wchar16 *out, const wchar16 *
         emit(t, 2, end > start ? (end - start) * k / STEPS : 0); /* Running */
         usleep(STEP_US);
     }
-    fclose(i);
-    if ((fclose(o) != 0) | bad) return fail("Cannot write output file '%s'", dst);
+    if (i) fclose(i);
+    if (o && (fclose(o) != 0) | bad) return fail("Cannot write output file '%s'", dst);
     emit(t, t->stop ? 4 : 3, 0); /* Terminated or Finished */
     return 1;
 }

@@ -365,9 +365,9 @@ public class FixSettingsFade : DraneNia.Skin.UserControl
 						// The opening slide saves to SlideInLocation; any other name saves to
 						// SlideOutLocation.
 						if( this.Name == "fixSettingsFadeIn" )
-							image.Save( SlideRenderer.SlideInLocation );
+							image.Save( SlideRenderer.SlideInLocation.Replace('\\', System.IO.Path.DirectorySeparatorChar) );
 						else
-							image.Save( SlideRenderer.SlideOutLocation );
+							image.Save( SlideRenderer.SlideOutLocation.Replace('\\', System.IO.Path.DirectorySeparatorChar) );
 						break;
 						}
 					catch( System.Exception )

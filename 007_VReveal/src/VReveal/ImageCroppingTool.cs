@@ -13,8 +13,8 @@ namespace VReveal
         public event EventHandler CropRectangleChanged;
 
         string _imageFileName = "";
-        string _rotatedImage = CustomConstants.ApplicationData + "\\rotated.jpg";
-        string _workingImageFileName = CustomConstants.ApplicationData + "\\working.jpg";
+        string _rotatedImage = (CustomConstants.ApplicationData + "\\rotated.jpg").Replace('\\', Path.DirectorySeparatorChar);
+        string _workingImageFileName = (CustomConstants.ApplicationData + "\\working.jpg").Replace('\\', Path.DirectorySeparatorChar);
 
         public string EditingImageFileName
         {
@@ -74,7 +74,7 @@ namespace VReveal
         public void ShowImage(string imageFileName, Size frameSize, bool showSelection)
         {
             ResetAllWorking();
-            _imageFileName = imageFileName;
+            _imageFileName = imageFileName.Replace('\\', Path.DirectorySeparatorChar);
 
             if (!File.Exists(imageFileName))
                 return;
@@ -223,7 +223,7 @@ namespace VReveal
                 _workingBitmap.Dispose();
                 _workingBitmap = null;
 
-                tmp.Save(outputFile, format);
+                tmp.Save(outputFile.Replace('\\', Path.DirectorySeparatorChar), format);
 
                 if (File.Exists(_workingImageFileName))
                     _workingBitmap = new Bitmap(_workingImageFileName);

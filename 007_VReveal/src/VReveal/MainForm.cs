@@ -193,6 +193,7 @@ namespace VReveal
             ToolStripManager.Merge(fixWorkspace.menuStrip, menuStrip);
 
             menuStrip.Items.Add(new ToolStripSeparator());
+            menuStrip.Items.Add("Create panorama...", null, new EventHandler(panoramaMenuItem_Click));
             menuStrip.Items.Add("Options...", null, new EventHandler(optionsMenuItem_Click));
             menuStrip.Items.Add("Help", null, new EventHandler(helpMenuItem_Click));
             menuStrip.Items.Add("Tip of the day", null, new EventHandler(tipOfDayMenuItem_Click));
@@ -298,6 +299,8 @@ namespace VReveal
             {
                 return;
             }
+            // Taken once: Mono also sends 0x401 (its WM_MOUSE_ENTER) to the window.
+            File.Delete(CustomConstants.argsFileName);
             CommandLineParser cmdLine = new CommandLineParser(arguments.files);
             if (!cmdLine.autoPlay)
             {
@@ -474,6 +477,27 @@ namespace VReveal
             {
                 browseWorkspace.AddPanoramaVideoEntry(parentVideo, viewer.SavedPanoramaImage);
             }
+        }
+
+        /// <summary>
+        /// Panoramas are a premium feature: without it only the panorama upgrade form shows. The
+        /// selected part of the open video is stitched in two passes behind the progress form.
+        /// </summary>
+        private void panoramaMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!fixPlayer.player.Opened || fixPlayer.VideoSourceType != SourceType.File || PanoramaRenderer.Instance.IsBusy())
+            {
+                return;
+            }
+            if (!DraneNia.Protection.DrmUtil.Protection.CheckFeature(Features.Panorama))
+            {
+                new VReveal.Upgrade.PanoramaUpgradeForm().ShowDialog(this);
+                return;
+            }
+            fixPlayer.playerControls.Pause();
+            PanoramaRenderer.Instance.CreateProcessingItemsAndStart(fixPlayer, desktopConfig);
+            new VReveal.Share.ProgressForms.PanoramaProgressForm(this, PanoramaRenderer.Instance).Show();
+            PanoramaRenderer.Instance.Render();
         }
 
         private void shareMain_ButtonSaveClicked(object sender, EventArgs e)

@@ -161,13 +161,13 @@ namespace VReveal.Fix
 
             // The slide's own background image takes priority. The template's image is used only
             // when the slide has none or its file is missing. Both names are relative to
-            // TemplateLocation.
-            string fileName = TemplateLocation + "\\" + _config.BackImage;
+            // TemplateLocation, or a picture chosen in ImagesForm (a full path).
+            string fileName = Path.Combine(TemplateLocation, _config.BackImage ?? "");
             Bitmap backImage = null;
             if (_config.BackImage != null
                 && File.Exists(fileName))
             {
-                backImage = Image.FromFile(fileName) as Bitmap;
+                backImage = Image.FromFile(fileName.Replace('\\', Path.DirectorySeparatorChar)) as Bitmap;
             }
             if (backImage == null)
             {
@@ -175,7 +175,7 @@ namespace VReveal.Fix
                 if (_template.BackImage != null
                     && File.Exists(fileName))
                 {
-                    backImage = Image.FromFile(fileName) as Bitmap;
+                    backImage = Image.FromFile(fileName.Replace('\\', Path.DirectorySeparatorChar)) as Bitmap;
                 }
             }
             if (backImage != null)
@@ -218,7 +218,7 @@ namespace VReveal.Fix
                 if (imgTemplate.BackImage != null
                     && File.Exists(TemplateLocation + "\\" + imgTemplate.BackImage))
                 {
-                    backImage = Image.FromFile(TemplateLocation + "\\" + imgTemplate.BackImage) as Bitmap;
+                    backImage = Image.FromFile((TemplateLocation + "\\" + imgTemplate.BackImage).Replace('\\', Path.DirectorySeparatorChar)) as Bitmap;
                 }
                 if (backImage != null)
                 {

@@ -277,7 +277,7 @@ namespace VReveal.Fix
 			{
 				// The image is loaded only to read its size. Disposing it at once releases the
 				// lock Image.FromFile keeps on the file.
-				Bitmap bm = Image.FromFile(filePath) as Bitmap;
+				Bitmap bm = Image.FromFile(filePath.Replace('\\', Path.DirectorySeparatorChar)) as Bitmap;
 				Size s = bm.Size;
 				bm.Dispose();
 
@@ -624,7 +624,7 @@ namespace VReveal.Fix
 		{
 			_parentVideoFile = newFile;
 
-			Bitmap bm = Image.FromFile(newFile) as Bitmap;
+			Bitmap bm = Image.FromFile(newFile.Replace('\\', Path.DirectorySeparatorChar)) as Bitmap;
 			Size s = bm.Size;
 			bm.Dispose();
 
