@@ -75,7 +75,6 @@ public class EngineTests
 			finally
 			{
 				player.Close(true);
-				InstanceManager.GetInstance().runtimeProcess.Kill();
 			}
 		}
 	}

@@ -82,9 +82,6 @@ public class EnhanceTests
     /// </summary>
     static void Run(string video, Action<MainForm, FixPlayer, BrowseWorkspace> job)
     {
-        // EngineTests kills the runtime started ahead for the next player; a new one takes its place.
-        try { if (InstanceManager.GetInstance().runtimeProcess.HasExited) InstanceManager.StartNextInstance(); }
-        catch (NullReferenceException) { }
         MainForm form = new MainForm();
         Exception failure = null;
         bool welcomed = false, started = false;
