@@ -1,9 +1,10 @@
 // Stands in for the outside servers the program talks to: Google's sign-in and the YouTube hosts,
-// Facebook's REST, login and Graph hosts, the panorama gallery, and minimally the news feed, the
-// update check and the activation server (which always refuses). An HttpListener on 127.0.0.1
+// Facebook's REST, login and Graph hosts, the panorama gallery, the update check (which offers the
+// version set by update=X.Y when it is newer than the program's), and minimally the news feed and
+// the activation server (which always refuses). An HttpListener on 127.0.0.1
 // that takes the uploads, keeps what it received in Received, and answers in the shapes the
 // program parses; the program reaches it through its appSettings key OutsideHosts.
-// Run: mono UploadServer.exe [port] [email=password ...]   (port 8765 by default)
+// Run: mono UploadServer.exe [port] [email=password ...] [update=X.Y]   (port 8765 by default)
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -11,6 +12,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -48,6 +50,8 @@ namespace UploadServer
         /// <summary>Accounts accepted by the Google and Facebook sign-in: email, password.</summary>
         public readonly Dictionary<string, string> Accounts = new Dictionary<string, string>();
         public readonly List<Received> Received = new List<Received>();
+        /// <summary>The version the update check offers (argument update=3.2); null offers none.</summary>
+        public Version LatestVersion;
 
         readonly HttpListener listener = new HttpListener();
         // Tokens, session keys and access tokens, with the account each stands for ("" while an
@@ -84,7 +88,10 @@ namespace UploadServer
             using (var server = new StandInServer(port))
             {
                 foreach (string account in args.Skip(1))
-                    server.Accounts[account.Split('=')[0]] = account.Substring(account.IndexOf('=') + 1);
+                    if (account.StartsWith("update="))
+                        server.LatestVersion = new Version(account.Substring(7));
+                    else
+                        server.Accounts[account.Split('=')[0]] = account.Substring(account.IndexOf('=') + 1);
                 Console.WriteLine("Outside hosts stand-in on http://127.0.0.1:" + port + "/ (Ctrl+C stops it)");
                 Thread.Sleep(Timeout.Infinite);
             }
@@ -164,10 +171,24 @@ namespace UploadServer
                         + "/</link><item><title>Welcome to vReveal</title><link>http://" + request.Url.Authority + "/</link><description>Enhance your videos.</description></item></channel></rss>";
             }
             if (path.StartsWith("/chk/"))
-                return "";
+                return Update(path.Substring(5), request.Url.Authority);
             if (path.StartsWith("/v3c/"))
                 return "This license key could not be activated.";
             return Refuse(response, 404, "");
+        }
+
+        /// <summary>
+        /// The update check sends "major.minor/revision/fingerprint/..." encrypted with the
+        /// program's key (Rijndael-256, base64 with '_' for '+' and '-' for '/'); a newer
+        /// LatestVersion answers its download address, else the answer is empty.
+        /// </summary>
+        string Update(string query, string authority)
+        {
+            var cipher = new RijndaelManaged { KeySize = 256, BlockSize = 256, Padding = PaddingMode.Zeros,
+                Key = Encoding.ASCII.GetBytes("<update-check-key-placeholder>__"), IV = Encoding.ASCII.GetBytes("<update-check-iv-placeholder>___") };
+            byte[] data = Convert.FromBase64String(query.Replace('_', '+').Replace('-', '/'));
+            string running = Encoding.UTF8.GetString(cipher.CreateDecryptor().TransformFinalBlock(data, 0, data.Length)).Split('/')[0];
+            return LatestVersion > new Version(running) ? "http://" + authority + "/download/vReveal-" + LatestVersion + ".exe" : "";
         }
 
         /// <summary>

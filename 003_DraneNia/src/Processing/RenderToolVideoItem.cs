@@ -118,9 +118,16 @@ namespace DraneNia.Processing
 			processVideoTool.Create(_toolName);
 			_tool = processVideoTool;
 
-			// Render blocks until the tool is done. Teardown follows on this same thread.
-			Render(processVideoTool);
-			DestroyTool(processVideoTool);
+			// Render blocks until the tool is done. Teardown follows on this same thread, also after
+			// a failed render, so its runtime and event handler do not outlive it.
+			try
+			{
+				Render(processVideoTool);
+			}
+			finally
+			{
+				DestroyTool(processVideoTool);
+			}
 
 		}
 

@@ -22,8 +22,8 @@ namespace VReveal
 {
 	public class BrowseWorkspace : System.Windows.Forms.Form
 	{
-		private static string RSS_ADDRESS_FREE = "http://www.videoapp.example/feed/v3/feed.xml";
-		private static string RSS_ADDRESS_PREMIUM = "http://www.videoapp.example/feed/v3p/feed.xml";		
+		private static string RSS_ADDRESS_FREE = UploadServices.OutsideHosts.Map("http://www.videoapp.example/feed/v3/feed.xml");
+		private static string RSS_ADDRESS_PREMIUM = UploadServices.OutsideHosts.Map("http://www.videoapp.example/feed/v3p/feed.xml");		
 
 		public event EventHandler PlayerSettingsChanged;
 		public event EventHandler ScanDiskFormIsClosed;

@@ -504,11 +504,20 @@ namespace VReveal
         {
             OptionsForm optionsForm = new OptionsForm();
             optionsForm.Apply(desktopConfig);
+            string culture = optionsForm.SelectedCulture;
             if (optionsForm.ShowDialog(this) == DialogResult.OK)
             {
                 optionsForm.Update(desktopConfig);
                 desktopConfig.Save();
                 BBPing.ENABLE_TRACKING = desktopConfig.sendUsageStats;
+                // A new language takes a new copy; a render under way finishes first.
+                if (desktopConfig.culture != culture)
+                {
+                    if (ProcessVideo.Instance.Busy())
+                        Program.Restart = true;
+                    else
+                        RestartApplication();
+                }
             }
         }
 

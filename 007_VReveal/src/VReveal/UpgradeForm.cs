@@ -49,8 +49,9 @@ namespace VReveal
         private DraneNia.Skin.Button buttonCancel;
         private DraneNia.Skin.Label labelPanoramaFull;
 
-        private static string key = "ENCRYPTION_KEY_PLACEHOLDER";
-        private static string  iv = "ENCRYPTION_IV_PLACEHOLDER";
+        // 32 characters each: the cipher takes a 256-bit key and block.
+        private static string key = "ENCRYPTION_KEY_PLACEHOLDER______";
+        private static string  iv = "ENCRYPTION_IV_PLACEHOLDER_______";
 
         /// <summary>
         /// Clean up any resources being used.
@@ -657,7 +658,7 @@ namespace VReveal
                 keyConcatene = SecurityTools.EncryptPassword(keyConcatene, UpgradeForm.key, UpgradeForm.iv);
                 keyConcatene = keyConcatene.Replace("+", "_").Replace("/", "-");
 
-                string serverURL = "http://activate.videoshop.example/v3c/" +
+                string serverURL = UploadServices.OutsideHosts.Map("http://activate.videoshop.example/v3c/") +
                 keyConcatene;
 
                 string locActivationCode = "";

@@ -27,8 +27,9 @@ namespace VReveal.Tools
         }
 
         private string downloadURL = "";
-        private static string key = "<update-check-key-placeholder>";
-        private static string iv = "<update-check-iv-placeholder>";
+        // 32 characters each: the cipher takes a 256-bit key and block.
+        private static string key = "<update-check-key-placeholder>__";
+        private static string iv = "<update-check-iv-placeholder>___";
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -71,7 +72,7 @@ namespace VReveal.Tools
             version = SecurityTools.EncryptPassword(version, CheckUpdate.key, CheckUpdate.iv);
             version = version.Replace("+", "_").Replace("/", "-");
 
-            string queryURI = "http://updates.product.example/chk/" + version;
+            string queryURI = UploadServices.OutsideHosts.Map("http://updates.product.example/chk/") + version;
 
             downloadURL = "";
             try
