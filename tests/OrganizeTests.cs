@@ -16,57 +16,57 @@ public class OrganizeTests
         return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
-    static void MakeVideo(string file)
+    static void MakeVideo(string file, int seconds)
     {
-        Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i testsrc=size=320x240:rate=25 -t 2 \"" + file + "\"") { UseShellExecute = false }).WaitForExit();
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " \"" + file + "\"") { UseShellExecute = false }).WaitForExit();
     }
 
-    [Fact]
-    public void ScanSkipsExcludedFoldersAndTheGallerySurvivesTheRestart()
+    static string NewFolder()
     {
-        string root = Path.Combine(Path.GetTempPath(), "organize-" + Guid.NewGuid().ToString("N"));
-        string excluded = Path.Combine(root, "excluded");
-        Directory.CreateDirectory(excluded);
-        string video = Path.Combine(root, "a.mp4");
-        MakeVideo(video);
-        MakeVideo(Path.Combine(excluded, "b.mp4"));
+        string folder = Path.Combine(Path.GetTempPath(), "organize-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
 
+    static VideoManager Manager(MainForm form)
+    {
+        return (VideoManager)Field(Field(form, "browseWorkspace"), "_videoManager");
+    }
+
+    /// <summary>
+    /// Starts the main window on an empty gallery of the monitored folders. Once the welcome
+    /// dialog (shown at every start in the trial state) is closed with Start, step runs once a
+    /// second on the window's thread until it returns true or a minute has passed.
+    /// </summary>
+    static void Run(string monitored, string excluded, Func<MainForm, bool> step)
+    {
         string bin = Path.GetDirectoryName(typeof(OrganizeTests).Assembly.Location);
         IPCHelper.RuntimeExecutable = Path.Combine(bin, "vRevealR.exe");
         // The program starts thumbgen.exe from beside the running exe, here the test host.
-        string tool = Path.Combine(Application.StartupPath, "thumbgen.exe");
-        File.Copy(Path.Combine(bin, "thumbgen.exe"), tool, true);
+        File.Copy(Path.Combine(bin, "thumbgen.exe"), Path.Combine(Application.StartupPath, "thumbgen.exe"), true);
         Directory.CreateDirectory(CustomConstants.LocalApplicationData);
         Directory.CreateDirectory(CustomConstants.ApplicationData);
+        File.Delete(VideoDatabase.Location);
         DesktopConfig desktop = new DesktopConfig();
         desktop.showEditPanel = true;
         desktop.showTipOfTheDay = desktop.checkUpdates = desktop.showPerformanceIndexerSplash = false;
         desktop.Save();
         MonitorConfig monitor = new MonitorConfig();
-        monitor.folders.Add(root);
-        monitor.nmfolders.Add(excluded);
+        if (monitored != null) monitor.folders.Add(monitored);
+        if (excluded != null) monitor.nmfolders.Add(excluded);
         monitor.Save(MonitorConfig.Location);
         typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         Common.Initialize();
 
         MainForm form = new MainForm();
-        VideoManager manager = null;
-        bool welcomeShown = false, scanned = false;
-        VideoEntry found = null;
-        string stripe = "";
-        form.Shown += (s, e) =>
-        {
-            object browse = Field(form, "browseWorkspace");
-            manager = (VideoManager)Field(browse, "_videoManager");
-            ((VideoMonitor)Field(browse, "_videoMonitor")).ScanningFinished += (s2, e2) => scanned = true;
-        };
+        bool welcomeShown = false;
         DateTime deadline = DateTime.Now.AddSeconds(60);
         System.Threading.Timer timer = null;
         timer = new System.Threading.Timer(_ => form.BeginInvoke((Action)(() =>
         {
             foreach (Form open in Application.OpenForms)
             {
-                // The trial state shows the welcome dialog at every start; Start closes it.
                 if (open is StartForm && !welcomeShown)
                 {
                     welcomeShown = true;
@@ -75,17 +75,38 @@ public class OrganizeTests
                     return;
                 }
             }
-            found = scanned ? manager.FindEntry(video) : null;
-            stripe = found == null ? "" : VideoDatabase.ThumbPath + "\\" + Path.GetFileNameWithoutExtension(found.thumbName) + ".stripe.jpg";
-            if ((found != null && File.Exists(stripe)) || DateTime.Now > deadline)
+            if (welcomeShown && (step(form) || DateTime.Now > deadline))
             {
                 timer.Dispose();
                 form.Close();
             }
         })), null, 1000, 1000);
         Application.Run(form);
-
         Assert.True(welcomeShown);
+    }
+
+    [Fact]
+    public void ScanSkipsExcludedFoldersAndTheGallerySurvivesTheRestart()
+    {
+        string root = NewFolder();
+        string excluded = Path.Combine(root, "excluded");
+        string video = Path.Combine(root, "a.mp4");
+        MakeVideo(video, 2);
+        MakeVideo(Path.Combine(excluded, "b.mp4"), 2);
+
+        VideoManager manager = null;
+        bool scanned = false;
+        VideoEntry found = null;
+        string stripe = "";
+        Run(root, excluded, form =>
+        {
+            manager = Manager(form);
+            scanned = !((VideoMonitor)Field(Field(form, "browseWorkspace"), "_videoMonitor")).StillScanning;
+            found = manager.FindEntry(video);
+            stripe = found == null ? "" : VideoDatabase.ThumbPath + "\\" + Path.GetFileNameWithoutExtension(found.thumbName) + ".stripe.jpg";
+            return scanned && found != null && File.Exists(stripe);
+        });
+
         Assert.True(scanned);
         Assert.NotNull(found);
         Assert.NotEqual("", found.thumbName);
@@ -97,5 +118,146 @@ public class OrganizeTests
         Assert.Equal(found.thumbName, loaded.thumbName);
         Assert.Equal(found.duration, loaded.duration);
         Directory.Delete(root, true);
+    }
+
+    // Job 5: a second start saves its command line as arguments.xml and posts message 1025 to the
+    // first copy's window, which imports the videos (done here in-process: under Mono a window
+    // of another process cannot be reached).
+    [Fact]
+    public void VideosHandedOverWithMessage1025AreImported()
+    {
+        string video = Path.Combine(NewFolder(), "handed.mp4");
+        MakeVideo(video, 3);
+        bool posted = false;
+        VideoEntry entry = null;
+        Run(null, null, form =>
+        {
+            if (!posted)
+            {
+                posted = true;
+                new Arguments { files = new[] { "vRevealG.exe", video } }.Save();
+                object[] message = { Message.Create(form.Handle, CustomConstants.CM_LOAD_VIDEO, IntPtr.Zero, IntPtr.Zero) };
+                typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, message);
+            }
+            entry = Manager(form).FindEntry(video);
+            return entry != null && entry.thumbName != "";
+        });
+        Assert.Equal(VideoEntry.Flags.Imported, entry.flags & VideoEntry.Flags.Imported);
+        // Read once: under Mono 1025 is also the mouse entering the window.
+        Assert.False(File.Exists(CustomConstants.argsFileName));
+        Assert.Equal(new System.Drawing.Size(320, 240), entry.videoSize);
+    }
+
+    // Job 6: a copy from a card reports its progress, then deletes the copied videos only.
+    [Fact]
+    public void ImportFromCardReportsProgressAndDeletesTheCopiedFiles()
+    {
+        string card = NewFolder(), clip = Path.Combine(card, "DCIM", "clip.avi"), note = Path.Combine(card, "note.txt");
+        MakeVideo(clip, 4);
+        File.WriteAllText(note, "not a video");
+        string destination = Path.Combine(NewFolder(), "New Event");
+        long size = new FileInfo(clip).Length, progress = 0;
+        ImportManager importer = null;
+        ImportFinishedEventArgs finished = null;
+        Run(null, null, form =>
+        {
+            if (importer == null)
+            {
+                importer = new ImportManager(Manager(form));
+                importer.ImportProgress += (s, e) => progress = Math.Max(progress, e.BytesTransferred);
+                importer.Finished += (s, e) => finished = e;
+                Assert.Equal(ImporterStartResult.OK, importer.Start(card, destination, AfterCopyAction.deleteCopied));
+            }
+            return finished != null;
+        });
+        Assert.Equal(ImporterExitResult.OK, finished.Result);
+        Assert.Equal(size, progress);
+        Assert.Equal(size, new FileInfo(Path.Combine(destination, "clip.avi")).Length);
+        Assert.False(File.Exists(clip));
+        Assert.True(File.Exists(note));
+    }
+
+    // Job 7: the star on a thumbnail marks a favourite; the search text and the favourites
+    // filter narrow the gallery to the matching videos.
+    [Fact]
+    public void StarMarksAFavouriteAndSearchFiltersTheGallery()
+    {
+        string root = NewFolder(), beach = Path.Combine(root, "beach.mp4"), city = Path.Combine(root, "city.mp4");
+        MakeVideo(beach, 2);
+        MakeVideo(city, 3);
+        int all = -1, byText = -1, favourites = -1;
+        VideoEntry starred = null;
+        Run(root, null, form =>
+        {
+            BrowseWorkspace browse = (BrowseWorkspace)Field(form, "browseWorkspace");
+            starred = Manager(form).FindEntry(city);
+            VideoFolderBrowser folder = starred == null ? null : browse.videoBrowser.FindFolderBrowser(starred);
+            if (folder == null || folder.listView.Items.Count < 2)
+            {
+                return false;
+            }
+            all = folder.ValidVideosCount;
+            System.Drawing.Point star = folder.listView.ImageBounds(folder.listView.Items.FindIndex(i => i.Tag == starred)).Location;
+            object[] click = { new MouseEventArgs(MouseButtons.Left, 1, star.X + 5, star.Y + 5, 0) };
+            typeof(VReveal.Browse.VideoListView).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(folder.listView, click);
+            ((TextBox)Field(browse, "textBoxSearch")).Text = "beach";
+            byText = browse.videoBrowser.FindFolderBrowser(Manager(form).FindEntry(beach)).ValidVideosCount;
+            ((TextBox)Field(browse, "textBoxSearch")).Text = "";
+            ((DraneNia.Skin.Button)Field(browse, "buttonFavorites")).Checked = true;
+            favourites = browse.videoBrowser.FindFolderBrowser(starred).ValidVideosCount;
+            return true;
+        });
+        Assert.Equal(VideoEntry.FlagsEx.Favorite, starred.flagsEx);
+        Assert.Equal(2, all);
+        Assert.Equal(1, byText);
+        Assert.Equal(1, favourites);
+    }
+
+    // Job 8: the gallery menu's Delete (answered Yes) moves the file to the desktop's trash and
+    // drops its entry; Remove from gallery drops the entry and keeps the file.
+    [Fact]
+    public void GalleryMenuDeletesToTheTrashOrRemovesFromTheGallery()
+    {
+        string root = NewFolder(), name = "gone-" + Guid.NewGuid().ToString("N") + ".mp4";
+        string gone = Path.Combine(root, name), kept = Path.Combine(root, "kept.mp4");
+        MakeVideo(gone, 2);
+        MakeVideo(kept, 3);
+        bool clicked = false;
+        VideoManager manager = null;
+        Run(root, null, form =>
+        {
+            manager = Manager(form);
+            VideoBrowser browser = ((BrowseWorkspace)Field(form, "browseWorkspace")).videoBrowser;
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.GetType().Name == "MessageBoxForm")
+                {
+                    open.DialogResult = DialogResult.Yes;
+                    return false;
+                }
+            }
+            if (!clicked)
+            {
+                VideoEntry first = manager.FindEntry(gone), second = manager.FindEntry(kept);
+                if (first == null || second == null || first.thumbName == "" || second.thumbName == "")
+                {
+                    return false;
+                }
+                clicked = true;
+                FieldInfo focused = typeof(VideoBrowser).GetField("_lastFocusedVideoArgs", BindingFlags.NonPublic | BindingFlags.Instance);
+                focused.SetValue(browser, new VideoSelectedEventArgs(second, browser.FindFolderBrowser(second)));
+                typeof(VideoBrowser).GetMethod("RemoveGalleryMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, new object[] { null, EventArgs.Empty });
+                focused.SetValue(browser, new VideoSelectedEventArgs(first, browser.FindFolderBrowser(first)));
+                // The confirmation is modal, so the click runs after this step.
+                form.BeginInvoke((Action)(() => typeof(VideoBrowser).GetMethod("deleteMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, new object[] { null, EventArgs.Empty })));
+                return false;
+            }
+            return !File.Exists(gone);
+        });
+        Assert.True(clicked);
+        Assert.True(File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Trash", "files", name)));
+        Assert.Null(manager.FindEntry(gone));
+        Assert.Null(manager.FindEntry(kept));
+        Assert.True(File.Exists(kept));
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the shell32 functions of DrareLio.Shell.API (Windows shell namespace, special
-// folders, icons). The namespace comes from the file system (ShellFolder.cs); no icons exist.
+// folders, icons). The namespace comes from the file system (ShellFolder.cs); icons are blank.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -79,12 +79,25 @@ namespace DrareLio.Shell
       return 0;
     }
 
+    static IntPtr[] blankIcons = new IntPtr[2];
+
     /// <summary>
-    /// There is no system image list: the answer carries no icon.
+    /// There is no system image list: an asked-for icon is a blank one of the asked size (one
+    /// handle per size, kept for the process, so the caller's DestroyIcon has nothing to free).
     /// </summary>
     public static IntPtr SHGetFileInfo(IntPtr pidl, Types.FILE_ATTRIBUTE dwFileAttributes, ref Types.SHFILEINFO psfi, int cbFileInfo, Types.SHGFI uFlags)
     {
       psfi = new Types.SHFILEINFO();
+      if ((uFlags & Types.SHGFI.SHGFI_ICON) != 0)
+      {
+        int small = (uFlags & Types.SHGFI.SHGFI_SMALLICON) != 0 ? 1 : 0;
+        if (blankIcons[small] == IntPtr.Zero)
+        {
+          using (System.Drawing.Bitmap blank = new System.Drawing.Bitmap(32 >> small, 32 >> small))
+            blankIcons[small] = blank.GetHicon();
+        }
+        psfi.hIcon = blankIcons[small];
+      }
       return IntPtr.Zero;
     }
 

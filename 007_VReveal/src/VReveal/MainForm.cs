@@ -33,6 +33,12 @@ namespace VReveal
         /// </summary>
         public ContextMenuStrip menuStrip;
 
+        /// <summary>
+        /// The command line this copy was started with (set by Program); its videos are imported,
+        /// or its autoplay device opened, once the window is up.
+        /// </summary>
+        public CommandLineParser commandLine;
+
         private DesktopConfig desktopConfig;
         private FixPlayer fixPlayer;
         private FixWorkspace fixWorkspace;
@@ -147,6 +153,8 @@ namespace VReveal
             Move += new EventHandler(PositionPlayerDecorator);
             splitContainer.Move += new EventHandler(PositionPlayerDecorator);
             splitContainer.Panel2.Move += new EventHandler(PositionPlayerDecorator);
+            // Showing the overlay the first time puts it at the default place (under Mono).
+            fixPlayer.playerDecorator.VisibleChanged += new EventHandler(PositionPlayerDecorator);
 
             CreateMenu();
 
@@ -193,6 +201,7 @@ namespace VReveal
             ToolStripManager.Merge(fixWorkspace.menuStrip, menuStrip);
 
             menuStrip.Items.Add(new ToolStripSeparator());
+            menuStrip.Items.Add("Import videos...", null, new EventHandler(importMenuItem_Click));
             menuStrip.Items.Add("Options...", null, new EventHandler(optionsMenuItem_Click));
             menuStrip.Items.Add("Help", null, new EventHandler(helpMenuItem_Click));
             menuStrip.Items.Add("Tip of the day", null, new EventHandler(tipOfDayMenuItem_Click));
@@ -212,6 +221,10 @@ namespace VReveal
             SplashForm.HideSplash();
             browseWorkspace.CheckConfigAndStartScanning();
             browseWorkspace.StartRefresh();
+            if (commandLine != null)
+            {
+                OpenCommandLine(commandLine);
+            }
             if (desktopConfig.showTipOfTheDay)
             {
                 ShowTipOfTheDay();
@@ -279,7 +292,14 @@ namespace VReveal
             {
                 case CustomConstants.CM_LOAD_VIDEO:
                 case CustomConstants.CM_AUTOPLAY:
-                    OpenArguments(Arguments.Load());
+                    // Mono sends 0x401 as its own WM_MOUSE_ENTER too, so the handed-over
+                    // arguments are read once.
+                    Arguments arguments = Arguments.Load();
+                    if (arguments != null)
+                    {
+                        File.Delete(CustomConstants.argsFileName);
+                        OpenCommandLine(new CommandLineParser(arguments.files));
+                    }
                     break;
                 case CustomConstants.CM_RESTART:
                     Close();
@@ -289,16 +309,16 @@ namespace VReveal
         }
 
         /// <summary>
-        /// Another copy saved its command line before posting CM_LOAD_VIDEO or CM_AUTOPLAY: its
-        /// videos are imported, or its autoplay device is imported from (a drive) or played live.
+        /// This copy's command line, or another copy's, saved before it posted CM_LOAD_VIDEO or
+        /// CM_AUTOPLAY: its videos are imported, or its autoplay device is imported from (a drive)
+        /// or played live.
         /// </summary>
-        private void OpenArguments(Arguments arguments)
+        private void OpenCommandLine(CommandLineParser cmdLine)
         {
-            if (arguments == null || browseWorkspace == null)
+            if (browseWorkspace == null)
             {
                 return;
             }
-            CommandLineParser cmdLine = new CommandLineParser(arguments.files);
             if (!cmdLine.autoPlay)
             {
                 browseWorkspace.Import(cmdLine.Videos);
@@ -498,6 +518,11 @@ namespace VReveal
             {
                 ShareController.Instance.UploadFacebookVideo();
             }
+        }
+
+        private void importMenuItem_Click(object sender, EventArgs e)
+        {
+            browseWorkspace.Import();
         }
 
         private void optionsMenuItem_Click(object sender, EventArgs e)

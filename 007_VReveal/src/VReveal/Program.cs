@@ -153,6 +153,7 @@ namespace VReveal
             Application.CurrentCulture = ci;
 
             MainForm mainForm = new MainForm();
+            mainForm.commandLine = cmdLine;
 
             FontPatcher.SetSystemFont(mainForm);
             Application.Run(mainForm);

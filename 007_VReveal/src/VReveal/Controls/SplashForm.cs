@@ -84,20 +84,27 @@ namespace VReveal.Controls
         {
             bool check = Control.CheckForIllegalCrossThreadCalls;
             Control.CheckForIllegalCrossThreadCalls = false;
+            // Mono ignores Close on a form disabled by a modal dialog (the welcome dialog may be
+            // up), so the form is hidden first.
+            _instance.Hide();
             _instance.Close();
             Control.CheckForIllegalCrossThreadCalls = check;
         }
 
         /// <summary>
-        /// Called from the app thread. It only hides the form and stops the animation; the form is
-        /// closed in the FadeOutComplete handler.
+        /// Called from the app thread. It only hides the form and stops the animation, on the
+        /// splash thread that owns the form and its fade timer (under Mono a timer ticks on the
+        /// thread that enables it); the form is closed in the FadeOutComplete handler.
         /// </summary>
         public static void HideSplash()
         {
             if (_instance != null)
             {
-                _instance.Opacity = 0;
-                _instance.animation.Stop();
+                _instance.BeginInvoke((MethodInvoker)delegate
+                {
+                    _instance.Opacity = 0;
+                    _instance.animation.Stop();
+                });
             }
         }
 

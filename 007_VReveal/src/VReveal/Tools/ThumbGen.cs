@@ -139,6 +139,9 @@ namespace VReveal.Tools
                     // branch already cancelled the output read.
                     if (didTimeout)
                     {
+                        // The size and duration lines may still be on their way: WaitForExit()
+                        // without a timeout also waits for the redirected output to end.
+                        thumbgenProcess.WaitForExit();
                         thumbgenProcess.CancelOutputRead();
                     }
                     // The process object is disposed and nulled here, so a later Create on the
