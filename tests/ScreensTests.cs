@@ -130,6 +130,7 @@ public class ScreensTests
         {
             modal.Close();
             var post = new System.Windows.Forms.Timer { Interval = 2000 };
+            form.FormClosed += (s, e) => post.Dispose();
             post.Tick += (s, e) =>
             {
                 post.Stop();
