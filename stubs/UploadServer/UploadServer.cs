@@ -115,9 +115,13 @@ namespace UploadServer
             switch (path)
             {
                 case "/accounts/ClientLogin":
-                    if (!SignedIn(r.Field("Email"), r.Field("Passwd")))
+                    // YouTube's sign-in takes the account's email or its YouTube user name
+                    string email;
+                    lock (Accounts)
+                        email = Accounts.Keys.FirstOrDefault(a => a.Split('@')[0] == r.Field("Email")) ?? r.Field("Email");
+                    if (!SignedIn(email, r.Field("Passwd")))
                         return Refuse(response, 403, "Error=BadAuthentication\n");
-                    string auth = NewToken(r.Field("Email"));
+                    string auth = NewToken(email);
                     return "SID=" + auth + "\nLSID=" + auth + "\nAuth=" + auth + "\n";
                 case "/schemas/2007/categories.cat":
                     return "<?xml version='1.0' encoding='UTF-8'?><app:categories xmlns:app='http://www.w3.org/2007/app' xmlns:atom='http://www.w3.org/2005/Atom'"

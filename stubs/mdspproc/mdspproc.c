@@ -3,8 +3,9 @@
  *
  * It decodes, renders and enhances nothing; it gives the callers what they need to run: a per-thread
  * error text cleared on every call, non-null handles, the opened file's video size (read by running
- * Debian's ffprobe), reprocess events, a blocking tool job that copies its input to its output, and
- * snapshots written as a plain grey BMP, filter parameters kept per filter handle (Dump writes them
+ * Debian's ffprobe), reprocess events, a blocking tool job that renders its input to its output with
+ * Debian's ffmpeg (format, frame height, quality, side-by-side compare; a job without a filter chain
+ * copies the file), and snapshots written as a plain grey BMP, filter parameters kept per filter handle (Dump writes them
  * to a file). Licence: always the trial state, no key ever installs.
  * Mono maps DllImport("mdspproc.dll") to libmdspproc.so beside the exe.
  *
@@ -16,8 +17,14 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <unistd.h>
 #include <pthread.h>
+#include <signal.h>
+#include <spawn.h>
+#include <sys/wait.h>
+
+extern char **environ;
 
 typedef uint16_t wchar16;
 typedef void (*PlayerCallback)(int32_t eventType, int32_t status);
@@ -266,18 +273,74 @@ int wToolGetParam(void *h, const char *k, char *buf) {
     ok();
     return v ? text(buf, 256, v) : fail("Unknown parameter '%s'", k);
 }
+static int fget(Filters *c, const char *f, const char *k, char *buf, size_t cap);
 #define STEPS 10
 #define STEP_US 200000
-/* blocks until the job ends: copies input to output in STEPS parts, reporting the seconds done */
+/* the output's codecs by extension and the job's video_compression, audio_compression, video_quality */
+static int render_args(Tool *t, const char *src, const char *dst, const char *pchain, char **av, char *fc, char *q) {
+    const char *vc = param(t, "video_compression"), *ac = param(t, "audio_compression"), *vq = param(t, "video_quality");
+    const char *ext = strrchr(dst, '.'), *cv, *ca; char h[256] = "", line[512]; int n = 0, hi, cmp = 0; FILE *f;
+    double start = seconds(t, "start"), end = seconds(t, "end"); static __thread char ss[32], to[32];
+    hi = vq && !strcmp(vq, "High") ? 2 : vq && !strcmp(vq, "Low") ? 0 : 1;
+    if ((f = fopen(pchain, "r"))) { while (fgets(line, sizeof line, f)) cmp |= strstr(line, "MergeFilter") != NULL; fclose(f); }
+    fget(&t->f, "resize_output", "height", h, sizeof h);
+    if (ext && !strcasecmp(ext, ".wmv")) cv = "wmv2", ca = "wmav2";
+    else if (vc && !strcmp(vc, "h264")) cv = "libx264", ca = "aac";
+    else if (vc && !strcmp(vc, "mjpg")) cv = "mjpeg", ca = "pcm_s16le";
+    else if (vc && !strcmp(vc, "raw")) cv = "rawvideo", ca = "pcm_s16le";
+    else cv = "mpeg4", ca = "mp3";
+    if (ac && !strcmp(ac, "aac")) ca = "aac";
+    /* compare mode: original and enhanced side by side (the stand-in enhances nothing) */
+    snprintf(fc, 512, "[0:v:0]scale=-2:%s%s[v]", atoi(h) > 0 ? h : "ih", cmp ? ",split[a][b];[a][b]hstack" : "");
+    av[n++] = "ffmpeg"; av[n++] = "-v"; av[n++] = "error"; av[n++] = "-nostats"; av[n++] = "-progress"; av[n++] = "pipe:1"; av[n++] = "-y";
+    if (start > 0) { snprintf(ss, sizeof ss, "%.3f", start); av[n++] = "-ss"; av[n++] = ss; }
+    if (end > start) { snprintf(to, sizeof to, "%.3f", end); av[n++] = "-to"; av[n++] = to; }
+    av[n++] = "-i"; av[n++] = (char *)src; av[n++] = "-filter_complex"; av[n++] = fc; av[n++] = "-map"; av[n++] = "[v]";
+    av[n++] = "-c:v"; av[n++] = (char *)cv;
+    if (!strcmp(cv, "rawvideo")) { av[n++] = "-pix_fmt"; av[n++] = "bgr24"; }
+    else if (!strcmp(cv, "libx264")) { sprintf(q, "%d", 28 - 5 * hi); av[n++] = "-pix_fmt"; av[n++] = "yuv420p"; av[n++] = "-crf"; av[n++] = q; }
+    else { sprintf(q, "%d", 9 - 3 * hi); av[n++] = "-q:v"; av[n++] = q; }
+    if (ac && !strcmp(ac, "remove_audio")) av[n++] = "-an";
+    else { av[n++] = "-map"; av[n++] = "0:a:0?"; av[n++] = "-c:a"; av[n++] = (char *)ca; }
+    av[n++] = (char *)dst; av[n] = NULL;
+    return n;
+}
+/* blocks until ffmpeg ends, reporting the seconds done; Terminate stops it */
+static int render(Tool *t, const char *src, const char *dst, const char *pchain, double span) {
+    char *av[48], fc[512], q[16], line[256]; int fd[2], st = 1; long long us; pid_t pid; FILE *p;
+    posix_spawn_file_actions_t fa;
+    render_args(t, src, dst, pchain, av, fc, q);
+    if (pipe(fd)) return fail("Cannot start ffmpeg");
+    posix_spawn_file_actions_init(&fa);
+    posix_spawn_file_actions_adddup2(&fa, fd[1], 1); posix_spawn_file_actions_addclose(&fa, fd[0]);
+    st = posix_spawnp(&pid, "ffmpeg", &fa, NULL, av, environ);
+    posix_spawn_file_actions_destroy(&fa); close(fd[1]);
+    if (st) { close(fd[0]); return fail("Cannot start ffmpeg"); }
+    emit(t, 1, 0); /* Opened */
+    p = fdopen(fd[0], "r");
+    while (fgets(line, sizeof line, p)) {
+        if (__atomic_load_n(&t->stop, __ATOMIC_SEQ_CST)) { kill(pid, SIGTERM); break; }
+        if (sscanf(line, "out_time_us=%lld", &us) == 1 && us > 0) emit(t, 2, us / 1e6 < span || span <= 0 ? us / 1e6 : span); /* Running */
+    }
+    fclose(p); waitpid(pid, &st, 0);
+    if (t->stop) { unlink(dst); emit(t, 4, 0); return 1; } /* Terminated */
+    if (!WIFEXITED(st) || WEXITSTATUS(st)) return fail("Cannot render output file '%s'", dst);
+    emit(t, 2, span); emit(t, 3, 0); /* Running to the end, Finished */
+    return 1;
+}
+/* blocks until the job ends: renders the input, or, without a filter chain, copies it in STEPS parts,
+ * reporting the seconds done */
 int wToolProcess(void *h, const wchar16 *in, const wchar16 *out, const wchar16 *pchain, void *filters) {
-    Tool *t = h; char src[4096], dst[4096], buf[65536]; Media m; FILE *i, *o; long size, done = 0, n = 0; int k, bad = 0;
+    Tool *t = h; char src[4096], dst[4096], chain[4096], buf[65536]; Media m; FILE *i, *o; long size, done = 0, n = 0; int k, bad = 0;
     double start = seconds(t, "start"), end = seconds(t, "end");
-    ok(); u8(in, src, sizeof src); u8(out, dst, sizeof dst);
+    ok(); u8(in, src, sizeof src); u8(out, dst, sizeof dst); u8(pchain, chain, sizeof chain);
     emit(t, 0, 0); /* Started */
-    if (!(i = fopen(src, "rb"))) return fail("Cannot open input file '%s'", src);
-    if (!(o = fopen(dst, "wb"))) { fclose(i); return fail("Cannot create output file '%s'", dst); }
+    if (access(src, R_OK)) return fail("Cannot open input file '%s'", src);
     if (end <= 0) end = seconds(t, "duration");
     if (end <= 0 && probe(src, &m)) end = m.dur;
+    if (chain[0]) return render(t, src, dst, chain, end - start);
+    if (!(i = fopen(src, "rb"))) return fail("Cannot open input file '%s'", src);
+    if (!(o = fopen(dst, "wb"))) { fclose(i); return fail("Cannot create output file '%s'", dst); }
     fseek(i, 0, SEEK_END); size = ftell(i); rewind(i);
     emit(t, 1, 0); /* Opened */
     for (k = 1; k <= STEPS && !bad && !__atomic_load_n(&t->stop, __ATOMIC_SEQ_CST); k++) {

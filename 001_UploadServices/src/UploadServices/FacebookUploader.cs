@@ -111,7 +111,7 @@ namespace UploadServices
         private void backgroundWorker_DoWork(object sender,
             DoWorkEventArgs e){
             // FbCore.ProgressChanged is static, and its percentages are relayed to this uploader's
-            // listeners.
+            // listeners while it uploads.
             FbCore.ProgressChanged += Web_ProgressChanged;
             if(uploadVideo)
             {
@@ -128,6 +128,7 @@ namespace UploadServices
                 Response = FbGraph.UploadTheImage(fbApi.session_key, fbApi.session_secret, fileName,
                     title, description, backgroundWorker, fbApi.access_token);
             }
+            FbCore.ProgressChanged -= Web_ProgressChanged;
             // A "canceled" reply marks the run as cancelled for RunWorkerCompleted.
             if(Response == "canceled") {
                 e.Cancel = true;

@@ -946,6 +946,39 @@ namespace VReveal
 			}
 		}
 		
+		/// <summary>
+		/// A folder's Save: the selected video is the one the gallery opened in the player, so it
+		/// is saved the Share tab's way; the trial allows one video at a time.
+		/// </summary>
+		private void videoBrowser_SaveClicked(object sender, VideoFolderEventArgs e)
+		{
+			if (e.videoFolderBrowser.SelectedItems.Count == 0)
+				MessageBox.Show(Localization.useString("strLocSelectEnhancedVideoToSave"), Application.ProductName);
+			else if (!ShouldBeUpgraded(e.videoFolderBrowser, false, Size.Empty, false) && fixPlayer.player.Opened)
+				ShareController.Instance.SaveToDisk();
+		}
+
+		/// <summary>
+		/// A folder's Auto-enhance turns the one-click enhancement on in each selected video's
+		/// settings; the open video is saved first and reloaded after.
+		/// </summary>
+		private void videoBrowser_AutoEnhanceClicked(object sender, VideoFolderEventArgs e)
+		{
+			if (fixPlayer.player.Opened)
+				SavePlayerVideoSettings();
+			foreach (ListViewItem item in e.videoFolderBrowser.SelectedItems)
+			{
+				VideoEntry entry = item.Tag as VideoEntry;
+				VideoSettings videoSettings = VideoSettingsManager.Load(entry.sourceVideoName);
+				FixConfig.AutoEnhance(true, ref videoSettings.fixConfig, desktopConfig.oneClickFixConfig);
+				VideoSettingsManager.Save(videoSettings);
+				entry.SetFlags(VideoEntry.Flags.Modified, VideoEntry.FlagsEx.None, true);
+			}
+			if (fixPlayer.player.Opened)
+				LoadPlayerVideoSettings();
+			e.videoFolderBrowser.Invalidate(true);
+		}
+
 		private void panoramaViewer_PanoramaModified(object sender, EventArgs e)
 		{
 			string panoramaFile = sender as string;
@@ -2111,6 +2144,8 @@ namespace VReveal
 			this.videoBrowser.RemoveGalleryClicked += new VideoSelectedEventHandler(this.videoBrowser_RemoveGalleryClicked);
 			this.videoBrowser.ScrollBarDragBegins += new System.EventHandler(this.videoBrowser_ScrollBarDragBegins);
 			this.videoBrowser.VideoSelected += new VideoSelectedEventHandler(this.videoBrowser_VideoSelected);
+			this.videoBrowser.SaveClicked += new VideoFolderEventHandler(this.videoBrowser_SaveClicked);
+			this.videoBrowser.AutoEnhanceClicked += new VideoFolderEventHandler(this.videoBrowser_AutoEnhanceClicked);
 
 			resources.ApplyResources(this.videoFolderSelector, "videoFolderSelector");
 			this.videoFolderSelector.Name = "videoFolderSelector";

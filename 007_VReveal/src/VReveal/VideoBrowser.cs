@@ -53,6 +53,8 @@ namespace VReveal
         public event VideoSelectedEventHandler DeleteClicked;
         public event VideoSelectedEventHandler RemoveGalleryClicked;
         public event EventHandler VideoDoubleClicked;
+        public event VideoFolderEventHandler SaveClicked;
+        public event VideoFolderEventHandler AutoEnhanceClicked;
         public event EventHandler ScrollBarDragBegins;
         public event EventHandler ScrollBarDragEnds;
 
@@ -518,6 +520,9 @@ namespace VReveal
                 vfb.ExpandedChanged += new EventHandler(vfb_ExpandedChanged);
                 vfb.VideoRenamed += new EventHandler(vfb_VideoRenamed);
                 vfb.AssetsChanged += new EventHandler(vfb_AssetsChanged);
+                // A folder header's Save and Auto-enhance go to the gallery's handlers.
+                vfb.SaveClicked += (s, e) => SaveClicked?.Invoke(s, e);
+                vfb.AutoEnhanceClicked += (s, e) => AutoEnhanceClicked?.Invoke(s, e);
 
                 vfb.Expanded = true;
                 vfb.Visible = !_initializingFolders;

@@ -34,6 +34,7 @@ namespace UploadServices.YouTubeTools
                 // No resolver, so no external DTDs or entities are fetched while loading.
                 xmlDoc.XmlResolver = null;
                 xmlDoc.Load(stream);
+                response.Close();
                 //get child nodes of whole document
                 XmlNodeList allNodes = xmlDoc.ChildNodes;
                 //get child nodes of actual search result content
