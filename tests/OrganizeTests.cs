@@ -93,6 +93,9 @@ public class OrganizeTests
         string video = Path.Combine(root, "a.mp4");
         MakeVideo(video, 2);
         MakeVideo(Path.Combine(excluded, "b.mp4"), 2);
+        string snapshot = Path.Combine(root, "a_snapshot_01.jpg");
+        using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(32, 24))
+            image.Save(snapshot, System.Drawing.Imaging.ImageFormat.Jpeg);
 
         VideoManager manager = null;
         bool scanned = false;
@@ -113,6 +116,8 @@ public class OrganizeTests
         Assert.Equal(new System.Drawing.Size(320, 240), found.videoSize);
         Assert.True(File.Exists(stripe));
         Assert.Null(manager.FindEntry(Path.Combine(excluded, "b.mp4")));
+        // a snapshot beside its video joins the gallery under it
+        Assert.Equal(VideoEntry.FlagsEx.Snapshot, manager.FindEntry(snapshot).flagsEx & VideoEntry.FlagsEx.Snapshot);
         // Closing saved the gallery; the next start reads the same entry back.
         VideoEntry loaded = VideoDatabase.Load(VideoDatabase.Location).videoEntryList.Find(v => v.sourceVideoName == video);
         Assert.Equal(found.thumbName, loaded.thumbName);

@@ -66,7 +66,7 @@ namespace VReveal
                     // Render can return null; then no slide file is written.
                     if (slide != null)
                     {
-                        slide.Save(slideInFile);
+                        slide.Save(slideInFile.Replace('\\', Path.DirectorySeparatorChar));
                     }
                 }
             }
@@ -77,7 +77,7 @@ namespace VReveal
                 {
                     if (slide != null)
                     {
-                        slide.Save(slideOutFile);
+                        slide.Save(slideOutFile.Replace('\\', Path.DirectorySeparatorChar));
                     }
                 }
             }

@@ -283,8 +283,8 @@ namespace VReveal
 
       // A root directory such as "C:\" already ends with a separator; a bare file name gives an
       // empty directory and no separator.
-      if (path != "" && !path.EndsWith("\\")) {
-        path = path + "\\";
+      if (path != "" && !path.EndsWith(Path.DirectorySeparatorChar.ToString())) {
+        path = path + Path.DirectorySeparatorChar;
       }
 
       filenameNoExt = (path + filenameNoExt).Trim();
