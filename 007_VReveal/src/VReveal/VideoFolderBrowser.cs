@@ -605,6 +605,11 @@ namespace VReveal
             proc.Start();
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            VideoFolderBrowserParent.PaintChild(this, e);
+        }
+
         private void InitVFB()
         {
 

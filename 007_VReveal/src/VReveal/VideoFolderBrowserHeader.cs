@@ -33,6 +33,11 @@ namespace VReveal
             this.DoubleBuffered = false;
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            VideoFolderBrowserParent.PaintChild(this, e);
+        }
+
         public string FolderName
         {
             get { return strFolderName; }

@@ -29,7 +29,52 @@ namespace VReveal
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            bool painting = _paintingChild;
+            _paintingChild = true;
             PaintChildren(this, e.Graphics);
+            _paintingChild = painting;
+        }
+
+        private bool _paintingChild;
+
+        /// <summary>
+        /// Under X11 (Mono) a child window hides what its parent draws there, so an opaque child
+        /// paints its own area through this: the parent's background and children, shifted and
+        /// clipped to the child.
+        /// </summary>
+        internal static void PaintChild(Control child, PaintEventArgs e)
+        {
+            Control ancestor = child.Parent;
+            while (ancestor != null && !(ancestor is VideoFolderBrowserParent))
+                ancestor = ancestor.Parent;
+            VideoFolderBrowserParent parent = ancestor as VideoFolderBrowserParent;
+            if (parent == null || parent._paintingChild)
+                return;
+            Point offset = parent.PointToClient(child.PointToScreen(Point.Empty));
+            Rectangle clip = e.ClipRectangle;
+            clip.Offset(offset);
+            e.Graphics.TranslateTransform(-offset.X, -offset.Y);
+            PaintEventArgs pe = new PaintEventArgs(e.Graphics, clip);
+            parent.OnPaintBackground(pe);
+            parent.OnPaint(pe);
+            e.Graphics.TranslateTransform(offset.X, offset.Y);
+        }
+
+        /// <summary>
+        /// The children's windows get the parent's invalid areas too, since they paint them.
+        /// </summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            foreach (Control child in Controls)
+            {
+                Rectangle r = Rectangle.Intersect(e.InvalidRect, child.Bounds);
+                if (!r.IsEmpty)
+                {
+                    r.Offset(-child.Left, -child.Top);
+                    child.Invalidate(r, true);
+                }
+            }
         }
 
         private void PaintChildren(Control parentControl, Graphics gr)

@@ -569,6 +569,11 @@ namespace VReveal.Browse
             e.Graphics.DrawImageUnscaled(_backBitmap, new Point(0, 0));
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            VideoFolderBrowserParent.PaintChild(this, e);
+        }
+
         /// <summary>
         /// to be called when repaint is completely on previously determined
         /// bounds. the inner controls will then only redraw on complete alpha value

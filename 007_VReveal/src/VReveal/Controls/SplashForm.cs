@@ -23,6 +23,7 @@ namespace VReveal.Controls
         private AdvancedPictureBox animation;
         private System.Windows.Forms.Timer timer1;
         private static Thread splashThread;
+        private static ManualResetEvent _splashShown = new ManualResetEvent(false);
 
         private Image _backImage;
         private bool _messageShown;
@@ -61,6 +62,9 @@ namespace VReveal.Controls
             splashThread.IsBackground = true;
             splashThread.SetApartmentState(ApartmentState.STA);
             splashThread.Start();
+            // Mono's Windows Forms and GDI+ text measuring are not safe on two UI threads at
+            // once: the app thread builds its forms only once the splash is up.
+            _splashShown.WaitOne();
         }
 
         private static void ShowForm()
@@ -72,6 +76,7 @@ namespace VReveal.Controls
             Thread.CurrentThread.CurrentCulture = culture;
             _instance = new SplashForm(_premium);
             _instance.FadeOutComplete += new EventHandler(_instance_FadeOutComplete);
+            _instance.Shown += delegate { _splashShown.Set(); };
             Application.Run(_instance);
         }
 
