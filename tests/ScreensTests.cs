@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -53,15 +51,6 @@ public class ScreensTests
     static object Field(object target, string name)
     {
         return target.GetType().GetField(name, Any).GetValue(target);
-    }
-
-    static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
     }
 
     static void MakeVideo(string file)
@@ -213,7 +202,7 @@ public class ScreensTests
     [Fact]
     public void UpdateCheckOffersOnlyANewerVersion()
     {
-        int port = FreePort();
+        int port = UploadServicesTests.FreePort();
         using (StandInServer server = new StandInServer(port))
         {
             Version running = typeof(MainForm).Assembly.GetName().Version;
@@ -263,7 +252,7 @@ public class ScreensTests
     [Fact]
     public void NewsStripReadsTheTrialFeedFromTheServer()
     {
-        int port = FreePort();
+        int port = UploadServicesTests.FreePort();
         using (new StandInServer(port))
         {
             string config = Path.Combine(Path.GetTempPath(), "ScreensTests" + port + ".config");
@@ -285,7 +274,7 @@ public class ScreensTests
     [Fact]
     public void ActivationFromThePanoramaPromptEndsInTheServersRefusal()
     {
-        int port = FreePort();
+        int port = UploadServicesTests.FreePort();
         using (StandInServer server = new StandInServer(port))
         {
             var shown = new List<string>();

@@ -81,7 +81,7 @@ public class UploadServicesTests : IDisposable
         Assert.StartsWith("error", offline.UploadYouTube(TempFile(1000)));
     }
 
-    static int FreePort()
+    internal static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
