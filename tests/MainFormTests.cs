@@ -56,4 +56,41 @@ public class MainFormTests
         Assert.NotNull(ShareController.Instance);
         Assert.True(File.Exists(CustomConstants.LocalApplicationData + "\\desktop.xml"));
     }
+
+    [Fact]
+    public void TabButtonsSwitchTheWorkspaceWhenClicked()
+    {
+        IPCHelper.RuntimeExecutable = Path.Combine(Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location), "vRevealR.exe");
+        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
+        Directory.CreateDirectory(CustomConstants.ApplicationData);
+        DesktopConfig config = new DesktopConfig();
+        config.showTipOfTheDay = config.checkUpdates = config.showPerformanceIndexerSplash = false;
+        config.Save();
+        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Common.Initialize();
+
+        MainForm form = new MainForm();
+        Func<string, DraneNia.Skin.Button> tab = name => (DraneNia.Skin.Button)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        string shown = "";
+        Timer timer = new Timer { Interval = 1000 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form open in Application.OpenForms)
+                if (open.Modal) { open.Close(); return; }
+            timer.Stop();
+            // A new config starts in player-only mode, which the first tab click leaves; then each
+            // tab is left and reached again.
+            foreach (string name in new[] { "buttonEnhance", "buttonShare", "buttonOrganize", "buttonShare", "buttonEnhance" })
+            {
+                tab(name).PerformClick();
+                shown += (Find<FixWorkspace>(form).Visible ? "E" : "") + (Find<DrareLio.Share.ShareMain>(form).Visible ? "S" : "")
+                    + (Application.OpenForms["BrowseWorkspace"].Visible ? "O" : "");
+            }
+            form.Close();
+        };
+        timer.Start();
+        Application.Run(form);
+
+        Assert.Equal("ESOSE", shown);
+    }
 }

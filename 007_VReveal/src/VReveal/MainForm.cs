@@ -96,6 +96,7 @@ namespace VReveal
             button.Text = text;
             button.Tag = tab;
             button.RadioButton = true;
+            button.CheckOnClick = true;
             button.Theme = theme;
             button.ImageSet = "tabcontrol";
             button.ForeColor = Color.White;
@@ -350,6 +351,9 @@ namespace VReveal
             if (button.Checked)
             {
                 ShowTab((MainFormTabs)button.Tag);
+                // A tab chosen in player-only mode brings the panels back, as the edit button does.
+                if (displayMode == MainFormDisplayMode.PlayerOnly)
+                    fixPlayer.ToggleEditButton();
             }
         }
 
