@@ -226,20 +226,6 @@ public class ScreensTests
         }
     }
 
-    class View : IRssView
-    {
-        public List<NewsItem> Items;
-        public readonly ManualResetEvent Done = new ManualResetEvent(false);
-        public void SetPresenter(RssPresenter p) { }
-        public void SetTitle(string title) { }
-        public void SetItems(List<NewsItem> items) { Items = items; }
-        public void SetState(RssState state) { Done.Set(); }
-        public void Lock() { }
-        public void Unlock() { }
-        public void ShowTitle(bool show) { }
-        public bool IsTitleVisible() { return false; }
-    }
-
     /// <summary>The news strip's feed address is read in a domain whose .config sets OutsideHosts.</summary>
     public class Feed : MarshalByRefObject
     {
@@ -261,13 +247,26 @@ public class ScreensTests
             string address = ((Feed)domain.CreateInstanceAndUnwrap(typeof(Feed).Assembly.FullName, typeof(Feed).FullName)).Address();
             AppDomain.Unload(domain);
 
-            View view = new View();
-            RssPresenter presenter = new RssPresenter(view, new RssModel());
-            presenter.NumberOfNewsItems = 1;
-            presenter.SetRssAddress(address);
-            Assert.True(view.Done.WaitOne(10000));
             Assert.Equal("http://127.0.0.1:" + port + "/feed/v3/feed.xml", address);
-            Assert.Equal("Welcome to vReveal", Assert.Single(view.Items).Title);
+
+            // as the gallery joins its strip, on the window's thread; the strip's Next shows the other item
+            RssViewSkinned strip = new RssViewSkinned();
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            new RssPresenter(strip, new RssModel()).SetRssAddress(address);
+            Label text = (Label)Field(strip, "labelDescription");
+            var shown = new List<string>();
+            Stopwatch w = Stopwatch.StartNew();
+            while (shown.Count < 2 && w.Elapsed.TotalSeconds < 20)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+                if (text.Text != "" && !shown.Contains(text.Text))
+                {
+                    shown.Add(text.Text);
+                    Call(strip, "buttonNext_Click", null, EventArgs.Empty);
+                }
+            }
+            Assert.Equal(new[] { "Enhance your videos.", "Upload the enhanced videos to YouTube or Facebook." }, shown.OrderBy(t => t));
         }
     }
 

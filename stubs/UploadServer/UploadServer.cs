@@ -1,9 +1,9 @@
 // Stands in for the outside servers the program talks to: Google's sign-in and the YouTube hosts,
 // Facebook's REST, login and Graph hosts, the panorama gallery, the update check (which offers the
-// version set by update=X.Y when it is newer than the program's), and minimally the news feed and
-// the activation server (which always refuses). An HttpListener on 127.0.0.1
-// that takes the uploads, keeps what it received in Received, and answers in the shapes the
-// program parses; the program reaches it through its appSettings key OutsideHosts.
+// version set by update=X.Y when it is newer than the program's), the news feed (items whose
+// description holds the news strip's <text>) and the activation server (which always refuses).
+// An HttpListener on 127.0.0.1 that takes the uploads, keeps what it received in Received, and
+// answers in the shapes the program parses; the program reaches it through its appSettings key OutsideHosts.
 // Run: mono UploadServer.exe [port] [email=password ...] [update=X.Y]   (port 8765 by default)
 using System;
 using System.Collections.Generic;
@@ -46,6 +46,9 @@ namespace UploadServer
             new[] { "People", "People & Blogs" }, new[] { "Comedy", "Comedy" }, new[] { "Entertainment", "Entertainment" },
             new[] { "News", "News & Politics" }, new[] { "Howto", "Howto & Style" }, new[] { "Education", "Education" },
             new[] { "Tech", "Science & Technology" }, new[] { "Nonprofit", "Nonprofits & Activism" } };
+        /// <summary>The news feed's items: title, and the text the news strip shows.</summary>
+        static readonly string[][] news = {
+            new[] { "Welcome to vReveal", "Enhance your videos." }, new[] { "Share your videos", "Upload the enhanced videos to YouTube or Facebook." } };
 
         /// <summary>Accounts accepted by the Google and Facebook sign-in: email, password.</summary>
         public readonly Dictionary<string, string> Accounts = new Dictionary<string, string>();
@@ -171,8 +174,9 @@ namespace UploadServer
                     return "http://" + request.Url.Authority + "/p/" + Keep(r);
                 case "/feed/v3/feed.xml":
                 case "/feed/v3p/feed.xml":
-                    return "<?xml version='1.0' encoding='UTF-8'?><rss version='2.0'><channel><title>vReveal news</title><link>http://" + request.Url.Authority
-                        + "/</link><item><title>Welcome to vReveal</title><link>http://" + request.Url.Authority + "/</link><description>Enhance your videos.</description></item></channel></rss>";
+                    return "<?xml version='1.0' encoding='UTF-8'?><rss version='2.0'><channel><title>vReveal news</title><link>http://" + request.Url.Authority + "/</link>"
+                        + string.Concat(news.Select(n => "<item><title>" + n[0] + "</title><link>http://" + request.Url.Authority + "/</link><description><![CDATA[<text>"
+                        + n[1] + "</text>]]></description></item>")) + "</channel></rss>";
             }
             if (path.StartsWith("/chk/"))
                 return Update(path.Substring(5), request.Url.Authority);
