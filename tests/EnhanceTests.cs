@@ -159,14 +159,16 @@ public class EnhanceTests
     }
 
     [Fact]
-    public void AutoplayOfAMissingDeviceEndsInTheOpenErrorOnce()
+    public void AutoplayOfADevicePlaysItLive()
     {
         Run(Video("device"), (form, fix, browse) =>
         {
             new Arguments { files = new[] { "vRevealG.exe", "/autoplay", "Camera 1" } }.Save();
             Call(form, "WndProc", Message.Create(form.Handle, CustomConstants.CM_AUTOPLAY, IntPtr.Zero, IntPtr.Zero));
-            Assert.Equal("ExceptionForm", Shown.Last());
-            Assert.False(fix.player.Opened);
+            Assert.Equal("dev://Camera 1", fix.MediaInfo.Format.name);
+            Assert.Equal(SourceType.Device, fix.VideoSourceType);
+            Pump(() => fix.player.Position > 0.5);
+            Assert.True(fix.player.Playing);
             Assert.False(File.Exists(CustomConstants.argsFileName));
         });
     }
@@ -212,12 +214,22 @@ public class EnhanceTests
     [Fact]
     public void SnapshotJoinsTheGalleryUnderItsVideo()
     {
-        Run(Video("snap"), (form, fix, browse) =>
+        // 1.5 seconds of red, then blue: the snapshot at 2 seconds is blue.
+        string clip = Path.Combine(Dir, "snap.mp4");
+        Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i color=red:size=320x240:rate=25:duration=1.5 -f lavfi -i color=blue:size=320x240:rate=25:duration=1.5 -filter_complex concat=n=2 -c:v mpeg4 \"" + clip + "\"") { UseShellExecute = false }).WaitForExit();
+        Run(clip, (form, fix, browse) =>
         {
+            fix.player.Seek(2);
+            fix.player.WaitForProcessing();
             ((ToolStripMenuItem)Get(fix, "movieCaptureSnapshotMenuItem")).PerformClick();
             VideoEntry snapshot = browse.videoBrowser.FindAllEntries(VideoEntry.FlagsEx.Snapshot).Find(e => InDir(e, "snap_snapshot.jpg"));
-            using (Image image = Image.FromFile(snapshot.sourceVideoName.Replace('\\', '/')))
-                Assert.Equal(1024, image.Height);
+            using (Bitmap image = new Bitmap(snapshot.sourceVideoName.Replace('\\', '/')))
+            {
+                Assert.Equal(new Size(1368, 1024), image.Size);
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg, image.RawFormat);
+                Color pixel = image.GetPixel(684, 512);
+                Assert.True(pixel.B > 200 && pixel.R < 50 && pixel.G < 50, pixel.ToString());
+            }
         });
     }
 

@@ -43,6 +43,8 @@ static class ThumbGen
             count, Math.Max(duration, 0.1));
         string seek = count == 1 ? string.Format(CultureInfo.InvariantCulture, "-ss {0} ", duration / 2) : "";
         if (Run("ffmpeg", "-v error -y " + seek + "-i \"" + video + "\" " + filter + "-frames:v 1 \"" + image + ".part.jpg\"") == null) return 1;
+        // nothing at the middle (a still image's one frame lies before it): the first frame
+        if (!File.Exists(image + ".part.jpg") && Run("ffmpeg", "-v error -y -i \"" + video + "\" " + filter + "-frames:v 1 \"" + image + ".part.jpg\"") == null) return 1;
         File.Delete(image);
         File.Move(image + ".part.jpg", image);
         for (int i = 1; i <= count; i++) Console.WriteLine("snap " + i);

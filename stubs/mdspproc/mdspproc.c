@@ -1,13 +1,16 @@
 /* Stand-in for mdspproc.dll, the native video engine of DraneNia (player, renderers, processing tools,
  * CUDA queries, licence state). Build: gcc -shared -fPIC -O2 -o libmdspproc.so mdspproc.c -lpthread
  *
- * It decodes, renders and enhances nothing; it gives the callers what they need to run: a per-thread
+ * It shows and enhances nothing; it gives the callers what they need to run: a per-thread
  * error text cleared on every call, non-null handles, the opened file's video size (read by running
- * Debian's ffprobe), a position that runs with the clock while playing, reprocess events, a blocking
- * tool job that renders its input to its output with Debian's ffmpeg (format, frame height, quality,
- * side-by-side compare; a job without a filter chain copies the file, a panorama job writes a grey
- * image), and snapshots written as a plain grey BMP, filter parameters kept per filter handle (Dump writes them
- * to a file). Licence: always the trial state, no key ever installs.
+ * Debian's ffprobe), a "dev://<name>" source opened as a stand-in capture device (ffmpeg's test
+ * pattern, 640x480 at 30 fps, repeating every 10 seconds, without an end), a position that runs with
+ * the clock while playing, reprocess events, a blocking tool job that renders its input to its output
+ * with Debian's ffmpeg (format, frame height, quality, side-by-side compare; a job without a filter
+ * chain copies the file, a panorama job writes a grey image), snapshots of the source's frame at the
+ * position, at the size asked, written by ffmpeg in the format of the file's extension, filter
+ * parameters kept per filter handle (Dump writes them to a file). Licence: always the trial state,
+ * no key ever installs.
  * Mono maps DllImport("mdspproc.dll") to libmdspproc.so beside the exe.
  *
  * Layouts follow the C# declarations; StreamInfo (Core/MediaInfo.cs): int32 type (StreamType,
@@ -45,7 +48,7 @@ typedef struct Player {
     void *r; /* the renderers handle points here and holds the player */
     Filters f;
     pthread_mutex_t mu; pthread_t th; int busy;
-    PlayerCallback cb; int32_t inProcessing, cuda, playing; double pos, t0; Media m;
+    PlayerCallback cb; int32_t inProcessing, cuda, playing; double pos, t0; Media m; char src[4096];
 } Player;
 typedef struct Tool {
     Filters f; ToolCallback cb; int stop, n; char name[64];
@@ -172,10 +175,15 @@ int wPlayerDestroy(void *h) {
     pthread_mutex_unlock(&p->mu); pthread_mutex_destroy(&p->mu); pthread_mutex_destroy(&p->f.mu); free(p);
     return 1;
 }
+#define DEVICE "testsrc=size=640x480:rate=30"
 int wPlayerOpen(void *h, const wchar16 *file, const wchar16 *pchain, QualitySettings *q) {
-    Player *p = h; char path[4096];
+    Player *p = h;
     ok(); p->pos = 0;
-    return probe(u8(file, path, sizeof path), &p->m) ? 1 : fail("Cannot open video file '%s'", path);
+    if (!strncmp(u8(file, p->src, sizeof p->src), "dev://", 6)) { /* the stand-in capture device: a live source, no duration */
+        memset(&p->m, 0, sizeof p->m); p->m.w = 640; p->m.h = 480; p->m.fps = 30; strcpy(p->m.fmt, "capture");
+        return 1;
+    }
+    return probe(p->src, &p->m) ? 1 : fail("Cannot open video file '%s'", p->src);
 }
 /* playback moves the position with the clock, up to the end of the video */
 static double now(void) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return t.tv_sec + t.tv_nsec / 1e9; }
@@ -237,12 +245,23 @@ int wRenderersSetBkGndColor(void *r, uint32_t argb, int32_t mask) { return ok();
 int wRenderersRepaint(void *r) { return ok(); }
 int wRenderersLockFrame(void *r, int32_t locked) { return ok(); }
 int wRenderersRenderImages(void *r, const wchar16 *orig, const wchar16 *enh) { return ok(); }
+/* the frame at the player's position, scaled to w x h, written by ffmpeg in the format of the file's
+ * extension (JPEG for .jpg); the device's frame is the test pattern's at the position within its 10 seconds */
 int wRenderersSnapshot(void *r, const wchar16 *file, int32_t w, int32_t h, int32_t enhanced, RECT *roi) {
-    Media *m = &(*(Player **)r)->m; char path[4096];
+    Player *p = *(Player **)r; Media *m = &p->m; char path[4096], at[32], vf[64], *av[24];
+    int dev = !strncmp(p->src, "dev://", 6), n = 0, st; double t = position(p), last = m->dur - 1 / (m->fps > 0 ? m->fps : 25); pid_t pid;
     ok();
     if (w <= 0 || h <= 0) w = m->w, h = m->h;
     if (w <= 0 || h <= 0) return fail("No frame to snapshot");
-    if (!write_bmp(u8(file, path, sizeof path), w, h)) return fail("Cannot write snapshot '%s'", path);
+    if (dev) t -= 10 * (int)(t / 10);
+    else if (m->dur > 0 && t > last) t = last; /* at the end: the last frame */
+    snprintf(at, sizeof at, "%.3f", t > 0 ? t : 0); snprintf(vf, sizeof vf, "scale=%d:%d", w, h);
+    av[n++] = "ffmpeg"; av[n++] = "-nostdin"; av[n++] = "-v"; av[n++] = "error"; av[n++] = "-y"; av[n++] = "-ss"; av[n++] = at;
+    if (dev) { av[n++] = "-f"; av[n++] = "lavfi"; }
+    av[n++] = "-i"; av[n++] = dev ? DEVICE : p->src; av[n++] = "-frames:v"; av[n++] = "1"; av[n++] = "-vf"; av[n++] = vf;
+    av[n++] = "-q:v"; av[n++] = "2"; av[n++] = "-update"; av[n++] = "1"; av[n++] = u8(file, path, sizeof path); av[n] = NULL;
+    if (posix_spawnp(&pid, "ffmpeg", NULL, NULL, av, environ) || waitpid(pid, &st, 0) < 0 || !WIFEXITED(st) || WEXITSTATUS(st)
+        || access(path, F_OK)) return fail("Cannot write snapshot '%s'", path);
     roi->left = roi->top = 0; roi->right = m->w; roi->bottom = m->h;
     return 1;
 }
