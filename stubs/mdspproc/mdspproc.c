@@ -255,7 +255,7 @@ int wRenderersSnapshot(void *r, const wchar16 *file, int32_t w, int32_t h, int32
     if (w <= 0 || h <= 0) return fail("No frame to snapshot");
     if (dev) t -= 10 * (int)(t / 10);
     else if (m->dur > 0 && t > last) t = last; /* at the end: the last frame */
-    snprintf(at, sizeof at, "%.3f", t > 0 ? t : 0); snprintf(vf, sizeof vf, "scale=%d:%d", w, h);
+    snprintf(at, sizeof at, "%.3f", t > 0 ? t : 0); snprintf(vf, sizeof vf, "scale=%d:%d,setsar=1", w, h);
     av[n++] = "ffmpeg"; av[n++] = "-nostdin"; av[n++] = "-v"; av[n++] = "error"; av[n++] = "-y"; av[n++] = "-ss"; av[n++] = at;
     if (dev) { av[n++] = "-f"; av[n++] = "lavfi"; }
     av[n++] = "-i"; av[n++] = dev ? DEVICE : p->src; av[n++] = "-frames:v"; av[n++] = "1"; av[n++] = "-vf"; av[n++] = vf;
