@@ -125,6 +125,38 @@ public class OrganizeTests
         Directory.Delete(root, true);
     }
 
+    // A new file in a watched folder is added by the folder watcher once it has settled and by a
+    // scan of the folder (as after an import or the folder manager), each on its own thread.
+    [Fact]
+    public void ScanAndWatcherAddingTheSameNewFileLeaveOneEntry()
+    {
+        string root = NewFolder(), made = Path.Combine(NewFolder(), "b2.mp4"), video = Path.Combine(root, "b2.mp4");
+        MakeVideo(made, 2);
+        int stage = 0, entries = 0;
+        Run(root, null, form =>
+        {
+            VideoManager manager = Manager(form);
+            VideoMonitor monitor = (VideoMonitor)Field(Field(form, "browseWorkspace"), "_videoMonitor");
+            var waiting = (System.Collections.Generic.List<VideoMonitor.WatcherEntry>)Field(monitor, "_watcherEntries");
+            entries = manager.Videos.FindAll(v => v.sourceVideoName == video).Count;
+            if (stage == 0 && !monitor.StillScanning && ++stage > 0)
+                File.Copy(made, video);
+            else if (stage == 1 && waiting.Count > 0 && ++stage > 0)
+            {
+                // while the gallery's list is busy, the file settles for the watcher and a scan
+                // starts, so both reach the file before either lists it
+                var busy = new System.Threading.ManualResetEvent(false);
+                new System.Threading.Thread(() => { lock (manager.Events.LockVideoEntryList) { busy.Set(); System.Threading.Thread.Sleep(3000); } }).Start();
+                busy.WaitOne();
+                waiting[0].dateModified = DateTime.Now.AddSeconds(-15);
+                monitor.restart();
+            }
+            return stage == 2 && !monitor.StillScanning && waiting.Count == 0 && entries > 0;
+        });
+        Assert.Equal(1, entries);
+        Directory.Delete(root, true);
+    }
+
     // Job 5: a second start saves its command line as arguments.xml and posts message 1025 to the
     // first copy's window, which imports the videos (done here in-process: under Mono a window
     // of another process cannot be reached).

@@ -289,6 +289,32 @@ public class ShareTests
     }
 
     [Fact]
+    public void TwoYouTubeUploadsAfterARestartBothUseTheStoredSignIn()
+    {
+        Server.Received.Clear();
+        // an earlier session stored ann's sign-in with "remember me"
+        DesktopConfig desktop = new DesktopConfig();
+        desktop.showTipOfTheDay = desktop.checkUpdates = desktop.showPerformanceIndexerSplash = false;
+        desktop.youTubeUser = "ann";
+        desktop.rememberYt = true;
+        desktop.YString = new Crypton().EncryptToString("sea");
+        desktop.Save();
+        bool again = false;
+        // once the first upload is done, the Share button is pressed again
+        Func<bool> done = () =>
+        {
+            if (!again && Uploaded(1))
+                again = Share("buttonYouTube")(Application.OpenForms.OfType<MainForm>().First());
+            return Uploaded(2);
+        };
+        Assert.Equal(new[] { "ShareYouTubePopup" }, RunShare(Share("buttonYouTube"), YouTube(null), done, true));
+        Assert.Equal(2, Server.Received.Count);
+        DesktopConfig stored = DesktopConfig.Load();
+        Assert.True(stored.rememberYt);
+        Assert.Equal("sea", new Crypton().DecryptString(stored.YString));
+    }
+
+    [Fact]
     public void FacebookVideoUploadReachesTheServer()
     {
         Server.Received.Clear();

@@ -375,6 +375,10 @@ namespace VReveal
         // FindImagesForVideo calls FindEntry and AddChildEntry, which take this lock again; C#
         // locks are reentrant on the same thread.
         lock (Events.LockVideoEntryList) {
+          // The scanner and the folder watcher add on their own threads: the first keeps the file.
+          if (FindEntry(fileName) != null) {
+            return FindEntry(fileName);
+          }
           Videos.Add(videoEntry);
 
           FindImagesForVideo(videoEntry);

@@ -22,6 +22,9 @@ namespace VReveal.Share
         {
             DraneNia.Skin.Button buttonLogin = SkinnedDialog.SetupLogin(this, Localization.useString("strLocYouTubeLogin"), Localization.useString("strLocUserName"), out textBoxUser, out textBoxPassword, out checkBoxRemember);
             buttonLogin.Click += new EventHandler(buttonLogin_Click);
+            // Callers set it before each showing; a sign-in remembered from desktop.xml, which
+            // skips the form, stays remembered.
+            checkBoxRemember.Checked = true;
         }
 
         public bool LoginSuccessful
@@ -30,10 +33,14 @@ namespace VReveal.Share
             set { _loginSuccessful = value; }
         }
 
+        /// <summary>
+        /// A name set here (the remembered account) is also the profile name until a login
+        /// through the form reports one.
+        /// </summary>
         public string loginUsername
         {
             get { return textBoxUser.Text; }
-            set { textBoxUser.Text = value; }
+            set { textBoxUser.Text = _youTubeProfileName = value; }
         }
 
         public string loginPassword
@@ -49,7 +56,7 @@ namespace VReveal.Share
         }
 
         /// <summary>
-        /// The account name YouTube reported at the last successful login.
+        /// The account name YouTube reported at the last successful login, or the remembered one.
         /// </summary>
         public string YouTubeProfileName
         {
