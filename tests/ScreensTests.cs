@@ -355,4 +355,19 @@ public class ScreensTests
         Assert.Contains("Feature/allowed", watcher.Events);
         Assert.DoesNotContain("Feature/refused", watcher.Events);
     }
+
+    [Fact]
+    public void SplashThreadEndsWhenHiddenBehindAModalDialog()
+    {
+        // The welcome dialog is up when the main window hides the splash.
+        SplashForm.ShowSplash(false);
+        Thread splashThread = (Thread)typeof(SplashForm).GetField("splashThread", Any).GetValue(null);
+        Form dialog = new Form();
+        var close = new System.Windows.Forms.Timer { Interval = 3000 };
+        close.Tick += (s, e) => dialog.Close();
+        dialog.Shown += (s, e) => { SplashForm.HideSplash(); close.Start(); };
+        dialog.ShowDialog();
+        close.Dispose();
+        Assert.True(splashThread.Join(5000));
+    }
 }

@@ -18,6 +18,8 @@ namespace DraneNia.Skin
 		{
 			ImageSet = "textbox";
 			textBox.BorderStyle = BorderStyle.None;
+			// The box's own text colour, not the one a dialog's ForeColor hands down.
+			textBox.ForeColor = SystemColors.WindowText;
 			textBox.TextChanged += delegate(object sender, EventArgs e) { OnTextChanged(e); };
 			textBox.KeyDown += delegate(object sender, KeyEventArgs e) { OnKeyDown(e); };
 			textBox.KeyPress += delegate(object sender, KeyPressEventArgs e) { OnKeyPress(e); };
@@ -103,10 +105,10 @@ namespace DraneNia.Skin
 			return (shift ? " *+-./:+<_>?~{|}\"|" : " *+-./;=,-./`[\\]'\\")[index];
 		}
 
-		protected override void OnForeColorChanged(EventArgs e)
+		public override Color ForeColor
 		{
-			base.OnForeColorChanged(e);
-			textBox.ForeColor = ForeColor;
+			get { return textBox.ForeColor; }
+			set { textBox.ForeColor = value; }
 		}
 
 		protected override void OnGotFocus(EventArgs e)

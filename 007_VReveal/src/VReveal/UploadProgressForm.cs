@@ -123,8 +123,7 @@ namespace VReveal
             timeStartUpload = DateTime.Now;
             progressBarRender.Value = 0;
 
-            // The owner is set only while an upload runs, and uploader_Completed clears it again.
-            // The check skips it when the owner is this form, because a form cannot own itself.
+            // The check skips the owner when it is this form, because a form cannot own itself.
             if (_owner != this)
             {
                 Owner = _owner;
@@ -161,7 +160,7 @@ namespace VReveal
                 MessageBox.Show(msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            Owner = null;
+            // The owner is kept: under Mono, clearing it moves the window into a hidden one.
             Hide();
         }
 

@@ -78,6 +78,8 @@ namespace VReveal.Controls
             _instance.FadeOutComplete += new EventHandler(_instance_FadeOutComplete);
             _instance.Shown += delegate { _splashShown.Set(); };
             Application.Run(_instance);
+            // The loop also ends when Mono has ignored the Close, so the splash is cleared here too.
+            _instance = null;
         }
 
         /// <summary>
@@ -90,9 +92,10 @@ namespace VReveal.Controls
             bool check = Control.CheckForIllegalCrossThreadCalls;
             Control.CheckForIllegalCrossThreadCalls = false;
             // Mono ignores Close on a form disabled by a modal dialog (the welcome dialog may be
-            // up), so the form is hidden first.
+            // up), so the form is hidden first and the splash thread's message loop is ended.
             _instance.Hide();
             _instance.Close();
+            Application.ExitThread();
             Control.CheckForIllegalCrossThreadCalls = check;
         }
 

@@ -56,6 +56,9 @@ namespace VReveal.Fix
             _owner = owner;
 
             this.Owner = _owner;
+            // The window is made with the player, so dialogs opened later stack above it (under
+            // X11 a new window goes on top of those made before).
+            this.CreateHandle();
 
             panelInfo.MouseMove += new MouseEventHandler(player_MouseMove);
             panelInfo.MouseClick += new MouseEventHandler(player_MouseClick);
