@@ -26,16 +26,12 @@ public class EnhanceTests
 
     static EnhanceTests()
     {
-        IPCHelper.RuntimeExecutable = Path.Combine(Path.GetDirectoryName(typeof(EnhanceTests).Assembly.Location), "vRevealR.exe");
+        TestProgram.Start();
         Directory.CreateDirectory(Dir);
-        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-        Directory.CreateDirectory(CustomConstants.ApplicationData);
         DesktopConfig config = new DesktopConfig();
         config.showEditPanel = true;
         config.showTipOfTheDay = config.checkUpdates = config.showPerformanceIndexerSplash = false;
         config.Save();
-        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Common.Initialize();
     }
 
     static object Get(object o, string name)

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -24,14 +25,10 @@ public class MainFormTests
     [Fact]
     public void MainFormJoinsTheWorkspacesAndSavesOnClose()
     {
-        IPCHelper.RuntimeExecutable = Path.Combine(Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location), "vRevealR.exe");
-        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-        Directory.CreateDirectory(CustomConstants.ApplicationData);
+        TestProgram.Start();
         DesktopConfig config = new DesktopConfig();
         config.showTipOfTheDay = config.checkUpdates = config.showPerformanceIndexerSplash = false;
         config.Save();
-        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Common.Initialize();
 
         MainForm form = new MainForm();
         BrowseWorkspace browse = null;
@@ -45,6 +42,7 @@ public class MainFormTests
             timer.Stop();
             browse = (BrowseWorkspace)Application.OpenForms["BrowseWorkspace"];
             fix = Find<FixWorkspace>(form);
+            form.Location = new Point(37, 41);
             form.Close();
         };
         timer.Start();
@@ -54,20 +52,17 @@ public class MainFormTests
         Assert.NotNull(browse);
         Assert.Same(browse.FixPlayer, fix.FixPlayer);
         Assert.NotNull(ShareController.Instance);
-        Assert.True(File.Exists(CustomConstants.LocalApplicationData + "\\desktop.xml"));
+        // the close saves where the window stood
+        Assert.Equal(new Point(37, 41), DesktopConfig.Load().location);
     }
 
     [Fact]
     public void TabButtonsSwitchTheWorkspaceWhenClicked()
     {
-        IPCHelper.RuntimeExecutable = Path.Combine(Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location), "vRevealR.exe");
-        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-        Directory.CreateDirectory(CustomConstants.ApplicationData);
+        TestProgram.Start();
         DesktopConfig config = new DesktopConfig();
         config.showTipOfTheDay = config.checkUpdates = config.showPerformanceIndexerSplash = false;
         config.Save();
-        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Common.Initialize();
 
         MainForm form = new MainForm();
         Func<string, DraneNia.Skin.Button> tab = name => (DraneNia.Skin.Button)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

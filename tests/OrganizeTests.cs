@@ -41,12 +41,7 @@ public class OrganizeTests
     /// </summary>
     static void Run(string monitored, string excluded, Func<MainForm, bool> step)
     {
-        string bin = Path.GetDirectoryName(typeof(OrganizeTests).Assembly.Location);
-        IPCHelper.RuntimeExecutable = Path.Combine(bin, "vRevealR.exe");
-        // The program starts thumbgen.exe from beside the running exe, here the test host.
-        File.Copy(Path.Combine(bin, "thumbgen.exe"), Path.Combine(Application.StartupPath, "thumbgen.exe"), true);
-        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-        Directory.CreateDirectory(CustomConstants.ApplicationData);
+        TestProgram.Start();
         File.Delete(VideoDatabase.Location);
         DesktopConfig desktop = new DesktopConfig();
         desktop.showEditPanel = true;
@@ -56,8 +51,6 @@ public class OrganizeTests
         if (monitored != null) monitor.folders.Add(monitored);
         if (excluded != null) monitor.nmfolders.Add(excluded);
         monitor.Save(MonitorConfig.Location);
-        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Common.Initialize();
 
         MainForm form = new MainForm();
         bool welcomeShown = false;

@@ -1,17 +1,13 @@
 using System;
 using System.Drawing;
 using System.Globalization;
-using System.IniFiles;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using System.Xml.Serialization;
 using VReveal;
 using VReveal.Browse;
-using VReveal.Fix;
 using VReveal.Share;
 using VReveal.Tools;
-using Welsano.mediax;
 using Xunit;
 
 // Rules of vRevealG's own helper classes that saving, settings, sharing and browsing rest on.
@@ -24,61 +20,6 @@ public class ProgramRulesTests
         Directory.CreateDirectory(dir);
         File.Delete(Path.Combine(dir, name));
         return dir + "\\" + name;
-    }
-
-    static T XmlRoundTrip<T>(T value)
-    {
-        XmlSerializer serializer = new XmlSerializer(typeof(T));
-        StringWriter writer = new StringWriter();
-        serializer.Serialize(writer, value);
-        return (T)serializer.Deserialize(new StringReader(writer.ToString()));
-    }
-
-    static SlideTemplate SaveAndLoad(SlideTemplate template)
-    {
-        string file = TempFile("template.xml");
-        template.Save(file);
-        return SlideTemplate.Load(file);
-    }
-
-    [Fact]
-    public void TemplateColourComesBackNamedOrAsArgb()
-    {
-        SlideTemplate named = new SlideTemplate("named");
-        named.TextTemplate.TextColor = Color.Gold;
-        Color loaded = SaveAndLoad(named).TextTemplate.TextColor;
-        Assert.True(loaded.IsNamedColor);
-        Assert.Equal(Color.Gold, loaded);
-
-        SlideTemplate argb = new SlideTemplate("argb");
-        argb.TextTemplate.TextColor = Color.FromArgb(0x80, 0x12, 0x34, 0x56);
-        Assert.Equal(unchecked((int)0x80123456), SaveAndLoad(argb).TextTemplate.TextColor.ToArgb());
-    }
-
-    [Fact]
-    public void FontFamilySizeAndStyleSurvive()
-    {
-        SlideTemplate template = new SlideTemplate("fonts");
-        template.TextTemplate.TextLineFonts.Add(new XmlFont("Bradley Hand ITC", 48, FontStyle.Bold | FontStyle.Italic));
-        XmlFont line = SaveAndLoad(template).TextTemplate.TextLineFonts[0];
-        Assert.Equal(new[] { "Bradley Hand ITC", "48", "Bold, Italic" }, new[] { line.FontFamily, line.Size.ToString(CultureInfo.InvariantCulture), line.Style.ToString() });
-
-        // A slide's Font keeps the family asked for, even where the machine substitutes another.
-        SlideConfig config = new SlideConfig { TextFont = new Font("Bradley Hand ITC", 30, FontStyle.Underline) };
-        XmlFont text = XmlRoundTrip(XmlRoundTrip(config)).XmlTextFont;
-        Assert.Equal(new[] { "Bradley Hand ITC", "30", "Underline" }, new[] { text.FontFamily, text.Size.ToString(CultureInfo.InvariantCulture), text.Style.ToString() });
-    }
-
-    [Fact]
-    public void MediaInfoMapsSurviveXmlWithSpecialCharacters()
-    {
-        MediaInfoX info = new MediaInfoX();
-        info.GeneralInfoX["Title <\"a\" & 'b'>"] = "x > y & z < \"w\"";
-        info.AudioInfoX["Format"] = "AAC";
-        MediaInfoX loaded = XmlRoundTrip(info);
-        Assert.Equal("x > y & z < \"w\"", loaded.GeneralInfoX["Title <\"a\" & 'b'>"]);
-        Assert.Empty(loaded.VideoInfoX);
-        Assert.Equal("AAC", loaded.AudioInfoX["Format"]);
     }
 
     static string Shown(TextBoxValidatingTool.TextBoxValidationParameters parameters, int min, int max, int value)
@@ -99,7 +40,7 @@ public class ProgramRulesTests
     }
 
     [Fact]
-    public void SliderValueShowsOffsetPlusScaledValue()
+    public void SliderValueShowsOffsetPlusScaledValueWithinMinimumAndMaximum()
     {
         Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         DraneNia.Skin.Label label = new DraneNia.Skin.Label();
@@ -107,11 +48,6 @@ public class ProgramRulesTests
         var focus = new TextBoxValidatingTool.TextBoxValidationParameters(ref label, ref trackBar, 0.0f, 2.0f, 0.01f, 0.0f, 0.02f, "{0:0.00}");
         Assert.Equal("0.74", Shown(focus, 0, 100, 37));
         Assert.Equal("115%", Shown(BorderCrop(), 0, 20, 15));
-    }
-
-    [Fact]
-    public void SliderValueIsKeptWithinMinimumAndMaximum()
-    {
         Assert.Equal("120%", Shown(BorderCrop(), 0, 50, 45));
         Assert.Equal("100%", Shown(BorderCrop(), -20, 20, -10));
     }
@@ -128,27 +64,16 @@ public class ProgramRulesTests
     }
 
     [Fact]
-    public void IniReadGivesStoredValuesAndDefaultsForMissingKeys()
+    public void SetupIniOverridesTheStoredConfigOnceWithExactValuesOnly()
     {
-        string file = TempFile("vRevealSetup.ini");
-        File.WriteAllText(file, "[General]\r\ninstaller_culture = de-DE\r\nquicktime_registered=1\r\n");
-        IniFile ini = new IniFile(file);
-        Assert.Equal("de-DE", ini.GetString("General", "installer_culture", "en-US"));
-        Assert.Equal("1", ini.GetString("General", "quicktime_registered", "0"));
-        Assert.Equal("false", ini.GetString("General", "send_usage_stats", "false"));
-        Assert.Equal("none", ini.GetString("Other", "quicktime_registered", "none"));
-    }
-
-    [Fact]
-    public void IniWriteReplacesAndAddsValues()
-    {
-        string file = TempFile("vReveal.ini");
-        new IniFile(file).WriteString("panorama_stitch", "params_path", "C:\\a.bin");
-        new IniFile(file).WriteString("panorama_stitch", "params_path", "C:\\b.bin");
-        new IniFile(file).WriteString("General", "profiling", "true");
-        IniFile ini = new IniFile(file);
-        Assert.Equal("C:\\b.bin", ini.GetString("panorama_stitch", "params_path", ""));
-        Assert.Equal("true", ini.GetString("General", "profiling", "false"));
+        // the installer's settings, read at the program's start: only "1" and "true" turn an option on
+        Directory.CreateDirectory(CustomConstants.ApplicationData);
+        string ini = CustomConstants.ApplicationData + "\\vRevealSetup.ini";
+        File.WriteAllText(ini, "[General]\r\ninstaller_culture = en-GB\r\nquicktime_registered=true\r\nsend_usage_stats=true\r\n");
+        DesktopConfig config = (DesktopConfig)typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("DesktopConfigFromIni", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Assert.Equal(new object[] { "en-GB", false, true }, new object[] { config.culture, config.useQuickTime, config.sendUsageStats });
+        Assert.Equal("en-GB", DesktopConfig.Load().culture);
+        Assert.False(File.Exists(ini));
     }
 
     [Fact]

@@ -29,11 +29,7 @@ public class ScreensTests
 
     static ScreensTests()
     {
-        IPCHelper.RuntimeExecutable = Path.Combine(Bin, "vRevealR.exe");
-        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-        Directory.CreateDirectory(CustomConstants.ApplicationData);
-        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", Any).Invoke(null, null);
-        Common.Initialize();
+        TestProgram.Start();
         // as MainForm sets it from desktop.xml before any screen opens
         BBPing.ENABLE_TRACKING = false;
     }
@@ -76,16 +72,6 @@ public class ScreensTests
         timer.Start();
         try { open(); }
         finally { timer.Dispose(); }
-    }
-
-    /// <summary>The program's outside hosts go to a stand-in server while run runs.</summary>
-    static void WithServer(StandInServer server, int port, Action run)
-    {
-        FieldInfo standIn = typeof(UploadServices.OutsideHosts).GetField("standIn", Any);
-        object before = standIn.GetValue(null);
-        standIn.SetValue(null, "http://127.0.0.1:" + port);
-        try { run(); }
-        finally { standIn.SetValue(null, before); }
     }
 
     [Fact]
@@ -202,121 +188,91 @@ public class ScreensTests
     [Fact]
     public void UpdateCheckOffersOnlyANewerVersion()
     {
-        int port = UploadServicesTests.FreePort();
-        using (StandInServer server = new StandInServer(port))
+        StandInServer server = TestProgram.Server;
+        Version running = typeof(MainForm).Assembly.GetName().Version;
+        Func<string> check = () =>
         {
-            Version running = typeof(MainForm).Assembly.GetName().Version;
-            Func<string> check = () =>
-            {
-                CheckUpdate update = new CheckUpdate();
-                Call(update, "worker_DoWork", null, new DoWorkEventArgs(false));
-                return (string)Field(update, "downloadURL");
-            };
-            string none = "", same = "", newer = "";
-            WithServer(server, port, () =>
-            {
-                none = check();
-                server.LatestVersion = new Version(running.Major, running.Minor);
-                same = check();
-                server.LatestVersion = new Version(running.Major, running.Minor + 1);
-                newer = check();
-            });
-            Assert.Equal(new[] { "", "" }, new[] { none, same });
-            Assert.Equal("http://127.0.0.1:" + port + "/download/vReveal-" + server.LatestVersion + ".exe", newer);
-        }
-    }
-
-    /// <summary>The news strip's feed address is read in a domain whose .config sets OutsideHosts.</summary>
-    public class Feed : MarshalByRefObject
-    {
-        public string Address()
-        {
-            return (string)typeof(BrowseWorkspace).GetField("RSS_ADDRESS_FREE", Any).GetValue(null);
-        }
+            CheckUpdate update = new CheckUpdate();
+            Call(update, "worker_DoWork", null, new DoWorkEventArgs(false));
+            return (string)Field(update, "downloadURL");
+        };
+        string none = check();
+        server.LatestVersion = new Version(running.Major, running.Minor);
+        string same = check();
+        server.LatestVersion = new Version(running.Major, running.Minor + 1);
+        string newer = check();
+        Assert.Equal(new[] { "", "" }, new[] { none, same });
+        Assert.Equal(UploadServices.OutsideHosts.Map("http://outside/download/vReveal-") + server.LatestVersion + ".exe", newer);
     }
 
     [Fact]
     public void NewsStripReadsTheTrialFeedFromTheServer()
     {
-        int port = UploadServicesTests.FreePort();
-        using (new StandInServer(port))
+        string address = (string)typeof(BrowseWorkspace).GetField("RSS_ADDRESS_FREE", Any).GetValue(null);
+        Assert.EndsWith("/feed/v3/feed.xml", address);
+
+        // as the gallery joins its strip, on the window's thread; the strip's Next shows the other item
+        RssViewSkinned strip = new RssViewSkinned();
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        new RssPresenter(strip, new RssModel()).SetRssAddress(address);
+        Label text = (Label)Field(strip, "labelDescription");
+        var shown = new List<string>();
+        Stopwatch w = Stopwatch.StartNew();
+        while (shown.Count < 2 && w.Elapsed.TotalSeconds < 20)
         {
-            string config = Path.Combine(Path.GetTempPath(), "ScreensTests" + port + ".config");
-            File.WriteAllText(config, "<configuration><appSettings><add key='OutsideHosts' value='http://127.0.0.1:" + port + "'/></appSettings></configuration>");
-            AppDomain domain = AppDomain.CreateDomain("Feed" + port, null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = config });
-            string address = ((Feed)domain.CreateInstanceAndUnwrap(typeof(Feed).Assembly.FullName, typeof(Feed).FullName)).Address();
-            AppDomain.Unload(domain);
-
-            Assert.Equal("http://127.0.0.1:" + port + "/feed/v3/feed.xml", address);
-
-            // as the gallery joins its strip, on the window's thread; the strip's Next shows the other item
-            RssViewSkinned strip = new RssViewSkinned();
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            new RssPresenter(strip, new RssModel()).SetRssAddress(address);
-            Label text = (Label)Field(strip, "labelDescription");
-            var shown = new List<string>();
-            Stopwatch w = Stopwatch.StartNew();
-            while (shown.Count < 2 && w.Elapsed.TotalSeconds < 20)
+            Application.DoEvents();
+            Thread.Sleep(20);
+            if (text.Text != "" && !shown.Contains(text.Text))
             {
-                Application.DoEvents();
-                Thread.Sleep(20);
-                if (text.Text != "" && !shown.Contains(text.Text))
-                {
-                    shown.Add(text.Text);
-                    Call(strip, "buttonNext_Click", null, EventArgs.Empty);
-                }
+                shown.Add(text.Text);
+                Call(strip, "buttonNext_Click", null, EventArgs.Empty);
             }
-            Assert.Equal(new[] { "Enhance your videos.", "Upload the enhanced videos to YouTube or Facebook." }, shown.OrderBy(t => t));
         }
+        Assert.Equal(new[] { "Enhance your videos.", "Upload the enhanced videos to YouTube or Facebook." }, shown.OrderBy(t => t));
     }
 
     [Fact]
     public void ActivationFromThePanoramaPromptEndsInTheServersRefusal()
     {
-        int port = UploadServicesTests.FreePort();
-        using (StandInServer server = new StandInServer(port))
+        var shown = new List<string>();
+        Answer(() => Call(new VReveal.Upgrade.PanoramaUpgradeForm(), "buttonUpgrade_Click", null, EventArgs.Empty), modal =>
         {
-            var shown = new List<string>();
-            WithServer(server, port, () => Answer(() => Call(new VReveal.Upgrade.PanoramaUpgradeForm(), "buttonUpgrade_Click", null, EventArgs.Empty), modal =>
+            if (modal is UpgradeForm)
             {
-                if (modal is UpgradeForm)
+                // a version 2 key is turned away before the server, then a version 3 key goes to it
+                foreach (string key in new[] { "MDAAAA-BBBBBB-CCCCCC-DDDDDD", "VR3PRM-BBBBBB-CCCCCC-DDDDDD" })
                 {
-                    // a version 2 key is turned away before the server, then a version 3 key goes to it
-                    foreach (string key in new[] { "MDAAAA-BBBBBB-CCCCCC-DDDDDD", "VR3PRM-BBBBBB-CCCCCC-DDDDDD" })
-                    {
-                        ((Control)Field(modal, "textBoxLicenseKey")).Text = key;
-                        Call(modal, "buttonSubmit_Click", null, EventArgs.Empty);
-                    }
-                    // then by e-mail: the engine installs no key with any activation code
-                    Call(modal, "linkLabelTrouble_LinkClicked", null, null);
-                    shown.Add(modal.DialogResult.ToString());
-                    modal.Close();
+                    ((Control)Field(modal, "textBoxLicenseKey")).Text = key;
+                    Call(modal, "buttonSubmit_Click", null, EventArgs.Empty);
                 }
-                else if (modal is UpgradeTroubleForm)
-                {
-                    ((Control)Field(modal, "textBoxLicenseKey")).Text = "VR3PRM-BBBBBB-CCCCCC-DDDDDD";
-                    ((Control)Field(modal, "textBoxActivationCode")).Text = string.Join("-", Enumerable.Repeat("ABCDEF", 10));
-                    Call(modal, "buttonActivate_Click", null, EventArgs.Empty);
-                    shown.Add(modal.DialogResult.ToString());
-                    modal.Close();
-                }
-                else
-                {
-                    shown.Add(modal is KeyDrmErrorMessageBox ? ((KeyDrmErrorMessageBox)modal).MessageText : (string)Field(modal, "msgbox_text"));
-                    modal.Close();
-                }
-            }));
-            Assert.Equal(new[] { Loc("strLocDrmErrorMessage1"), "This license key could not be activated.", Loc("strLocActivationErrShort"), "None", "None" }, shown);
-            Assert.Equal(vRevealProtection.Type.Trial, vRevealProtection.State);
-        }
+                // then by e-mail: the engine installs no key with any activation code
+                Call(modal, "linkLabelTrouble_LinkClicked", null, null);
+                shown.Add(modal.DialogResult.ToString());
+                modal.Close();
+            }
+            else if (modal is UpgradeTroubleForm)
+            {
+                ((Control)Field(modal, "textBoxLicenseKey")).Text = "VR3PRM-BBBBBB-CCCCCC-DDDDDD";
+                ((Control)Field(modal, "textBoxActivationCode")).Text = string.Join("-", Enumerable.Repeat("ABCDEF", 10));
+                Call(modal, "buttonActivate_Click", null, EventArgs.Empty);
+                shown.Add(modal.DialogResult.ToString());
+                modal.Close();
+            }
+            else
+            {
+                shown.Add(modal is KeyDrmErrorMessageBox ? ((KeyDrmErrorMessageBox)modal).MessageText : (string)Field(modal, "msgbox_text"));
+                modal.Close();
+            }
+        });
+        Assert.Equal(new[] { Loc("strLocDrmErrorMessage1"), "This license key could not be activated.", Loc("strLocActivationErrShort"), "None", "None" }, shown);
+        Assert.Equal(vRevealProtection.Type.Trial, vRevealProtection.State);
     }
 
     [Fact]
     public void PerformanceIndexRatesThroughTheRuntimeAndShowsTheScores()
     {
-        // The sample clip and thumbgen.exe go beside the running program, here the test host.
+        // The sample clip goes beside the running program, here the test host.
         MakeVideo(Path.Combine(Application.StartupPath, "sample.wmv"));
-        File.Copy(Path.Combine(Bin, "thumbgen.exe"), Path.Combine(Application.StartupPath, "thumbgen.exe"), true);
         DesktopConfig config = new DesktopConfig();
         Form splash = (Form)Activator.CreateInstance(typeof(MainForm).Assembly.GetType("VReveal.Performance.PerformanceIndexerSplash"), Any, null, new object[] { false }, null);
         splash.GetType().GetProperty("DesktopConfig").SetValue(splash, config);

@@ -28,11 +28,6 @@ public class ShareTests
     {
         Directory.CreateDirectory(Folder);
         Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i testsrc=size=640x480:rate=25 -t 2 -c:v mpeg4 \"" + Video + "\"") { UseShellExecute = false }).WaitForExit();
-        IPCHelper.RuntimeExecutable = Path.Combine(Path.GetDirectoryName(typeof(ShareTests).Assembly.Location), "vRevealR.exe");
-        Directory.CreateDirectory(CustomConstants.LocalApplicationData);
-        Directory.CreateDirectory(CustomConstants.ApplicationData);
-        typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("InitProtection", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Common.Initialize();
     }
 
     static object Field(object o, string name)
@@ -158,24 +153,7 @@ public class ShareTests
         ((Control)Field(form, control)).Text = text;
     }
 
-    /// <summary>
-    /// The stand-in server for the whole class: the program's OutsideHosts setting (and GData's
-    /// copy of it) is read once per process, as from vRevealG.exe.config, and set here instead.
-    /// </summary>
-    static readonly StandInServer Server = StartServer();
-
-    static StandInServer StartServer()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        foreach (Type settings in new[] { typeof(UploadServices.OutsideHosts), typeof(Google.GData.YouTube.YouTubeService) })
-            settings.GetField("standIn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "http://127.0.0.1:" + port);
-        var server = new StandInServer(port);
-        server.Accounts["ann@example.com"] = "sea";
-        return server;
-    }
+    static readonly StandInServer Server = TestProgram.Server;
 
     static bool Uploaded(int count)
     {
@@ -368,10 +346,8 @@ public class ShareTests
     [Fact]
     public void FolderHeaderSavesAndAutoEnhancesTheSelection()
     {
-        // the gallery watches a folder of two videos; the program starts thumbgen.exe beside the test host
-        string bin = Path.GetDirectoryName(typeof(ShareTests).Assembly.Location), gallery = Path.Combine(Folder, "gallery");
-        string first = Path.Combine(gallery, "a.avi"), second = Path.Combine(gallery, "b.avi");
-        File.Copy(Path.Combine(bin, "thumbgen.exe"), Path.Combine(Application.StartupPath, "thumbgen.exe"), true);
+        // the gallery watches a folder of two videos
+        string gallery = Path.Combine(Folder, "gallery"), first = Path.Combine(gallery, "a.avi"), second = Path.Combine(gallery, "b.avi");
         Directory.CreateDirectory(gallery);
         File.Copy(Video, first, true);
         File.Copy(Video, second, true);
@@ -399,23 +375,21 @@ public class ShareTests
     public void CancelledUploadSendsNothing()
     {
         Server.Received.Clear();
-        bool cancelled = false;
+        bool reported = false;
         var confirmed = new System.Threading.ManualResetEventSlim();
         System.ComponentModel.ProgressChangedEventHandler slow = null;
         Func<Form, bool> answer = dialog =>
         {
-            if (dialog is ShareFacebookPopup && !cancelled)
+            if (dialog is ShareFacebookPopup && slow == null)
             {
                 // the upload's first part waits, as on a slow line, while the user presses Cancel on
-                // the progress window and confirms
+                // the progress window
                 Control main = dialog.Owner ?? Application.OpenForms["MainForm"];
                 slow = (s, e) =>
                 {
                     UploadServices.FacebookAPI.Web.ProgressChanged -= slow;
                     main.BeginInvoke((Action)(() =>
                     {
-                        cancelled = true;
-                        main.BeginInvoke((Action)(() => Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "MessageBoxForm").DialogResult = DialogResult.Yes));
                         Call(Field(ShareController.Instance, "uploadPopup"), "CancelClicked");
                         confirmed.Set();
                     }));
@@ -423,10 +397,15 @@ public class ShareTests
                 };
                 UploadServices.FacebookAPI.Web.ProgressChanged += slow;
             }
-            return Facebook(dialog);
+            if (dialog.GetType().Name != "MessageBoxForm")
+                return Facebook(dialog);
+            // the user confirms, then the canceled upload is reported
+            reported = confirmed.IsSet;
+            dialog.DialogResult = reported ? DialogResult.OK : DialogResult.Yes;
+            return true;
         };
-        // the canceled upload is reported
-        Assert.Equal(new[] { "FacebookLoginForm", "ShareFacebookPopup", "MessageBoxForm" }, RunShare(Share("ButtonFacebook"), answer, () => cancelled && Uploaded(0)));
+        Assert.Equal(new[] { "FacebookLoginForm", "ShareFacebookPopup", "MessageBoxForm" }, RunShare(Share("ButtonFacebook"), answer, () => confirmed.IsSet && Uploaded(0)));
         Assert.Empty(Server.Received);
+        Assert.True(reported);
     }
 }
