@@ -194,6 +194,9 @@ namespace UploadServices.FacebookAPI
             request.Method = "POST";//set it to post
             request.KeepAlive = false;
             request.Timeout = int.MaxValue; //uploading might take long :)
+            // Sent as written (Mono otherwise holds the whole body until it is complete), so a cancel
+            // between the slices stops the upload.
+            request.AllowWriteStreamBuffering = false;
             // Sending the bytes over.
             // Open request stream 
             Stream output = request.GetRequestStream();
