@@ -181,6 +181,7 @@ public class EnhanceTests
             workspace.editOcfMenuItem.PerformClick();
             Assert.True(fix.OneClickFixChecked && fix._fixConfig.autoEnhance);
             workspace.editOcfMenuItem.PerformClick();
+            ((DraneNia.Skin.Button)Get(workspace, "buttonBasic")).PerformClick();
             ((FixSettingsBasic)Get(workspace, "fixSettingsBasic")).buttonClean.Checked = true;
             Pump(() => fix._fixConfig.clean);
             Assert.Equal("1", fix.player.GetFilterConfig().GetParam("clean", "(enabled)"));
@@ -288,5 +289,34 @@ public class EnhanceTests
             Assert.Equal("90", filters.Set["null_filter.rotate_angle"]);
             Assert.Equal(height > 480, filters.Set.ContainsKey("panorama_stitch.panorama_height"));
         }
+    }
+
+    [Fact]
+    public void BasicAndAdvancedPanelsShowTheirControlsBesideThePlayer()
+    {
+        // A new config shows the panels beside the player and opens them on Titles.
+        new DesktopConfig { showEditPanel = true, showTipOfTheDay = false, checkUpdates = false, showPerformanceIndexerSplash = false }.Save();
+        Run(Video("panels"), (form, fix, browse) =>
+        {
+            FixWorkspace workspace = (FixWorkspace)Get(form, "fixWorkspace");
+            ((DraneNia.Skin.Button)Get(form, "buttonEnhance")).Checked = true;
+            Application.DoEvents();
+            Control host = (Control)Get(workspace, "panelTabHost");
+            Func<Control, Rectangle> onScreen = c => c.RectangleToScreen(c.ClientRectangle);
+            // Under Mono a window made before its parent's stays on a hidden window.
+            MethodInfo windowParent = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetParent", BindingFlags.Static | BindingFlags.NonPublic);
+            Action<string, string, string> shows = (tab, panelName, control) =>
+            {
+                ((DraneNia.Skin.Button)Get(workspace, tab)).PerformClick();
+                Application.DoEvents();
+                Control panel = (Control)Get(workspace, panelName);
+                Assert.True(panel.Visible, tab);
+                Assert.Equal(host.Handle, (IntPtr)windowParent.Invoke(null, new object[] { panel.Handle, false }));
+                Assert.True(onScreen(host).Contains(onScreen((Control)Get(panel, control))), control);
+            };
+            shows("buttonBasic", "fixSettingsBasic", "buttonClean");
+            shows("buttonTuning", "fixSettingsFine", "trackBarWhiteBalance");
+            Assert.InRange(onScreen((Control)Get(Get(workspace, "fixSettingsEffectsFine"), "colorChooser")).Right, onScreen(host).Left, onScreen(host).Right);
+        });
     }
 }

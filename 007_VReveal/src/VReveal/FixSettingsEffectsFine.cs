@@ -1088,6 +1088,10 @@ namespace VReveal
 		private int OptimalSplitWidth = 280;
 		protected override void OnLayout(LayoutEventArgs e)
 		{
+			// Narrower than two sections side by side, the colour and vintage sections go below the others.
+			bool stacked = Width < 2 * OptimalSplitWidth;
+			panelColorize.Location = new Point(stacked ? 0 : OptimalSplitWidth, stacked ? 2 * panelNoise.Top : 0);
+			panelVintage.Location = new Point(stacked ? 0 : OptimalSplitWidth, stacked ? 3 * panelNoise.Top : panelNoise.Top);
 			base.OnLayout(e);
 			
 		}

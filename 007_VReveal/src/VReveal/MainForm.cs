@@ -142,12 +142,6 @@ namespace VReveal
             shareMain.ButtonYouTubeClicked += new EventHandler(shareMain_ButtonYouTubeClicked);
             shareMain.ButtonFacebookClicked += new EventHandler(shareMain_ButtonFacebookClicked);
 
-            foreach (Control workspace in new Control[] { browseWorkspace, fixWorkspace, shareMain })
-            {
-                workspace.Dock = DockStyle.Fill;
-                workspace.Visible = false;
-                splitContainer.Panel1.Controls.Add(workspace);
-            }
             splitContainer.Panel2.Controls.Add(fixPlayer);
             fixPlayer.Show();
             Move += new EventHandler(PositionPlayerDecorator);
@@ -169,6 +163,15 @@ namespace VReveal
                 splitContainer.Orientation = Orientation.Horizontal;
                 browseWorkspace.SetHorizontalLayout();
                 fixWorkspace.SetHorizontalLayout();
+            }
+            // Each workspace joins shown, so its windows are made inside their parents in the layout
+            // just set (under Mono a window made before its parent's stays on a hidden window).
+            foreach (Control workspace in new Control[] { browseWorkspace, fixWorkspace, shareMain })
+            {
+                workspace.Dock = DockStyle.Fill;
+                workspace.Visible = true;
+                splitContainer.Panel1.Controls.Add(workspace);
+                workspace.Visible = false;
             }
             int length = splitContainer.Orientation == Orientation.Vertical ? splitContainer.Width : splitContainer.Height;
             splitContainer.SplitterDistance = Math.Max(splitContainer.Panel1MinSize, Math.Min(desktopConfig.splitterPosition, length - splitContainer.Panel2MinSize - splitContainer.SplitterWidth));
@@ -397,7 +400,8 @@ namespace VReveal
 
         /// <summary>
         /// Full screen shows only the player, borderless over the whole screen; leaving it puts
-        /// the window state back.
+        /// the window state back. Under Mono the border gives back its client area without a resize,
+        /// so the player and panels are laid out again in it.
         /// </summary>
         private void fixPlayer_FullScreenChanged(object sender, EventArgs e)
         {
@@ -415,6 +419,7 @@ namespace VReveal
             {
                 FormBorderStyle = FormBorderStyle.Sizable;
                 WindowState = windowStateBeforeFullScreen;
+                PerformLayout();
             }
         }
 

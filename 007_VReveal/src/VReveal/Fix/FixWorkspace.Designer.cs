@@ -812,6 +812,7 @@ namespace VReveal.Fix
                 fixSettingsEffectsFine.Visible = tab == FixWorkspaceTabs.Advanced;
                 fixSettingsFadeIn.Visible = tab == FixWorkspaceTabs.Titles;
                 fixSettingsFadeOut.Visible = tab == FixWorkspaceTabs.Titles;
+                (tab == FixWorkspaceTabs.Basic ? buttonBasic : tab == FixWorkspaceTabs.Advanced ? buttonTuning : buttonFadeInOut).Checked = true;
             }
             _lastTabShown = tab;
         }
@@ -968,7 +969,7 @@ namespace VReveal.Fix
 
         protected override void OnLayout(LayoutEventArgs e)
         {
-            if (e.AffectedControl == this)
+            if (e.AffectedComponent == this)
             {
                 if (_layout == Layout.Horizontal)
                 {
