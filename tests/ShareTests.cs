@@ -76,9 +76,6 @@ public class ShareTests
         var seen = new List<string>();
         Exception error = null;
         MainForm form = new MainForm();
-        // one main window per message loop here, so what is posted to the UI thread goes to it
-        WindowsFormsSynchronizationContext.AutoInstall = false;
-        System.Threading.SynchronizationContext.SetSynchronizationContext(new PostTo(form));
         int stage = 0, idle = 0;
         DateTime deadline = DateTime.Now.AddSeconds(90);
         System.Threading.Timer timer = null;
@@ -125,21 +122,6 @@ public class ShareTests
         if (error != null)
             throw error;
         return seen;
-    }
-
-    class PostTo : System.Threading.SynchronizationContext
-    {
-        readonly Control target;
-
-        public PostTo(Control target)
-        {
-            this.target = target;
-        }
-
-        public override void Post(System.Threading.SendOrPostCallback d, object state)
-        {
-            target.BeginInvoke(d, state);
-        }
     }
 
     /// <summary>A button of the Share tab.</summary>

@@ -1,10 +1,15 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using DraneNia.Core;
 using UploadServer;
 using VReveal;
+using Xunit.Sdk;
+
+[assembly: PostToTheTestThread]
 
 /// <summary>
 /// What the test classes that run the program share, done once before the first of them: the
@@ -31,5 +36,26 @@ static class TestProgram
 
     public static void Start()
     {
+    }
+}
+
+/// <summary>
+/// Before each test, what the program posts to its window's thread (a BackgroundWorker's
+/// completion, for one) goes to the test's own thread: Mono's WindowsFormsSynchronizationContext
+/// posts to a control of the thread that made the first one, and xunit does not run every test on
+/// one thread.
+/// </summary>
+[AttributeUsage(AttributeTargets.Assembly)]
+class PostToTheTestThread : BeforeAfterTestAttribute
+{
+    public override void Before(MethodInfo methodUnderTest)
+    {
+        // making a window installs a context of its own on this thread, which the test may not want
+        SynchronizationContext current = SynchronizationContext.Current;
+        Control target = new Control();
+        target.CreateControl();
+        SynchronizationContext.SetSynchronizationContext(current);
+        RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
+        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, target);
     }
 }
