@@ -237,6 +237,8 @@ namespace DraneNia.Skin
 
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono's list raises no TextChanged for a selection set in code, so the caption follows here too.
+            button.Text = comboBox.Text;
             if (SelectedIndexChanged != null)
             {
                 SelectedIndexChanged(this, e);

@@ -103,9 +103,7 @@ namespace VReveal
             }
             #endregion UsageTracking
     
-            // The owner is set at batch start and cleared here, so the hidden form stays
-            // unattached between batches.
-            Owner = null;
+            // The owner is kept: under Mono, clearing it moves the window into a hidden one.
             Hide();
         }
 

@@ -175,8 +175,7 @@ namespace VReveal.Share.ProgressForms
             String save = Localization.useString("strLocSaving");
             groupBox1.Text = save;
 
-            // The owner is detached before hiding and attached again in ProcessingBatchStarted.
-            this.Owner = null;
+            // The owner is kept: under Mono, clearing it moves the window into a hidden one.
             base.Hide();
 
             // After this the form gets no further renderer events. PanoramaCreated fires only when
