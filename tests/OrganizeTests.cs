@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -289,5 +290,45 @@ public class OrganizeTests
         Assert.Null(manager.FindEntry(gone));
         Assert.Null(manager.FindEntry(kept));
         Assert.True(File.Exists(kept));
+    }
+
+    // Job 9: in the folder manager an excluded folder stays excluded when another folder, whose
+    // parent is expanded, is ticked and unticked: its node is found through its parents' paths.
+    // A click on a folder below a watched one excludes it.
+    [Fact]
+    public void AnExcludedFolderStaysExcludedWhenAnotherFolderIsTickedAndUnticked()
+    {
+        TestProgram.Start();
+        string home = NewFolder(), videos = Path.Combine(home, "Videos"), old = Path.Combine(videos, "Old");
+        Directory.CreateDirectory(old);
+        Directory.CreateDirectory(Path.Combine(home, "Other"));
+        Directory.CreateDirectory(Path.Combine(videos, "New", "Deep"));
+        using (FolderManagerDialog dialog = new FolderManagerDialog())
+        {
+            dialog.Init(new List<string> { videos }, new List<string> { old });
+            TreeView tree = (TreeView)Field(dialog, "treeView1");
+            MethodInfo afterCheck = dialog.GetType().GetMethod("treeView1_AfterCheck", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<string, TreeNode> click = path =>
+            {
+                TreeNode node = tree.Nodes[0];
+                foreach (string name in ("Computer/" + path).Split('/'))
+                {
+                    node.Expand();
+                    foreach (TreeNode child in node.Nodes)
+                        if (child.Text == (name == "" ? "/" : name))
+                            node = child;
+                }
+                node.Checked = !node.Checked;
+                afterCheck.Invoke(dialog, new object[] { tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
+                return node;
+            };
+            Assert.Equal("Other", click(home + "/Other").Text);
+            click(home + "/Other");
+            Assert.Equal(new List<string> { videos }, dialog.folders);
+            Assert.Equal(new List<string> { old }, dialog.notMonitoredFolders);
+            Assert.False(click(videos + "/New/Deep").Checked);
+            Assert.Equal(new List<string> { videos }, dialog.folders);
+            Assert.Contains(Path.Combine(videos, "New", "Deep"), dialog.notMonitoredFolders);
+        }
     }
 }

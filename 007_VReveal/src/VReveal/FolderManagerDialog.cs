@@ -966,10 +966,11 @@ namespace VReveal
 			// Example: "D:\Media\Clips\a" gives ["D:", "D:\Media", "D:\Media\Clips"], and the
 			// first entry then becomes "D:\". "\\srv\share\a" gives [_network, "\\srv",
 			// "\\srv\share"]. The target itself is never in the list: the last step below fills in
-			// its parent so that FindNode can reach it.
+			// its parent so that FindNode can reach it. The path is split at the system's separator:
+			// "/home/u/a" gives ["", "/home", "/home/u"], and the first entry becomes "/".
 			List<string> path = new List<string>();
 			string subfolder = fldr;
-			int index = subfolder.LastIndexOf('\\');
+			int index = subfolder.LastIndexOf(Path.DirectorySeparatorChar);
 			while(index > -1) 
 			{
 				//node Network has usually (\\) path
@@ -981,12 +982,12 @@ namespace VReveal
 				else
 				{
 					subfolder = subfolder.Substring(0, index);
-					index = subfolder.LastIndexOf('\\');
+					index = subfolder.LastIndexOf(Path.DirectorySeparatorChar);
 				}
 				path.Insert(0, subfolder);
 			}
 			if (!isNetworkFolder && path.Count > 0)
-				path[0] += '\\';
+				path[0] += Path.DirectorySeparatorChar;
 			//find the first parent folder in existing tree
 			int j = -1;
 			TreeNode node = null;
@@ -1081,9 +1082,9 @@ namespace VReveal
 				
 				if (!found)
 				{
-					if (!chop.Contains(@"\") || chop.ToUpperInvariant() == FMTools.GetPathRoot(chop).ToUpperInvariant())
+					if (chop.IndexOf(Path.DirectorySeparatorChar) < 0 || chop.ToUpperInvariant() == FMTools.GetPathRoot(chop).ToUpperInvariant())
 						break;
-					chop = chop.Substring(0, chop.LastIndexOf(@"\"));
+					chop = chop.Substring(0, chop.LastIndexOf(Path.DirectorySeparatorChar));
 					// Worked example: "C:\Media\Clips" is cut to "C:\Media", then to "C:", and the
 					// slash is added back to give "C:\". The drive root is then looked up in the
 					// same "C:\" form that the tree paths use, and the root test above ends the

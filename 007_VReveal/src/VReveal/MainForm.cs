@@ -561,7 +561,10 @@ namespace VReveal
             OptionsForm optionsForm = new OptionsForm();
             optionsForm.Apply(desktopConfig);
             string culture = optionsForm.SelectedCulture;
-            if (optionsForm.ShowDialog(this) == DialogResult.OK)
+            DialogResult result = optionsForm.ShowDialog(this);
+            if (result == DialogResult.Ignore)
+                browseWorkspace.ShowFolderManager();
+            if (result == DialogResult.OK)
             {
                 optionsForm.Update(desktopConfig);
                 desktopConfig.Save();

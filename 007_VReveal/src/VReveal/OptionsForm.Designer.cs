@@ -409,6 +409,7 @@ namespace VReveal
             this.linkFolderManager.MaximumSize = new System.Drawing.Size(470, 0);
             this.linkFolderManager.Name = "linkFolderManager";
             this.linkFolderManager.UseCompatibleTextRendering = true;
+            this.linkFolderManager.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkFolderManager_LinkClicked);
             // 
             // linkLabelAdsAndPromotionds
             // 

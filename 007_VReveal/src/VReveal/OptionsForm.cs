@@ -283,6 +283,12 @@ namespace VReveal
             }
         }
 
+        private void linkFolderManager_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // Ignore tells the caller to open the folder manager, as the import form's link does.
+            DialogResult = DialogResult.Ignore;
+        }
+
         private void buttonBrowse_Click(object sender, EventArgs e)
         {
             // The browser opens at the current import folder.

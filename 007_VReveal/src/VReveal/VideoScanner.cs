@@ -89,13 +89,13 @@ namespace VReveal
             if (FolderScanBegin != null)
             {
                 // A drive root reports itself, compared case-insensitively, because
-                // GetDirectoryName gives null for it. An existing "C:\Videos\" reports "C:\Videos"
-                // with an empty name.
+                // GetDirectoryName gives null for it. An existing "C:\Videos" or "C:\Videos\" reports
+                // "C:\Videos" with an empty name.
                 string root = FMTools.GetPathRoot(f);
                 string noslash=f.EndsWith("\\") ? f.Substring(0,f.Length-1) : f;
                 string dirname=Directory.Exists(f) ? noslash : Path.GetDirectoryName(f);
                 string dir = root.ToUpper() == f.ToUpper() ? root : (dirname!=null && dirname!="") ? dirname : f ;
-                FolderScanBegin(this, new FileSystemEventArgs(WatcherChangeTypes.Created, dir, Path.GetFileName(f)));
+                FolderScanBegin(this, new FileSystemEventArgs(WatcherChangeTypes.Created, dir, Directory.Exists(f) ? "" : Path.GetFileName(f)));
             }
         }
 
