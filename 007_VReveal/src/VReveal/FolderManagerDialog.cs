@@ -1361,8 +1361,8 @@ namespace VReveal
 					// "D:\Media".
 					bool hasGrayBox = false;
 					string tmp = FMTools.FolderPathFromTag(node.Tag).ToLowerInvariant();
-					if (!tmp.EndsWith(@"\"))
-						tmp += @"\";
+					if (!tmp.EndsWith(Path.DirectorySeparatorChar.ToString()))
+						tmp += Path.DirectorySeparatorChar;
 					foreach (string fldr in this.folders)
 					{
 						if (fldr.ToLowerInvariant().StartsWith(tmp))
