@@ -311,6 +311,8 @@ public class EnhanceTests
             Application.DoEvents();
             Control host = (Control)Get(workspace, "panelTabHost");
             Func<Control, Rectangle> onScreen = c => c.RectangleToScreen(c.ClientRectangle);
+            // At the window's first size the position label leaves One-Click Fix free for clicks.
+            Assert.False(onScreen(fix.playerControls.buttonOneClickFix).IntersectsWith(onScreen((Control)Get(fix.playerControls, "labelPosition"))));
             // Under Mono a window made before its parent's stays on a hidden window.
             MethodInfo windowParent = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetParent", BindingFlags.Static | BindingFlags.NonPublic);
             Action<string, string, string> shows = (tab, panelName, control) =>
