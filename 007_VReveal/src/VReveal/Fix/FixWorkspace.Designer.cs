@@ -806,6 +806,7 @@ namespace VReveal.Fix
             }
             if (_layout == Layout.Vertical)
             {
+                panelTabHost.AutoScrollPosition = Point.Empty;
                 fixSettingsBasic.Visible = tab == FixWorkspaceTabs.Basic;
                 fixSettingsEffects.Visible = tab == FixWorkspaceTabs.Basic;
                 fixSettingsFine.Visible = tab == FixWorkspaceTabs.Advanced;
@@ -813,6 +814,7 @@ namespace VReveal.Fix
                 fixSettingsFadeIn.Visible = tab == FixWorkspaceTabs.Titles;
                 fixSettingsFadeOut.Visible = tab == FixWorkspaceTabs.Titles;
                 (tab == FixWorkspaceTabs.Basic ? buttonBasic : tab == FixWorkspaceTabs.Advanced ? buttonTuning : buttonFadeInOut).Checked = true;
+                panelTabHost.PerformLayout();
             }
             _lastTabShown = tab;
         }
