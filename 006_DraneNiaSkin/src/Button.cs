@@ -196,15 +196,12 @@ namespace DraneNia.Skin
 		#region Drawing
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			if (Theme == null)
-				return;
-
 			bool down = _checked || _state == State.Down;
 			bool over = _state == State.Over;
-			ImageAttributes attr = Enabled ? null : Theme.Settings.DisabledImageAttr;
-			Bitmap skin = Theme.GetImage(ImageSet + (down ? (over ? "_down_over" : "_down") : (over ? "_over" : "_up")));
+			ImageAttributes attr = Enabled || Theme == null ? null : Theme.Settings.DisabledImageAttr;
+			Bitmap skin = Theme == null ? null : Theme.GetImage(ImageSet + (down ? (over ? "_down_over" : "_down") : (over ? "_over" : "_up")));
 			// Without a hover image of its own, the state below it is brightened by the theme.
-			if (skin == null && over)
+			if (skin == null && over && Theme != null)
 			{
 				skin = Theme.GetImage(ImageSet + (down ? "_down" : "_up"));
 				if (Enabled)
