@@ -43,6 +43,7 @@ public class MainFormTests
             browse = (BrowseWorkspace)Application.OpenForms["BrowseWorkspace"];
             fix = Find<FixWorkspace>(form);
             form.Location = new Point(37, 41);
+            browse.ItemsInRow = 4;
             form.Close();
         };
         timer.Start();
@@ -54,6 +55,8 @@ public class MainFormTests
         Assert.NotNull(ShareController.Instance);
         // the close saves where the window stood
         Assert.Equal(new Point(37, 41), DesktopConfig.Load().location);
+        // and the gallery's zoom, which the next start's SetupDesktop reads
+        Assert.Equal(4, DesktopConfig.Load().galleryItemsInRow);
     }
 
     [Fact]

@@ -265,6 +265,7 @@ namespace VReveal
             desktopConfig.selectedEditPanel = fixWorkspace.LastTabShown;
             desktopConfig.showEditPanel = displayMode == MainFormDisplayMode.ShowAll;
             desktopConfig.loop = fixPlayer.playerControls.RepeatState != 0;
+            desktopConfig.galleryItemsInRow = browseWorkspace.ItemsInRow;
             desktopConfig.Save();
 
             // The gallery saves the video database when it closes.

@@ -1042,8 +1042,8 @@ namespace VReveal
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
-            // Only layouts of this control itself recompute positions.
-            if(e.AffectedControl == this)
+            // Only layouts of this control itself recompute positions (under Mono these name no control).
+            if(e.AffectedControl == this || e.AffectedControl == null)
                 RepositionFolderBrowsers(true);
         }
 
