@@ -294,8 +294,19 @@ public class ShareTests
         bool pressed = false;
         // the gallery opens an image in the viewer, whose Facebook button shares it
         Func<Form, bool> answer = dialog => dialog is PanoramaViewer ? pressed || (pressed = true) && Click(dialog, "buttonUploadFacebook") : Facebook(dialog);
+        bool overlayShown = true;
+        Func<MainForm, bool> view = form =>
+        {
+            PanoramaViewer viewer = new PanoramaViewer(image, "", false);
+            Form overlay = (Form)typeof(PanoramaViewer).GetField("_decorator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+            bool shown = viewer.ShowDialog(form) != DialogResult.None;
+            overlayShown = overlay.Visible;
+            return shown;
+        };
         Assert.Equal(new[] { "PanoramaViewer", "FacebookLoginForm", "ShareImageToFacebookPopup" },
-            RunShare(form => new PanoramaViewer(image, "", false).ShowDialog(form) != DialogResult.None, answer, () => Uploaded(1)).Distinct());
+            RunShare(view, answer, () => Uploaded(1)).Distinct());
+        // the viewer's overlay went with it, so it no longer covers the main window
+        Assert.False(overlayShown);
         Received photo = Assert.Single(Server.Received);
         Assert.Equal("/me/photos", photo.Path);
         Assert.Equal("Waves at noon", photo.Field("message"));

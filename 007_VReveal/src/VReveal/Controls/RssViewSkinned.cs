@@ -256,7 +256,7 @@ namespace VReveal.Controls
                 // links are ignored.
                 if (Uri.TryCreate(newsLink, UriKind.Absolute, out uri)
                     && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
-                    Process.Start(newsLink);              
+                    DraneNia.Tools.HttpHelper.OpenInBrowser(newsLink);
             }
             catch (Exception ex)
             {

@@ -394,11 +394,12 @@ namespace VReveal.Fix
 				}
 			}
 
-			// The cropping tool is disposed only when the close goes ahead, because a cancelled
-			// close leaves the form in use.
+			// The cropping tool is disposed and the overlay closed only when the close goes ahead,
+			// because a cancelled close leaves the form in use (under Mono an owned window stays).
 			if (!e.Cancel)
 			{
 				_croppingTool.Dispose();
+				_decorator.Close();
 			}
 		}
 
