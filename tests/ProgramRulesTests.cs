@@ -68,6 +68,7 @@ public class ProgramRulesTests
     {
         // the installer's settings, read at the program's start: only "1" and "true" turn an option on
         Directory.CreateDirectory(CustomConstants.ApplicationData);
+        Directory.CreateDirectory(CustomConstants.LocalApplicationData); // where the config is stored
         string ini = CustomConstants.ApplicationData + "\\vRevealSetup.ini";
         File.WriteAllText(ini, "[General]\r\ninstaller_culture = en-GB\r\nquicktime_registered=true\r\nsend_usage_stats=true\r\n");
         DesktopConfig config = (DesktopConfig)typeof(MainForm).Assembly.GetType("VReveal.Program").GetMethod("DesktopConfigFromIni", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
