@@ -298,7 +298,7 @@ public class ShareTests
         Func<MainForm, bool> view = form =>
         {
             PanoramaViewer viewer = new PanoramaViewer(image, "", false);
-            Form overlay = (Form)typeof(PanoramaViewer).GetField("_decorator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+            Form overlay = (Form)Field(viewer, "_decorator");
             bool shown = viewer.ShowDialog(form) != DialogResult.None;
             overlayShown = overlay.Visible;
             return shown;
