@@ -113,22 +113,28 @@ namespace UploadServices
             // FbCore.ProgressChanged is static, and its percentages are relayed to this uploader's
             // listeners while it uploads.
             FbCore.ProgressChanged += Web_ProgressChanged;
-            if(uploadVideo)
+            try
             {
-                Response = FbGraph.UploadTheVideo(fbApi.session_key, fbApi.session_secret, fileName,
-                    title, description, backgroundWorker, fbApi.access_token);
+                if(uploadVideo)
+                {
+                    Response = FbGraph.UploadTheVideo(fbApi.session_key, fbApi.session_secret, fileName,
+                        title, description, backgroundWorker, fbApi.access_token);
+                }
+                else if(IsPanorama) {
+                    Response = FbGraph.ShareImageToVrv(fbApi.session_secret, backgroundWorker, 
+                        fbApi.access_token,  fbApi.fb_email, title, description, 
+                        fileName, showInPublicGallery, version);
+                }
+                else
+                {
+                    Response = FbGraph.UploadTheImage(fbApi.session_key, fbApi.session_secret, fileName,
+                        title, description, backgroundWorker, fbApi.access_token);
+                }
             }
-            else if(IsPanorama) {
-                Response = FbGraph.ShareImageToVrv(fbApi.session_secret, backgroundWorker, 
-                    fbApi.access_token,  fbApi.fb_email, title, description, 
-                    fileName, showInPublicGallery, version);
-            }
-            else
+            finally
             {
-                Response = FbGraph.UploadTheImage(fbApi.session_key, fbApi.session_secret, fileName,
-                    title, description, backgroundWorker, fbApi.access_token);
+                FbCore.ProgressChanged -= Web_ProgressChanged;
             }
-            FbCore.ProgressChanged -= Web_ProgressChanged;
             // A "canceled" reply marks the run as cancelled for RunWorkerCompleted.
             if(Response == "canceled") {
                 e.Cancel = true;
