@@ -21,10 +21,10 @@ namespace UploadServices
         public string developerKey = "YOUR_DEVELOPER_KEY";
 
         /// <summary>
-        /// Static, so shared by all instances; the completion handler sets it null, which also
+        /// Held per instance; the completion handler sets it null, which also
         /// stops further progress reports.
         /// </summary>
-        static YouTubeService service;
+        YouTubeService service;
         string _username;
         string _password;
 
@@ -141,7 +141,7 @@ namespace UploadServices
         }
 
         /// <summary>
-        /// Builds a new shared service, gets a ClientLogin token and reads the default profile so
+        /// Builds this uploader's service, gets a ClientLogin token and reads the default profile so
         /// Username holds the account name; the given username is used when the entry is not a
         /// profile.
         /// </summary>
@@ -177,7 +177,7 @@ namespace UploadServices
 
         /// <summary>
         /// Error and cancellation pass through, the result is always null. Afterwards both handlers
-        /// are detached and the shared service cleared, so Cancel and progress reports do nothing.
+        /// are detached and the service cleared, so Cancel and progress reports do nothing.
         /// </summary>
         void service_AsyncOperationCompleted(object sender, AsyncOperationCompletedEventArgs e)
         {
@@ -231,7 +231,7 @@ namespace UploadServices
             // 9999999 ms is about 2.8 hours; keep-alive is off for this request.
             f.Timeout = 9999999;
             f.KeepAlive = false;
-            // The shared service now points at this request's service, so Cancel and the progress
+            // The service now points at this request's service, so Cancel and the progress
             // filter act on this upload.
             service = request.Service;
             request.Service.AsyncOperationProgress += service_AsyncOperationProgress;
