@@ -442,10 +442,13 @@ namespace DraneNia.Core
             clearStreamBytes = ctc.DecryptBuffer(Convert.FromBase64String(cipherPasword));
             ctc.Dispose();
 
-            for (int x = 0; x < clearStreamBytes.Length; x++)
+            char[] clearChars = Encoding.UTF8.GetChars(clearStreamBytes);
+            Array.Clear(clearStreamBytes, 0, clearStreamBytes.Length);
+
+            for (int x = 0; x < clearChars.Length; x++)
             {
-                securePassword.AppendChar((char)clearStreamBytes[x]);
-                clearStreamBytes[x] = 0;
+                securePassword.AppendChar(clearChars[x]);
+                clearChars[x] = '\0';
             }
         }
 
@@ -526,12 +529,16 @@ namespace DraneNia.Core
                         DirectoryInfo defaultLogoDirInfo = new DirectoryInfo(folderMask);
                         FileInfo[] logoFiles = defaultLogoDirInfo.GetFiles(fileMask, SearchOption.TopDirectoryOnly);
 
+                        string sourceLogo = Path.GetFullPath(value);
+
                         // remove old logo files
                         foreach (FileInfo file in logoFiles)
-                            File.Delete(file.FullName);
+                            if (!string.Equals(file.FullName, sourceLogo, StringComparison.OrdinalIgnoreCase))
+                                File.Delete(file.FullName);
 
                         string newDefaultLogo = defaultCompanyLogoMask.Replace(".*", ext);
-                        if (ValidPathString(newDefaultLogo, ValidateType.FileChars))
+                        if (ValidPathString(newDefaultLogo, ValidateType.FileChars) &&
+                            !string.Equals(Path.GetFullPath(newDefaultLogo), sourceLogo, StringComparison.OrdinalIgnoreCase))
                             File.Copy(value, newDefaultLogo);
                     }
                 }
