@@ -240,7 +240,7 @@ namespace DraneNia.Processing
 		{
 			get
 			{
-				return controlTarget != null && !controlTarget.Disposing;
+				return controlTarget != null && !controlTarget.Disposing && !controlTarget.IsDisposed;
 			}
 		}
 
