@@ -97,6 +97,7 @@ namespace AldeZo.presenter
             if (start > size)
             {
                 start = 0;
+                page = 0;
             }
             if (start + itenspage > size){
                 itenspage = size - start;
