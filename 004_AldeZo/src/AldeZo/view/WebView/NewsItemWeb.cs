@@ -33,7 +33,7 @@ namespace AldeZo.view.WebView
             htmlContent += DATE_TAG + WebUtility.HtmlEncode(itemModel.Date) + DATE_TAG_END;
 
             //ADDING DESCRIPTION
-            htmlContent += DESC_TAG + itemModel.Description + DESC_TAG_END;
+            htmlContent += DESC_TAG + WebUtility.HtmlEncode(itemModel.Description) + DESC_TAG_END;
 
             htmlContent += ITEM_TAG_END;
         }
