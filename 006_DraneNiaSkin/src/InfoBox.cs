@@ -208,6 +208,7 @@ namespace DraneNia.Skin
             // This goes through the Opacity setter, so it fades only when FadeOutOpacity is set.
             this.Opacity = 0;
             this.timerAutoHide.Enabled = false;
+            if (_opacity == 0) this.Visible = false;
         }
 
         protected override void OnPaint(PaintEventArgs pe)
