@@ -33,7 +33,7 @@ namespace DraneNia.Skin
         public ListBoxItem SelectedItem
         {
             get { return _selectedItem; }
-            set { _selectedItem = value; }
+            set { _selectedItem = value; Invalidate(); }
         }
 
         private ListBoxItem _hotItem = null;
