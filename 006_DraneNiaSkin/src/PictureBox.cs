@@ -68,7 +68,7 @@ namespace DraneNia.Skin
 		public ArrayList ImageList
 		{
 			get{ return _imageList; }
-			set{ _imageList = value; }
+			set{ _imageList = value; _imageIndex = 0; }
 		}
 		#endregion
 
@@ -105,7 +105,8 @@ namespace DraneNia.Skin
 
 			// Advances after painting, so each tick shows the current frame before moving on; with
 			// three frames the index runs 0, 1, 2, 0.
-			_imageIndex = ++_imageIndex % _imageList.Count;
+			if (_imageList.Count > 0)
+				_imageIndex = ++_imageIndex % _imageList.Count;
 		}
 		#endregion
 			
