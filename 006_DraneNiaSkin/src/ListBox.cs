@@ -171,8 +171,8 @@ namespace DraneNia.Skin
             if (Theme != null)
             {
                 // The state images are stretched once per layout into item-sized bitmaps using the
-                // theme corner sizes. When the size is unchanged, PreRender keeps the existing
-                // bitmap and its content.
+                // theme corner sizes. When the size is unchanged, PreRender reuses the existing
+                // bitmap and draws it again.
                 Renderer.PreRender(ref _bitmapNone, _itemSize, Theme.Settings.ListBoxItemCorners, Theme.GetImage(ImageSet + "_up"), null);
                 Renderer.PreRender(ref _bitmapHot, _itemSize, Theme.Settings.ListBoxItemCorners, Theme.GetImage(ImageSet + "_over"), null);
                 Renderer.PreRender(ref _bitmapSelected, _itemSize, Theme.Settings.ListBoxItemCorners, Theme.GetImage(ImageSet + "_down"), null);

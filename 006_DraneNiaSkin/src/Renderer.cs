@@ -29,17 +29,18 @@ namespace DraneNia.Skin
             if (bmpRes == null || size.Width <= 0 || size.Height <= 0)
                 return;
 
-            // Content is drawn only into a newly allocated bitmap. A same-size bitmap keeps its
-            // old pixels even if bmpRes or iaPic differ.
-            if (AllocRenderBitmap(ref bmp, size))
+            // A same-size bitmap is reused; it is cleared and redrawn so a changed bmpRes or
+            // iaPic is always reflected.
+            AllocRenderBitmap(ref bmp, size);
+            using (Graphics gr = Graphics.FromImage(bmp))
             {
-                Graphics gr = Graphics.FromImage(bmp);
+                gr.Clear(Color.Transparent);
                 PreRender(gr, size, corners, bmpRes, iaPic);
-
-                // The attributes used are recorded on the bitmap's Tag so AttrModified can compare
-                // them later.
-                bmp.Tag = iaPic;
             }
+
+            // The attributes used are recorded on the bitmap's Tag so AttrModified can compare
+            // them later.
+            bmp.Tag = iaPic;
         }
 
         /// <summary>
@@ -409,12 +410,17 @@ namespace DraneNia.Skin
 
             Rectangle bigBounds = new Rectangle(0, 0, bounds.Width * 2, bounds.Height * 2);
 
-            bmpGraphics.DrawString(text, fontBig, new SolidBrush(color), bigBounds, fmt);
+            using (SolidBrush brush = new SolidBrush(color))
+                bmpGraphics.DrawString(text, fontBig, brush, bigBounds, fmt);
 
             InterpolationMode origMode = gr.InterpolationMode;
             gr.InterpolationMode = InterpolationMode.HighQualityBicubic;
             Renderer.DrawImage(gr, bmp, bounds, bigBounds, null);
             gr.InterpolationMode = origMode;
+
+            bmpGraphics.Dispose();
+            fontBig.Dispose();
+            bmp.Dispose();
         }
 
 
