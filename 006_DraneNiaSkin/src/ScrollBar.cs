@@ -73,6 +73,18 @@ namespace DraneNia.Skin
 			this.SetStyle(ControlStyles.UserPaint | ControlStyles.UserMouse | ControlStyles.AllPaintingInWmPaint, true);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				timerInertialScrolling.Stop();
+				timerInertialScrolling.Dispose();
+				timerMousePressed.Stop();
+				timerMousePressed.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		#endregion
 
 		#region Handy Properties
