@@ -25,7 +25,7 @@ namespace DraneNia.Skin
 		{
 			get
 			{
-				return this.textBox.Text;
+				return this.text;
 			}
 			set
 			{
