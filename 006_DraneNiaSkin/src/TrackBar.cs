@@ -335,12 +335,18 @@ namespace DraneNia.Skin
         {
             _maximum = val;
 
+            if (_value > _maximum)
+                SetValue(_maximum);
+
             Invalidate();
         }
 
         private void SetMinimum(int val)
         {
             _minimum = val;
+
+            if (_value < _minimum)
+                SetValue(_minimum);
 
             Invalidate();
         }
@@ -475,6 +481,9 @@ namespace DraneNia.Skin
         {
             if (_imageKnobNorm == null)
                 _imageKnobNorm = Theme.GetImage(ImageSet + "_knob_up");
+
+            if (_imageKnobNorm == null)
+                return;
 
             if (_imageKnobDown == null)
                 _imageKnobDown = Theme.GetImage(ImageSet + "_knob_down");
