@@ -26,6 +26,11 @@ namespace DraneNia.Skin
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                timerFade.Dispose();
+                timerInvalidate.Dispose();
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -125,7 +130,7 @@ namespace DraneNia.Skin
                     // Applies the first step now rather than 10 ms later. Fading in from 0 with
                     // step 120 goes 0, 120, 240, then clamps to 255.
                     timerFade_Tick(this, null);
-                    timerFade.Enabled = true;
+                    timerFade.Enabled = _opacity != _opacitySet;
                 }
                 else
                 {
@@ -295,6 +300,7 @@ namespace DraneNia.Skin
             // Paint child controls
             PaintChildren(this, gr);
             gr.Flush();
+            gr.Dispose();
             
             
         }
