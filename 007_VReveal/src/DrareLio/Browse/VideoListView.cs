@@ -252,13 +252,14 @@ namespace DrareLio.Browse
     }
 
     /// <summary>
-    /// _inUpdate is never reset here, so once BeginUpdate has been called, Add, Remove and Clear
-    /// stop invalidating on their own.
+    /// _inUpdate is reset here, so after EndUpdate, Add, Remove and Clear invalidate on their own
+    /// again.
     /// </summary>
     internal void EndUpdate()
     {
       if (_inUpdate)
       {
+        _inUpdate = false;
         this.Invalidate();
       }
     }
