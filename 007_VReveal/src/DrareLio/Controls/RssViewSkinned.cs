@@ -95,6 +95,13 @@ namespace DrareLio.Controls {
         }
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            try {
+                if (e.Result.ToString() == "next")
+                    presenter.NextPage();
+                else
+                    presenter.PreviousPage();
+            }
+            catch (Exception) { }
             // Runs even when DoWork swallowed an exception, so the view is never left locked.
             Unlock();
         }
@@ -105,10 +112,7 @@ namespace DrareLio.Controls {
         void worker_DoWork(object sender, DoWorkEventArgs e) {
             try {
                 System.Threading.Thread.Sleep(500);
-                if (e.Argument.ToString() == "next")
-                    presenter.NextPage();
-                else
-                    presenter.PreviousPage();
+                e.Result = e.Argument;
             }
             catch (Exception) { }
         }
@@ -205,10 +209,10 @@ namespace DrareLio.Controls {
                 // Downloads synchronously. Any failure, including data that is not an image, shows
                 // the logo.
                 WebRequest req = WebRequest.Create(link);
-                WebResponse resp = req.GetResponse();
-                Stream stream = resp.GetResponseStream();
-
-                eppImage = new Bitmap(stream);
+                using (WebResponse resp = req.GetResponse())
+                using (Stream stream = resp.GetResponseStream())
+                using (Bitmap loaded = new Bitmap(stream))
+                    eppImage = new Bitmap(loaded);
 
                 if (panelImage is GlassDecorator) {
                     panelImage.Parent.Size = eppImage.Size;
