@@ -113,12 +113,25 @@ namespace DrareLio
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.RedirectStandardError = true;
-            p.Start();
-            // Waits for the tool to exit so the temp file is not deleted while it is still being
-            // read.
-            p.WaitForExit();
-            p.Close();
-            p.Dispose();
+            bool succeeded = false;
+            try
+            {
+                p.Start();
+                // Waits for the tool to exit so the temp file is not deleted while it is still being
+                // read.
+                p.WaitForExit();
+                succeeded = p.ExitCode == 0 && File.Exists(fileName);
+            }
+            finally
+            {
+                p.Close();
+                p.Dispose();
+                if (!succeeded)
+                {
+                    File.Delete(fileName);
+                    File.Move(temp, fileName);
+                }
+            }
 
             File.Delete(temp);
         }
