@@ -39,9 +39,9 @@ namespace DrareLio
 				nextPIDL = nodes[i];
 				Guid iidShellFolder = C.IID_IShellFolder;
 				lRes = shellFolder.BindToObject(nextPIDL, IntPtr.Zero, ref iidShellFolder, out lPIDLPtr);
-				// On a failed bind the loop stops, leaving shellFolder at the deepest folder
-				// reached rather than the node's folder.
-				if (lRes != C.S_OK) break;   //Error
+				// On a failed bind the loop stops and shellFolder is set to null, so no ancestor
+				// folder is returned in place of the node's folder.
+				if (lRes != C.S_OK) { shellFolder = null; break; }   //Error
                 shellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(lPIDLPtr, typeof(IShellFolder));
                 // The managed wrapper holds its own reference, so the raw pointer returned by
                 // BindToObject is released here.
