@@ -243,6 +243,7 @@ namespace DrareLio
             filterConfig.Enable("duotone_effect", false);
             filterConfig.Enable("noise_effect", false);
             filterConfig.Enable("glow_effect", false);
+            filterConfig.Enable("vintage_effect", false);
         }
 
         private string RectangleToString(System.Drawing.Rectangle rect)
