@@ -387,7 +387,7 @@ namespace DrareLio
 			checkBoxSharpen.Checked = config.sharpen;
 			// Focus is stored as a float and the track bar holds it times 50. For example, 1.0
 			// becomes position 50, which is the default, and Apply divides by 50 again.
-			trackBarSharpenFocus.Value = (int)(config.sharpenFocus * 50);
+			trackBarSharpenFocus.Value = (int)Math.Round(config.sharpenFocus * 50);
 			textBoxSharpenFocus.Text = config.sharpenFocus.ToString();
 			trackBarSharpenLevel.Value = config.sharpenLevel;
 			textBoxSharpenLevel.Text = config.sharpenLevel.ToString();
@@ -414,7 +414,7 @@ namespace DrareLio
 			checkBoxColorize.Checked = config.colorize;
 			// Preservation 1.0 becomes position 100. Apply treats colorize as on only while the
 			// position is below the track bar's Maximum.
-			trackBarColorPreservation.Value = (int)(config.colorPreservation * 100);
+			trackBarColorPreservation.Value = (int)Math.Round(config.colorPreservation * 100);
 			colorChooser.SelectedColor = config.tintColor;
 
 			panelNoise.Visible = config.noise;
@@ -426,11 +426,11 @@ namespace DrareLio
 
 			panelGlow.Visible = config.glow;
 			checkBoxGlow.Checked = config.glow;
-			trackBarGlowIntensity.Value = (int)(config.glowIntensity * 100);
+			trackBarGlowIntensity.Value = (int)Math.Round(config.glowIntensity * 100);
 			// Sigma is held times 10 (1.7 becomes 17), while intensity and threshold are held
 			// times 100 (0.5 becomes 50).
 			trackBarGlowSigma.Value = (int)(config.glowSigma * 10);
-			trackBarGlowThresh.Value = (int)(config.glowThresh * 100);
+			trackBarGlowThresh.Value = (int)Math.Round(config.glowThresh * 100);
 
 			panelVintage.Visible = config.vintage;
 			checkBoxVintage.Checked = config.vintage;
@@ -447,7 +447,7 @@ namespace DrareLio
 			checkBoxStabilization.Checked = config.stabilization;
 			// Zoom is shown as a percent above 100 and capped at 120. For example, 1.15 becomes
 			// 115, so the track bar is set to 15 and the text reads "115%".
-			int value = (int) (100 * config.stabilizationZoom);
+			int value = (int) Math.Round(100 * config.stabilizationZoom);
 			if (value > 120) value = 120;
 			trackBarBorderCrop.Value = value - 100;
 			// The text is rebuilt from the track bar's value rather than from the computed one, so
