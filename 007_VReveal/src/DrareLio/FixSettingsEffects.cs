@@ -106,9 +106,9 @@ namespace DrareLio
       this.buttonGlow.Checked = config.glow;
       this.buttonNoise.Checked = config.noise;
       this.buttonVintage.Checked = config.vintage;
-      // Vivid shows as checked only for saturation 75 and temperature 50. Apply writes the 75 but
+      // Vivid shows as checked for saturation 75 at any temperature. Apply writes the 75 but
       // leaves the temperature as it is.
-      this.buttonVividColors.Checked = config.color && (int)config.colorSaturation == 75 && (int)config.colorTemperature == 50;
+      this.buttonVividColors.Checked = config.color && (int)config.colorSaturation == 75;
       this._updating = false;
     }
 
@@ -159,7 +159,7 @@ namespace DrareLio
       config.color = this.buttonVividColors.Checked || config.color;
       if (this.buttonVividColors.Checked)
         config.colorSaturation = (byte)75;
-      else
+      else if (config.color && (int)config.colorSaturation == 75)
         config.colorSaturation = (byte)50;
       // Color is switched off only when auto color is off and saturation and temperature both sit
       // at 50. For example, after vivid is unchecked, saturation becomes 50. With temperature 50
