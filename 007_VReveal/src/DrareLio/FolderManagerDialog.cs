@@ -202,7 +202,7 @@ namespace DrareLio
 
             API.SHBindToParent(pidl, ref SHCONST.IID_IShellFolder, ref result, ref iFolderPIDL);
             IShellFolder isfParent = (IShellFolder)Marshal.GetTypedObjectForIUnknown(result, typeof(IShellFolder));
-            int rslt = SetIconEx(isfParent, pidl, folderType);
+            int rslt = SetIconEx(isfParent, iFolderPIDL, folderType);
 
             if (isfParent != null)
                 Marshal.ReleaseComObject(isfParent);
@@ -689,12 +689,18 @@ namespace DrareLio
                     n.Checked = shouldNodeBeChecked(n, node);
 
                     // Exclude floppy, cd-rom and zip drives for security reason
-                    DriveInfo di = new DriveInfo(p);
-                    // These drives stay in the tree; only the notReadOnly flag changes.
-                    if (di.DriveType == DriveType.CDRom
-                        || di.DriveType == DriveType.Removable)
+                    try
                     {
-                        ((FolderData)n.Tag).notReadOnly = false;
+                        DriveInfo di = new DriveInfo(p);
+                        // These drives stay in the tree; only the notReadOnly flag changes.
+                        if (di.DriveType == DriveType.CDRom
+                            || di.DriveType == DriveType.Removable)
+                        {
+                            ((FolderData)n.Tag).notReadOnly = false;
+                        }
+                    }
+                    catch (ArgumentException)
+                    {
                     }
 
                     // Placeholder child for drives that have subfolders
@@ -1017,7 +1023,7 @@ namespace DrareLio
                 // When the walk starts at the network folder, the first step expands it with
                 // traverseNetworkNode instead of a single level.
                 bool done = FMTools.FolderPathFromTag(cn.Tag).ToUpperInvariant() == _network.ToUpperInvariant();
-                for (int j = startL + 1; j < a.Count; j++)
+                for (int j = startL + 1; j < a.Count && cn != null; j++)
                 {
                     if (done)
                     {
