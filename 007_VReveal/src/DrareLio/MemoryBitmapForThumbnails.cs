@@ -261,6 +261,9 @@ namespace DrareLio
             if (thumbImages != null)
             {
                 copyOfThumbImagesForSaving = new Bitmap(thumbImages);
+                // The GDI handle is refreshed to keep the newest pixels.
+                ClearHBitmap();
+                _hbitmap = thumbImages.GetHbitmap();
                 // The original strip is released so the worker alone owns the copy.
                 thumbImages.Dispose();
                 thumbImages = null;
@@ -359,7 +362,8 @@ namespace DrareLio
             if (ok)
             {
                 ClearBitmaps();
-                thumbImages = new Bitmap(fileName);
+                try { thumbImages = new Bitmap(fileName); }
+                catch { thumbImages = null; }
                 GetHBitmapAndClear();
                 ok = (this.hBitmap != IntPtr.Zero);
 
@@ -386,7 +390,15 @@ namespace DrareLio
             bool ok = false;
             byte[] bytesCount = new byte[4];
             byte[] bytesSize = new byte[8];
-            FileStream fos = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fos = null;
+            try
+            {
+                fos = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+            }
+            catch
+            {
+                return false;
+            }
             openedStreams.Add(fos);
             try
             {
