@@ -196,7 +196,7 @@ namespace DrareLio
 
             // -1 means no device chosen, and the combo stays unselected. The stored ID is used as
             // a combo index, which holds because devices are listed as 0..n-1.
-            if (_cudaDeviceIDs.Count > 0 && desktopConfig.CUDADeviceId != -1)
+            if (_cudaDeviceIDs.Count > 0 && desktopConfig.CUDADeviceId != -1 && desktopConfig.CUDADeviceId < _cudaDeviceIDs.Count)
             {
                 comboBoxCUDADevice.SelectedIndex = desktopConfig.CUDADeviceId;
             }
@@ -217,6 +217,7 @@ namespace DrareLio
             desktopConfig.CUDADeviceId = this.SelectedDevice;
             desktopConfig.mediaLooksPriority = this.checkBoxMedialooks.Checked;
             desktopConfig.showGPUMemoryWarning = this.checkBoxGptWarning.Checked;
+            desktopConfig.showOneClickFixMessage = checkBoxOneClickFixWarning.Checked;
             desktopConfig.sendUsageStats = checkBoxSendUsageStats.Checked;
             desktopConfig.showStopScanningConfirmation = checkBoxCancelScanning.Checked;
         }
