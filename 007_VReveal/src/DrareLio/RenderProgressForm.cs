@@ -194,11 +194,11 @@ namespace DrareLio
                 {
                     // The minimized bar sits at the owner's bottom-right: 4 px in from the right
                     // edge and 135 px above the bottom edge.
-                    Point ownerLoc = _owner.PointToScreen(Owner.Location);
+                    Point ownerLoc = _owner.Location;
 
                     Rectangle rect = new Rectangle(
                         ownerLoc.X + _owner.Width - minimizedSize.Width - 4,
-                        _owner.PointToScreen(Owner.Location).Y + _owner.Height - minimizedSize.Height - 0 - 135,
+                        ownerLoc.Y + _owner.Height - minimizedSize.Height - 0 - 135,
                         minimizedSize.Width,
                         minimizedSize.Height
                         );
@@ -304,7 +304,7 @@ namespace DrareLio
         {
             String saving = Localization.useString("strLocSaving");
             String of = Localization.useString("strLocOf");
-            String newText = String.Format(saving + " " + text + " ({0} " + of + " {1})", index + 1, count);
+            String newText = String.Format(saving + " {2} ({0} " + of + " {1})", index + 1, count, text);
             try
             {
                 Font labelFont = labelExporting.Font;
@@ -321,7 +321,7 @@ namespace DrareLio
                         // label is built from whatever is left.
                         text = text.Substring(0, text.Length - 1);
                         Console.WriteLine(text);
-                        newText = String.Format(saving + " " + text + " ({0} " + of + " {1})", index + 1, count);
+                        newText = String.Format(saving + " {2} ({0} " + of + " {1})", index + 1, count, text);
 
                         textWidth = graphics.MeasureString(newText, labelFont).Width;
                         if (textWidth + dotsWidth < labelExporting.Width)
@@ -336,7 +336,7 @@ namespace DrareLio
             {
             }
             // The text is rebuilt here so both the fitted and the unfitted paths set the label.
-            newText = String.Format(saving + " " + text + " ({0} " + of + " {1})", index + 1, count);
+            newText = String.Format(saving + " {2} ({0} " + of + " {1})", index + 1, count, text);
             labelExporting.Text = newText;
         }
 
