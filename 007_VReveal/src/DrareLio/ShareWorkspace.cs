@@ -56,6 +56,8 @@ namespace DrareLio
         /// </summary>
         bool process2upload;
         UploadType upType;
+        bool process2email;
+        string emailFile;
         /// <summary>
         /// Together with fixConfig, this is a snapshot of the last render queued for upload.
         /// CheckIfVideoIsAlreadyProcessed compares it with the player's current state to decide
@@ -276,7 +278,8 @@ namespace DrareLio
 
             if (SaveToDisk(saveToFile, frameSize, compressor, false, false) != null)
             {
-                shareEmail.SendEmail(saveToFile, shareEmail.Email);
+                emailFile = saveToFile;
+                process2email = true;
             } 
         }
 
@@ -311,7 +314,7 @@ namespace DrareLio
             string filename = Path.GetDirectoryName(fixPlayer.MediaInfo.Format.name) + "\\" + Path.GetFileNameWithoutExtension(fixPlayer.MediaInfo.Format.name) + "_enhanced_facebook.wmv";
             Size frameSize = shareFacebook.SelectedFrameSize;
 
-            if (File.Exists(filename) && CheckIfVideoIsAlreadyProcessed(toolConfig, fixConfig, frameSize))
+            if (File.Exists(filename) && toolConfig != null && toolConfig.outputFile == filename && CheckIfVideoIsAlreadyProcessed(toolConfig, fixConfig, frameSize))
             {
                 shareFacebook.filename = filename;
                 StartFacebookUpload();
@@ -448,6 +451,7 @@ namespace DrareLio
         void processVideo_ProcessingTerminated(object sender, ProcessVideoEventArgs eventArgs)
         {
             process2upload = false;
+            process2email = false;
             shareFacebook.enableUploadButton();
             shareYouTube.enableUploadButton();
         }
@@ -458,6 +462,11 @@ namespace DrareLio
         /// </summary>
         void processVideo_ProcessingBatchFinished(object sender, EventArgs e)
         {
+            if (process2email)
+            {
+                process2email = false;
+                shareEmail.SendEmail(emailFile, shareEmail.Email);
+            }
             if (process2upload)
             {
                 if (upType == UploadType.YouTube)
@@ -531,7 +540,7 @@ namespace DrareLio
             {
                 int maxFileSize = FBuploader.VideoSizeLimit;
                 // Example: a limit of 1024 gives 1024 × 1024 × 1024 = 1,073,741,824 bytes.
-                double maxLimitBytes = maxFileSize * 1024 * 1024; //eg.: 1024 MB
+                double maxLimitBytes = maxFileSize * 1024.0 * 1024; //eg.: 1024 MB
                 FileInfo fiVideo = new FileInfo(uploader.fileName);
                 if (fiVideo.Length > maxLimitBytes)
                 {
