@@ -91,6 +91,7 @@ namespace DrareLio.Tools
 				else
 				{
 					// Reading stops before Close so no handler fires on a disposed process.
+					p.WaitForExit();
 					p.CancelOutputRead();
 				}
 
