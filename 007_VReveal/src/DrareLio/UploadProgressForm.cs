@@ -238,11 +238,11 @@ namespace DrareLio
             {
                 if (_minimized)
                 {
-                    Point parentUploadButtonsLocation = _owner.PointToScreen(_owner.Location);
+                    Point parentUploadButtonsLocation = _owner.Location;
                     // The strip sits 4 px left of the owner's right edge, and its top is 235 px
                     // (50 + 135 + 50) above the owner's bottom.
                     var newBounds = new Rectangle(parentUploadButtonsLocation.X + _owner.Width - minimizedSize.Width - 4,
-                                                  _owner.PointToScreen(_owner.Location).Y + _owner.Height - minimizedSize.Height - 135 - minimizedSize.Height,
+                                                  parentUploadButtonsLocation.Y + _owner.Height - minimizedSize.Height - 135 - minimizedSize.Height,
                                                   minimizedSize.Width, minimizedSize.Height);
 
                     // Bounds is assigned only when it differs, because setting it raises Layout
