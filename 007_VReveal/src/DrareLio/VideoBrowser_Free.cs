@@ -282,6 +282,7 @@ namespace DrareLio
 
 			if (validIndex1 == -1)
 			{
+				foreach (VideoFolderBrowser vfb in FolderBrowsers) vfb.ResumeLayout(false);
 				this.panelFolders.ResumeLayout(false);
 				CarmelTools.ResumeDrawing(panelFolders);
 				return;
