@@ -1399,9 +1399,12 @@ namespace DrareLio
                 return;
             }
 
+            bool renamed = false;
+
             try
             {
                 File.Move(sourceFileName, destFileName);
+                renamed = true;
             }
             catch
             {
@@ -1418,6 +1421,7 @@ namespace DrareLio
                     try
                     {
                         File.Move(sourceFileName, destFileName);
+                        renamed = true;
                     }
                     catch (System.Exception ex)
                     {
@@ -1432,6 +1436,15 @@ namespace DrareLio
                             browser.fixPlayer.player.ShowPlayer();
                     }
                 }
+            }
+
+            if (renamed)
+            {
+                videoEntry.sourceVideoName = destFileName;
+                _renamingItem.Text = Path.GetFileName(destFileName);
+
+                if (_videoRenamed != null)
+                    _videoRenamed(this, new EventArgs());
             }
 
             renameTextBox.Visible = false;
