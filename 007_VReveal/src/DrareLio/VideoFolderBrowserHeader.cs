@@ -520,7 +520,7 @@ namespace DrareLio
         }
         private void SetRectFolder()
         {
-            rectFolder = new Rectangle(this.Right - 20, 8, 17, 15);
+            rectFolder = new Rectangle(this.Width - 20, 8, 17, 15);
         }
         #endregion
 
@@ -586,7 +586,6 @@ namespace DrareLio
             // draw the folder item
             DrawFolderSkin(gr, stateFolder);
             
-            gr.Dispose();
             base.OnPaint(pe);
         }
 
