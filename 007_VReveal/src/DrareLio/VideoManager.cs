@@ -493,9 +493,8 @@ namespace DrareLio
                 if (0 == (entry.flags & VideoEntry.Flags.Imported))
                 {
                     string s = Path.GetDirectoryName(entry.sourceVideoName);
-                    // Substring match, so any directory whose path contains folderName is
-                    // affected, including subfolders.
-                    if (s.Contains(folderName))
+                    // Matches folderName itself and its subfolders.
+                    if (IsInFolder(s, folderName))
                     {
                         Delete(entry.sourceVideoName);
                     }
@@ -508,13 +507,21 @@ namespace DrareLio
             foreach (VideoEntry entry in _videoDatabase.videoEntryList)
             {
                 string s = Path.GetDirectoryName(entry.sourceVideoName);
-                // Substring match and Replace hit every occurrence of oldFolderName in the path,
-                // not just the leading folder.
-                if (s.Contains(oldFolderName))
+                // Only the leading oldFolderName part of the path is replaced.
+                if (IsInFolder(s, oldFolderName))
                 {
-                    entry.sourceVideoName = entry.sourceVideoName.Replace(oldFolderName, folderName);
+                    entry.sourceVideoName = folderName.TrimEnd('\\', '/') +
+                        entry.sourceVideoName.Substring(oldFolderName.TrimEnd('\\', '/').Length);
                 }
             }
+        }
+
+        private static bool IsInFolder(string dir, string folder)
+        {
+            string f = folder.TrimEnd('\\', '/');
+            return dir.Equals(f, StringComparison.OrdinalIgnoreCase) ||
+                dir.StartsWith(f + "\\", StringComparison.OrdinalIgnoreCase) ||
+                dir.StartsWith(f + "/", StringComparison.OrdinalIgnoreCase);
         }
 
     }
