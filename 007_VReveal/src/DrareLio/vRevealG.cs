@@ -570,10 +570,13 @@ namespace DrareLio
                 {
                     launch = true;
                 }
-                else if (cmdLineArgs[i].Substring(0, 4) == "/gpu")
+                else if (cmdLineArgs[i].StartsWith("/gpu", StringComparison.Ordinal))
                 {
-                    gpuOverride = true;
-                    gpuDeviceId = int.Parse(cmdLineArgs[i].Substring(4, 1));
+                    if (cmdLineArgs[i].Length > 4)
+                    {
+                        gpuOverride = true;
+                        gpuDeviceId = int.Parse(cmdLineArgs[i].Substring(4, 1));
+                    }
                 }
                 else if (cmdLineArgs[i] == "autoplay")
                 {
