@@ -107,7 +107,10 @@ namespace TalvaTia
             Graphics g = e.Graphics;
             if (SplitterColor != this.BackColor)
             {
-                g.FillRectangle(new SolidBrush(SplitterColor), this.SplitterRectangle);
+                using (SolidBrush splitterBrush = new SolidBrush(SplitterColor))
+                {
+                    g.FillRectangle(splitterBrush, this.SplitterRectangle);
+                }
             }
             Pen shadowPen = new Pen(_splitterColorShadow);
             Pen lightPen = new Pen(_splitterColorLight);
@@ -162,6 +165,8 @@ namespace TalvaTia
                         new Rectangle(0, 0, imgWidth, imgHeight),
                         GraphicsUnit.Pixel);
             }
+            shadowPen.Dispose();
+            lightPen.Dispose();
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
