@@ -44,6 +44,7 @@ namespace VReveal.Browse
             scrollBarVertical1.Maximum = height;
             scrollBarVertical1.PageSize = panel1.Height;
             scrollBarVertical1.Value = 0;
+            scrollBarVertical1.Visible = scrollBarVertical1.Maximum > scrollBarVertical1.PageSize;
 
             listBoxDates.Height = height;
             listBoxDates.Invalidate();
