@@ -249,7 +249,10 @@ private System.Windows.Forms.Panel panelMain;
 			{
 				for (int i = 0; i < removableDrives.Count; i++)
 					if (removableDrives[i].RootDirectory.ToString() == initialDeviceRoot)
+					{
+						comboBoxDevice.SelectedIndex = i;
 						break;
+					}
 			}
 
 			// set initial import subfolder name. current date
