@@ -275,7 +275,13 @@ namespace VReveal.Browse
                 // Repaint only after the commit, so GetThumb sees the new rows.
                 foreach (Control control in controlsToRefresh)
                 {
-                    control.Invalidate();
+                    try
+                    {
+                        control.BeginInvoke(new MethodInvoker(control.Invalidate));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
         }
