@@ -324,6 +324,9 @@ namespace VReveal.Browse
 			
 			button.CheckedChanged += delegate(object sender, EventArgs e)
 			{
+				if (!(sender as DraneNia.Skin.Button).Checked)
+					return;
+				
 				_selectedFolder = (sender as DraneNia.Skin.Button).Tag as EventFolder;
 				
 				if (FolderChanged != null)
