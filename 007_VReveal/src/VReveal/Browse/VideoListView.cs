@@ -247,7 +247,7 @@ namespace VReveal.Browse
             ListViewItemSelectionChangedEventArgs e)
         {
             VideoListViewItem item = e.Item as VideoListViewItem;
-            for (int i = item.Index + 1; i < Items.Count; i++)
+            for (int i = item.Index; i < Items.Count; i++)
             {
                 Items[i].Index--;
             }
@@ -1363,7 +1363,10 @@ namespace VReveal.Browse
                 {
                     if (selRect.IntersectsWith(ItemBounds(i)))
                     {
-                        SelectedItems.Add(Items[i]);
+                        if (!SelectedItems.Contains(Items[i]))
+                        {
+                            SelectedItems.Add(Items[i]);
+                        }
                     }
                     else 
                     {
@@ -1546,7 +1549,7 @@ namespace VReveal.Browse
                     }
                     else if (_keyShift)
                     {
-                        for (int ixx = selectedIndex; ixx <= index; ixx++)
+                        for (int ixx = Math.Min(selectedIndex, index); ixx <= Math.Max(selectedIndex, index); ixx++)
                         {
                             if (ixx >= 0 && ixx < Items.Count)
                             {
