@@ -96,6 +96,7 @@ namespace VReveal
         private string _strScanning = Localization.useString("strLocScanning");
         private string _scanningText = "";
         private VideoEntry _videoEntryToOpen;
+        private int _navigationAttempts;
 		
 		AldeZo.presenter.RssPresenter rssPresenter;
 
@@ -200,7 +201,7 @@ namespace VReveal
 		private void SelectNextVideo(bool ifEndGotoFirst, bool onlyFavorites, VideoEntry currentVideo)
 		{
 			VideoEntry.FlagsEx flagsEx = onlyFavorites ? VideoEntry.FlagsEx.Favorite : VideoEntry.FlagsEx.None;
-            if (currentVideo == null) currentVideo = this.SelectedVideo;
+            if (currentVideo == null) { currentVideo = this.SelectedVideo; _navigationAttempts = 0; }
 			List<VideoEntry> entries = this.videoBrowser.FindAllEntries(flagsEx);
 			if (entries.Count == 0) { return; }
 			int newEntryIndex = -1;
@@ -243,7 +244,7 @@ namespace VReveal
                     this.fixPlayer.player.Play();
                     this.fixPlayer.playerControls.SkinPlayButton(true);
                 }
-                else
+                else if (++_navigationAttempts < entries.Count)
                 {
                     SelectNextVideo(ifEndGotoFirst, onlyFavorites, entry);
                 }
@@ -257,7 +258,7 @@ namespace VReveal
         private void SelectPrevVideo(bool ifFirstGotoEnd, bool onlyFavorites, VideoEntry currentVideo)
         {
             VideoEntry.FlagsEx flagsEx = onlyFavorites ? VideoEntry.FlagsEx.Favorite : VideoEntry.FlagsEx.None;
-            if (currentVideo == null) currentVideo = this.SelectedVideo;
+            if (currentVideo == null) { currentVideo = this.SelectedVideo; _navigationAttempts = 0; }
             List<VideoEntry> entries = this.videoBrowser.FindAllEntries(flagsEx);
             if (entries.Count == 0) { return; }
             int newEntryIndex = -1;
@@ -282,7 +283,7 @@ namespace VReveal
                     this.fixPlayer.player.Play();
                     this.fixPlayer.playerControls.SkinPlayButton(true);
                 }
-                else
+                else if (++_navigationAttempts < entries.Count)
                 {
                     SelectPrevVideo(ifFirstGotoEnd, onlyFavorites, entry);
                 }
@@ -559,6 +560,7 @@ namespace VReveal
                 if (parentFolder != null)
                 {
                     VideoFolderBrowser fb = this.videoBrowser.FindFolderBrowser(parentFolder);
+                    if (fb == null) { return; }
                     fb.ShowAssets(parentEntry);
                     videoBrowser.RefreshBrowser();
                     this.Invalidate();
@@ -1635,14 +1637,14 @@ namespace VReveal
                 _videoManager.Delete(videoEntry.sourceVideoName);
             }
 
-            // A folder left without valid videos is removed from the browser and from the root.
+            // A folder left without valid videos is removed from the browser and from its parent.
             // Its parent is removed too, but only when the parent has no folders and no videos
             // left.
-            if (eventFolder.ValidVideosCount("", VideoEntry.FlagsEx.None) == 0)
+            if (eventFolder != null && eventFolder.ValidVideosCount("", VideoEntry.FlagsEx.None) == 0)
 			{
 				EventFolder parentFolder = eventFolder.Parent;
 				videoBrowser.RemoveFolder(eventFolder);
-				_videoManager.Events.Root.Folders.Remove(eventFolder);
+				(parentFolder ?? _videoManager.Events.Root).Folders.Remove(eventFolder);
 
                 if ((parentFolder != null) && (parentFolder.ValidFoldersCount("", VideoEntry.FlagsEx.None) == 0) && (parentFolder.ValidVideosCount("", VideoEntry.FlagsEx.None) == 0))
                 {
