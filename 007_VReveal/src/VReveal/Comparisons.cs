@@ -60,10 +60,13 @@ namespace VReveal
             if (order == CustomConstants.SortOrder.Descending)
                 returnValue *= -1;
 
-            // Distinct items that compare equal are still ordered, so the comparison returns 0
-            // only for the same object or two nulls.
+            // Distinct items that compare equal are ordered by the other field, ascending whatever
+            // the requested order, so the comparison returns 0 only when both fields match, for
+            // the same object or for two nulls.
             if ((object)vfb1 != (object)vfb2 && returnValue == 0)
-                returnValue = -1;
+                returnValue = criteria == CustomConstants.VFBSortCriteria.Name
+                    ? vfb1.EventFolder.Date.CompareTo(vfb2.EventFolder.Date)
+                    : string.Compare(vfb1.EventFolder.Title, vfb2.EventFolder.Title);
 
             return returnValue;
         }
