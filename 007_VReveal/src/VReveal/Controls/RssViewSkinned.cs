@@ -292,14 +292,6 @@ namespace VReveal.Controls
                         vrItems.Add(vrNewsItem);
                     }
 
-                    // Only the first non-empty list starts a step. firstTime is cleared even if
-                    // Next returns early.
-                    if (firstTime)
-                    {
-                        Next();
-                        firstTime = false;
-                    }
-
                     // These downloads are synchronous. A failed download or an unreadable image
                     // lands in the catch and shows the default logo. The bitmaps are only put on
                     // screen later, in the worker's completion.
@@ -308,7 +300,18 @@ namespace VReveal.Controls
                 }
                 catch (Exception ex)
                 {
-                    SetDefaultLogo();
+                    bgImage = null;
+                    eppImage = null;
+                    if (!InvokeRequired)
+                        SetDefaultLogo();
+                }
+
+                // Only the first non-empty list starts a step. firstTime is cleared even if
+                // Next returns early.
+                if (firstTime)
+                {
+                    Next();
+                    firstTime = false;
                 }
             }
             else
@@ -415,9 +418,10 @@ namespace VReveal.Controls
         {
             Bitmap bmp;
             WebRequest request = WebRequest.Create(link);
-            WebResponse response = request.GetResponse();
-            Stream responseStream = response.GetResponseStream();
-            bmp = new Bitmap(responseStream);
+            using (WebResponse response = request.GetResponse())
+            using (Stream responseStream = response.GetResponseStream())
+            using (Bitmap streamBmp = new Bitmap(responseStream))
+                bmp = new Bitmap(streamBmp);
             return bmp;
         }
 
