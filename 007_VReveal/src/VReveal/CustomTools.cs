@@ -96,12 +96,25 @@ namespace VReveal
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.RedirectStandardError = true;
-            process.Start();
-            // The temp file must not be deleted until the tool has finished reading it.
-            process.WaitForExit();
-      
-            process.Close();
-            process.Dispose();
+            bool succeeded = false;
+            try
+            {
+                process.Start();
+                // The temp file must not be deleted until the tool has finished reading it.
+                process.WaitForExit();
+                succeeded = process.ExitCode == 0 && File.Exists(fileName);
+            }
+            finally
+            {
+                process.Close();
+                process.Dispose();
+                if (!succeeded)
+                {
+                    // No usable output was written, so the original is put back under its own name.
+                    File.Delete(fileName);
+                    File.Move(tempFile, fileName);
+                }
+            }
 
             File.Delete(tempFile);
         }
