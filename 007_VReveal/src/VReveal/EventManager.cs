@@ -120,6 +120,7 @@ namespace VReveal
             // because Place takes the lock itself.
             _sendEvents = false;
 
+            try
             {
                 for (int i = 0; i <  _videoDatabase.videoEntryList.Count; i++)
                 {
@@ -127,6 +128,9 @@ namespace VReveal
                     Place(videoEntry);
                 }
 
+            }
+            finally
+            {
                 _sendEvents = true;
             }
         }
@@ -489,9 +493,9 @@ namespace VReveal
                     {
                         EventFolder parentFolder = foundEvent.Parent;
                         OnFolderRemoved(new FolderChangedEventArgs(foundEvent));
-                        // Removal only touches the root's direct children, so a subfolder emptied
-                        // in folder view stays in its year folder's list.
-                        _rootFolder.Folders.Remove(foundEvent);
+                        // Removal is from the folder's own parent list, so a subfolder emptied
+                        // in folder view leaves its year folder's list.
+                        (parentFolder ?? _rootFolder).Folders.Remove(foundEvent);
 
                         if (parentFolder != null)
                         {
