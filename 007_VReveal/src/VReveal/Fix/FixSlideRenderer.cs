@@ -184,6 +184,7 @@ namespace VReveal.Fix
                 // coordinate space for all template positions.
                 gr.DrawImage(backImage, new Rectangle(0, 0, _targetSize.Width, _targetSize.Height), new Rectangle(0, 0, backImage.Width, backImage.Height), GraphicsUnit.Pixel);
                 _sourceSize = backImage.Size;
+                backImage.Dispose();
             }
             else if (_template.SlideSize != Size.Empty)
             {
@@ -222,7 +223,8 @@ namespace VReveal.Fix
                 }
                 if (backImage != null)
                 {
-                    gr.DrawImage(backImage, imgTemplate.BackImageRect, new Rectangle(0,0,backImage.Width, backImage.Height), GraphicsUnit.Pixel);
+                    gr.DrawImage(backImage, ScaleRect(imgTemplate.BackImageRect, _scale), new Rectangle(0,0,backImage.Width, backImage.Height), GraphicsUnit.Pixel);
+                    backImage.Dispose();
                 }
                 Bitmap image = null;
                 // Pictures are matched to image templates by index. A missing or unreadable entry
@@ -237,8 +239,9 @@ namespace VReveal.Fix
                 {
                     // GDI+ takes three points, top-left, top-right and bottom-left, and infers the
                     // fourth corner, so the picture fills a parallelogram.
-                    Point[] destPoints = { imgTemplate.TopLeft, imgTemplate.TopRight, imgTemplate.BottomLeft };
+                    Point[] destPoints = { ScalePoint(imgTemplate.TopLeft), ScalePoint(imgTemplate.TopRight), ScalePoint(imgTemplate.BottomLeft) };
                     gr.DrawImage(image, destPoints, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
+                    image.Dispose();
                 }
             }
         }
@@ -297,6 +300,10 @@ namespace VReveal.Fix
                 {
                     float newSize = _template.TextTemplate.TextLineFonts[i].Size * _config.TextFont.Size / minFontSize;
                     font = new Font(_config.TextFont.FontFamily, newSize * _scale.Height, _config.TextFont.Style);
+                }
+                else if (font == null)
+                {
+                    font = new Font(_config.TextFont.FontFamily, _config.TextFont.Size * _scale.Height, _config.TextFont.Style);
                 }
                 SizeF size = gr.MeasureString(text, font);
                 Size lineSize = new Size((int)size.Width, (int)size.Height);
@@ -361,6 +368,11 @@ namespace VReveal.Fix
         {
             // Each value is truncated to an int. For example, X 101 at scale 1.5 becomes 151.
             return new Rectangle((int)(rectangle.X * _scale.Width), (int)(rectangle.Y * _scale.Height), (int)(rectangle.Width * _scale.Width), (int)(rectangle.Height * _scale.Height));
+        }
+
+        private Point ScalePoint(Point point)
+        {
+            return new Point((int)(point.X * _scale.Width), (int)(point.Y * _scale.Height));
         }
     }
 }
