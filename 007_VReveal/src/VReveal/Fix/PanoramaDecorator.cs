@@ -109,7 +109,7 @@ namespace VReveal.Fix
             Location = _player.HostControl.PointToScreen( Point.Empty );
             Size = _player.HostControl.ClientSize;
 
-            Rectangle bounds = _player.HostControl.Bounds;
+            Rectangle bounds = _player.HostControl.ClientRectangle;
             // Left and right arrows span the full height, and up and down span the full width.
             buttonPanLeft.Location = Renderer.Align( ContentAlignment.MiddleLeft, bounds, new Size( buttonPanLeft.Width, bounds.Height ) );
             buttonPanRight.Location = Renderer.Align( ContentAlignment.MiddleRight, bounds, new Size( buttonPanRight.Width, bounds.Height ) );
@@ -133,7 +133,7 @@ namespace VReveal.Fix
         {
             // Checked against the screen pointer position, not the event sender, so events from
             // the overlay's buttons give the same result as events from the host.
-            bool mouseOver = this._player.HostControl.RectangleToScreen( _player.HostControl.Bounds ).Contains( System.Windows.Forms.Control.MousePosition );
+            bool mouseOver = this._player.HostControl.RectangleToScreen( _player.HostControl.ClientRectangle ).Contains( System.Windows.Forms.Control.MousePosition );
 
             // A render width of 1600 in a client width of 1000 shows both left and right arrows.
             // At 1000 or less they hide.
