@@ -370,6 +370,8 @@ namespace VReveal.Fix
             _volumeOn = !_volumeOn;
 
             SkinVolume(_volumeOn);
+            _player.Volume = _volumeOn ? trackBarVolume.Value : 0;
+            desktopConfig.volumeMute = !_volumeOn;
         }
 
         public void AudioVolumeUp()
