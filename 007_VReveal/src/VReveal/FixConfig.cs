@@ -297,6 +297,7 @@ namespace VReveal
             filterConfig.Enable("duotone_effect", false);
             filterConfig.Enable("noise_effect", false);
             filterConfig.Enable("glow_effect", false);
+            filterConfig.Enable("vintage_effect", false);
         }
 
 
