@@ -60,8 +60,8 @@ namespace VReveal
 			this.buttonGlow.Checked = config.glow;
 			this.buttonNoise.Checked = config.noise;
 			this.buttonVintage.Checked = config.vintage;
-			// Shown as checked only for the exact pair saturation 75 and temperature 50.
-			this.buttonVividColors.Checked = (config.color && config.colorSaturation == 75 && config.colorTemperature == 50);
+			// Shown as checked for saturation 75 at any temperature.
+			this.buttonVividColors.Checked = (config.color && config.colorSaturation == 75);
 			this._updating = false;
 		}
 		public void Apply(FixConfig config)
@@ -110,8 +110,11 @@ namespace VReveal
 			// Vivid can switch colour on but never off, because colour may be on for other
 			// settings.
 			config.color = (this.buttonVividColors.Checked || config.color);
-			// Saturation is always overwritten: 75 with vivid, otherwise 50.
-			config.colorSaturation = (this.buttonVividColors.Checked ? 75 : 50);
+			// Saturation is set to 75 with vivid, and back to 50 only when vivid is turned off.
+			if (this.buttonVividColors.Checked || (config.color && config.colorSaturation == 75))
+			{
+				config.colorSaturation = (this.buttonVividColors.Checked ? 75 : 50);
+			}
 			// Colour is switched off only when auto is off and both values are at 50.
 			if (!config.colorAuto && config.colorSaturation == 50 && config.colorTemperature == 50)
 			{
