@@ -955,9 +955,9 @@ namespace VReveal
 			// the source frame height.
 			Enabled = FixConfig.AllowEnhance(streamInfo.Video.Height);
 
-            // Config fractions become slider units by ×100, and the cast truncates: 0.75 gives 75,
-            // 0.999 gives 99. Apply divides by the same factor.
-            trackBarColorPreservation.Value = (int)(config.colorPreservation * 100);
+            // Config fractions become slider units by ×100, rounded to the nearest unit: 0.75 gives 75,
+            // 0.999 gives 100. Apply divides by the same factor.
+            trackBarColorPreservation.Value = (int)Math.Round(config.colorPreservation * 100);
             TextBoxValidatingTool.UpdateTextBox(trackBarColorPreservation, false);
 
 			colorChooser.SelectedColor = config.tintColor;
@@ -971,10 +971,10 @@ namespace VReveal
             trackBarGrainSize.Value = (int)(config.noiseGrainSize * 10);
             TextBoxValidatingTool.UpdateTextBox(trackBarGrainSize, false);
 
-            trackBarGlowIntensity.Value = (int)(config.glowIntensity * 100);
+            trackBarGlowIntensity.Value = (int)Math.Round(config.glowIntensity * 100);
             TextBoxValidatingTool.UpdateTextBox(trackBarGlowIntensity, false);
 
-            trackBarGlowThresh.Value = (int)(config.glowThresh * 100);
+            trackBarGlowThresh.Value = (int)Math.Round(config.glowThresh * 100);
             TextBoxValidatingTool.UpdateTextBox(trackBarGlowThresh, false);
 						
 			// The two vintage buttons form a radio pair, and only the one matching config is
