@@ -437,7 +437,10 @@ public class FixSettingsFade : DraneNia.Skin.UserControl
             }
             // Debounce: every keystroke restarts a countdown of three 1000 ms ticks. The preview
             // therefore refreshes 2–3 s after typing stops.
-            _textModifiedCnt = 3;
+            if (!_updating)
+            {
+                _textModifiedCnt = 3;
+            }
         }
 
         private void colorSettingModified(object sender, EventArgs e)
