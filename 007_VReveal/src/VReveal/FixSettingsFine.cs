@@ -253,7 +253,7 @@ namespace VReveal
          UpdateCleanQualityLabel();
          // The focus slider spans 0..100 and the config spans 0.0..2.0, scaled by 50: 0.5 becomes
          // 25, and the default 50 means 1.0.
-         this.trackBarSharpenFocus.Value = (int)(config.sharpenFocus*50);
+         this.trackBarSharpenFocus.Value = (int)Math.Round(config.sharpenFocus*50);
          TextBoxValidatingTool.UpdateTextBox(trackBarSharpenFocus, false);   
          
          this.trackBarSharpenLevel.Value = (int)(config.sharpenLevel); 
@@ -295,7 +295,7 @@ namespace VReveal
          this.comboBoxAspectRatio.SelectedIndex = (int)config.aspectRatioValue;
 
          // Stabilization Zoom
-			int zoom = (int)(config.stabilizationZoom*100);
+			int zoom = (int)Math.Round(config.stabilizationZoom*100);
 			// The slider spans 0..20 as an offset from 100%, so a zoom of 1.15 shows as 15;
 			// anything above 120% is clamped to the slider maximum.
 			if (zoom > 120)
