@@ -730,9 +730,15 @@ namespace VReveal
 					new_node.ImageIndex = this.SetIconEx(shellFolder, lpL, IconReader.EnumFolderType.Closed);
 					new_node.SelectedImageIndex = -1;
 					new_node.Checked = shouldNodeBeChecked(new_node, node);
-					System.IO.DriveInfo drive = new DriveInfo(path);
-					if (drive.DriveType == DriveType.CDRom || drive.DriveType == DriveType.Removable)
-						(new_node.Tag as FolderData).notReadOnly = false;
+					try
+					{
+						System.IO.DriveInfo drive = new DriveInfo(path);
+						if (drive.DriveType == DriveType.CDRom || drive.DriveType == DriveType.Removable)
+							(new_node.Tag as FolderData).notReadOnly = false;
+					}
+					catch (ArgumentException)
+					{
+					}
 					//register whether the node should have a plus sign
 					if ((new_node.Tag as FolderData).Expandable && DrareLio.Shell.Tools.HaveAttribute(shellFolder, lpL,
 						DrareLio.Shell.Types.SFGAO.SFGAO_HASSUBFOLDER))
@@ -1017,6 +1023,8 @@ namespace VReveal
 					else
 						this.traverseTreeNode(node, false);
 					node = FMTools.FindNode(node.Nodes, path[i]);
+					if (node == null)
+						break;
 				}
 				if (node != null)
 					this.traverseTreeNode(node, false);
@@ -1244,7 +1252,7 @@ namespace VReveal
 			DrareLio.Shell.API.SHBindToParent(pidl, ref SHCONST.IID_IShellFolder,
 				out pObjParent, out relativePIDL);
 			isfParent = (IShellFolder)Marshal.GetObjectForIUnknown(pObjParent);
-			int iconIndex = SetIconEx(isfParent, pidl, folderType);
+			int iconIndex = SetIconEx(isfParent, relativePIDL, folderType);
 			if (isfParent != null)
 				if (Marshal.IsComObject(isfParent)) Marshal.ReleaseComObject(isfParent);
 			Marshal.Release(pObjParent);
