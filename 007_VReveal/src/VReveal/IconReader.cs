@@ -68,7 +68,7 @@ namespace VReveal
 
             //正常に終了しました
             Guid yIID;
-            if ((double)ret.ToInt32() == (double)myConst.S_OK)
+            if (ret != IntPtr.Zero)
             {
                 //SHGFI_PIDL および SHGFI_EXETYPE または SHGFI_SYSICONINDEX が
                 //指定されている場合、hIcon メンバーはアイコンハンドルを受け取ります。
