@@ -505,10 +505,9 @@ namespace VReveal
 
                 if (rootFolderInfo == null) { return; }
 
-                // Unlike the prepare scan, this walk is not guarded. An inaccessible subfolder
-                // throws out of DoWork, but the completion handler ignores e.Error and still
-                // reports OK.
-                FileInfo[] allFiles = rootFolderInfo.GetFiles("*.*", SearchOption.AllDirectories);
+                // Like the prepare scan, this walk skips an inaccessible subfolder and keeps the
+                // files it could read elsewhere.
+                FileInfo[] allFiles = GetAllFilesRecursive(rootFolderInfo.FullName).ConvertAll<FileInfo>(delegate(string f) { return new FileInfo(f); }).ToArray();
 
                 for (int i = 0, len = allFiles.Length; i < len; i++)
                 {
