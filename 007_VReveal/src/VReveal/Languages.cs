@@ -46,7 +46,12 @@ namespace VReveal
                 aux = aux.Insert(index + 1, destLang);
                 fromaux = Path.Combine(destLangHash.ToString(), lang.Name);
                 toaux = Path.Combine(destLangHash.ToString(), Path.GetFileName(aux));
-                // File.Move throws if a file with the new name is already in the folder.
+                // A file that already carries the new name is left as it is; an older file with
+                // the new name is replaced.
+                if (String.Equals(fromaux, toaux, StringComparison.OrdinalIgnoreCase))
+                    continue;
+                if (File.Exists(toaux))
+                    File.Delete(toaux);
                 File.Move(fromaux, toaux);
             }
         }
