@@ -225,6 +225,7 @@ namespace VReveal
             desktopConfig.CUDADeviceId = SelectedDevice;
             desktopConfig.mediaLooksPriority = checkBoxMedialooks.Checked;
             desktopConfig.showGPUMemoryWarning = checkBoxGptWarning.Checked;
+            desktopConfig.showOneClickFixMessage = checkBoxOneClickFixWarning.Checked;
             desktopConfig.sendUsageStats = checkBoxSendUsageStats.Checked;
             desktopConfig.showStopScanningConfirmation = checkBoxCancelScanning.Checked;
             desktopConfig.ImportVideoPath = ImportFolder;
