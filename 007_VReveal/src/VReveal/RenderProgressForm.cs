@@ -208,9 +208,9 @@ namespace VReveal
             string strSaving = Localization.useString("strLocSaving");
             string strOf = Localization.useString("strLocOf");
             string labelText = string.Format(
-                    strSaving + " " + outputFile +
+                    strSaving + " {2}" +
                     " ({0} " + strOf + " {1})",
-                    currentFileIndex + 1, fileCount);
+                    currentFileIndex + 1, fileCount, outputFile);
 
             // format label with padded margins
 			int labelMargins = this.groupBox1.Padding.Horizontal + this.buttonCancelRendering.Width * 4 + 16;
