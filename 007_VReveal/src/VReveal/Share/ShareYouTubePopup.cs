@@ -445,7 +445,10 @@ namespace VReveal.Share
 
 		private void comboBoxCategory_Enter(object sender, EventArgs e)
 		{
-			comboBoxCategory.SelectedIndex = 0;
+			if (comboBoxCategory.SelectedIndex < 0)
+			{
+				comboBoxCategory.SelectedIndex = 0;
+			}
 		}
 
 		private void comboBoxCategory_SelectionChangeCommitted(object sender, EventArgs e)
@@ -578,6 +581,7 @@ namespace VReveal.Share
 			}
 			// The form starts invisible; timer1_Tick brings it up.
 			base.Opacity = 0.0;
+			timer1.Start();
 		}
 
 		protected override CreateParams CreateParams
@@ -944,6 +948,7 @@ namespace VReveal.Share
 	        this.Opacity = 0.97;
 	        this.ShowIcon = false;
 	        this.ShowInTaskbar = false;
+	        this.Load += new System.EventHandler(this.ShareYouTubePopup_Load);
 	        this.Shown += new System.EventHandler(this.ShareYouTubePopup_Shown);
 	        this.panel1.ResumeLayout(false);
 	        this.panel1.PerformLayout();
