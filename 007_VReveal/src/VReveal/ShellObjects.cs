@@ -218,7 +218,7 @@ namespace VReveal
                 throw new Exception("VideoDatabase.Save() called before VideoDatabase.Load()");
             }
 
-            // Every failure is swallowed, so the caller gets no sign that a save failed. The
+            // Every failure propagates to the caller. The
             // target file is overwritten.
             try
             {
@@ -231,6 +231,7 @@ namespace VReveal
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -246,7 +247,7 @@ namespace VReveal
             {
                 // we use the XML deserializer to reconstruct the object back from XML file
                 reader = new StreamReader(fileName);
-                // Errors propagate to the caller, unlike Save, so a missing or malformed file
+                // Errors propagate to the caller, as in Save, so a missing or malformed file
                 // throws.
                 returnDatabase = (VideoDatabase)x.Deserialize(reader);
             }
