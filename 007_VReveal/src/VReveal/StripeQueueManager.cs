@@ -89,7 +89,7 @@ namespace VReveal
             _workerThread.Priority = ThreadPriority.Lowest;
             while (true)
             {
-                if (_disposing || _worker.CancellationPending)
+                if (_disposing || (_worker.CancellationPending && _paused))
                 {
                     return;
                 }
@@ -125,6 +125,7 @@ namespace VReveal
         {
             bool reordered = false;
 
+            lock (_queue)
             while (_emergencyQueue.Count > 0)
             {
                 reordered = true;
@@ -174,7 +175,10 @@ namespace VReveal
 
             if (!EntryNeedsStripe(ventry))
             {
-                _queue.RemoveAt(0);
+                lock (_queue)
+                {
+                    _queue.RemoveAt(0);
+                }
                 return;
             }
 
@@ -188,8 +192,11 @@ namespace VReveal
                     return;
                 }
 
-                _queue.RemoveAt(0);
-                _queue.Add(ventry);
+                lock (_queue)
+                {
+                    _queue.RemoveAt(0);
+                    _queue.Add(ventry);
+                }
                 return;
             }
 
@@ -199,7 +206,10 @@ namespace VReveal
             td.CreateStripe = true;
             td.Create(ventry.sourceVideoName, stripeFile);
 
-            _queue.RemoveAt(0);
+            lock (_queue)
+            {
+                _queue.RemoveAt(0);
+            }
 
             // After Stop, a preview that was already being built is still written, but no event is
             // raised.
@@ -247,7 +257,12 @@ namespace VReveal
         public void Add(VideoEntry item)
         {
             if (EntryNeedsStripe(item))
-                _queue.Add(item);
+            {
+                lock (_queue)
+                {
+                    _queue.Add(item);
+                }
+            }
         }
 
         public void AddToTopOfQueue(VideoEntry item)
@@ -257,12 +272,15 @@ namespace VReveal
                 return;
             }
 
-            _emergencyQueue.Add(item);
+            lock (_queue)
+            {
+                _emergencyQueue.Add(item);
+            }
 
-            // While paused, urgent entries are moved to the front on the caller's thread and an
-            // idle worker is started, so an urgent preview is built even when normal work is
-            // paused.
-            if (_paused && EmergencyReorder() && !_worker.IsBusy)
+            // While paused with an idle worker, urgent entries are moved to the front on the
+            // caller's thread and the worker is started, so an urgent preview is built even when
+            // normal work is paused.
+            if (_paused && !_worker.IsBusy && EmergencyReorder())
             {
                 _worker.RunWorkerAsync();
             }
