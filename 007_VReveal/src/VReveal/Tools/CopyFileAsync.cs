@@ -206,13 +206,17 @@ namespace VReveal.Tools
         {
             // We allow copy from encrypted (COPY_FILE_ALLOW_DECRYPTED_DESTINATION)
             // to non-encrypted volume.
-            CopyFileEx(
+            bool copied = CopyFileEx(
                 this._sourceFile,
                 this._destinationFile,
                 new CopyProgressRoutine(this.CopyProgressCallback),
                 IntPtr.Zero,
                 false,
                 COPY_FILE_ALLOW_DECRYPTED_DESTINATION);
+            if (!copied && !_worker.CancellationPending)
+            {
+                throw new Win32Exception(Marshal.GetLastWin32Error());
+            }
         }
 
         //
