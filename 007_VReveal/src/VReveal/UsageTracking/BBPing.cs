@@ -41,6 +41,7 @@ namespace VReveal.UsageTracking
                     if (instance != null)
                     {
                         Uninitialize();
+                        instance = null;
                     }
                 }
             }
@@ -138,7 +139,7 @@ namespace VReveal.UsageTracking
 
         public static void Uninitialize()
         {
-            if (!ENABLE_TRACKING) return;
+            if (instance == null) return;
 
             instance.Stop();
         }
