@@ -372,6 +372,10 @@ namespace VReveal
                     {
                         this.VScrollBar.Value = 0;
                         this.VScrollBar.PageSize = this.VScrollBar.Maximum;
+                        foreach (VideoFolderBrowser vfbt in this.FolderBrowsers)
+                        {
+                            vfbt.ResumeLayout(false);
+                        }
                         panelFolders.ResumeLayout(false);
                         if (System.Environment.OSVersion.Version.Major > 5)
                         {
