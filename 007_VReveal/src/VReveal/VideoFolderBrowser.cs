@@ -177,6 +177,11 @@ namespace VReveal
                 if (stripBitmapFile != _loadedThumbStripeFile)
                 {
                     _loadedThumbStripeFile = stripBitmapFile;
+                    if (_loadedThumbStripeBitmap != null)
+                    {
+                        _loadedThumbStripeBitmap.Dispose();
+                        _loadedThumbStripeBitmap = null;
+                    }
                     if (File.Exists(stripBitmapFile))
                         _loadedThumbStripeBitmap = (Bitmap)Image.FromFile(stripBitmapFile.Replace('\\', Path.DirectorySeparatorChar));
                     else
@@ -463,7 +468,7 @@ namespace VReveal
                 // Left is reported only while the list says the left button is down. Selection by
                 // keyboard or code reports None.
                 MouseButtons mouseButton = (lv != null&&lv.IsLeftMouseDown) ? MouseButtons.Left : MouseButtons.None;
-                bool bAsset = (sender != lv);
+                bool bAsset = (sender != listView);
                 triggerVideoSelected(new VideoSelectedEventArgs(item.Tag as VideoEntry, this, Point.Empty, mouseButton, bAsset));
             }
         }
@@ -987,7 +992,7 @@ namespace VReveal
             // Rectangle.Empty is returned when none applies.
             Rectangle sourceRect = Rectangle.Empty;
             bool bAsset = false;
-            if (listView.IsAssetListVisible && _flashingAssetItem!=null)
+            if (listView.IsAssetListVisible && _flashingAssetItem!=null && listView.ListViewAssets.Items.Contains(_flashingAssetItem))
             {
                 //asset focused
                 sourceRect = listView.ListViewAssets.ItemBounds(_flashingAssetItem.Index);
@@ -1218,6 +1223,11 @@ namespace VReveal
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _loadedThumbStripeBitmap != null)
+            {
+                _loadedThumbStripeBitmap.Dispose();
+                _loadedThumbStripeBitmap = null;
             }
             base.Dispose(disposing);
         }
