@@ -580,7 +580,7 @@ namespace VReveal
         // Imported entries are kept even when their folder goes away.
         if ((entry.flags & VideoEntry.Flags.Imported) == 0) {
           string        dirName = Path.GetDirectoryName(entry.sourceVideoName);
-          if (dirName.Contains(folderName)) {
+          if (IsInFolder(dirName, folderName)) {
             Delete(entry.sourceVideoName);
           }
         }
@@ -593,14 +593,20 @@ namespace VReveal
 
     internal void  RenameFolder(string oldFolderName, string folderName)
     {
-      // foreach is allowed here because only names change, never the list; Replace rewrites every
-      // occurrence of oldFolderName in the path.
+      // foreach is allowed here because only names change, never the list; only the leading
+      // oldFolderName part of the path is rewritten.
       foreach (VideoEntry entry in _videoDatabase.videoEntryList) {
         string      dirName = Path.GetDirectoryName(entry.sourceVideoName);
-        if (dirName.Contains(oldFolderName)) {
-          entry.sourceVideoName = entry.sourceVideoName.Replace(oldFolderName, folderName);
+        if (IsInFolder(dirName, oldFolderName)) {
+          entry.sourceVideoName = folderName.TrimEnd('\\', '/') + entry.sourceVideoName.Substring(oldFolderName.TrimEnd('\\', '/').Length);
         }
       }
+    }
+
+    private static bool IsInFolder(string dirName, string folderName)
+    {
+      string folder = folderName.TrimEnd('\\', '/');
+      return dirName == folder || dirName.StartsWith(folder + "\\", StringComparison.Ordinal) || dirName.StartsWith(folder + "/", StringComparison.Ordinal);
     }
 
     /// <summary>
