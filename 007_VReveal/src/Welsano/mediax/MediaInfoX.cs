@@ -87,9 +87,10 @@ namespace Welsano.mediax
         {
             // Splitting on each of CR and LF yields empty strings between them, skipped below.
             string[] lines = raw.Split("\r\n".ToCharArray());
-            // Only the general map is cleared, so calling again on another file adds video and
-            // audio keys to the earlier ones.
+            // All maps are cleared, so calling again on another file reports only that file.
             GeneralInfoX.Clear();
+            VideoInfoX.Clear();
+            AudioInfoX.Clear();
 
             string mode = "General";
 
