@@ -432,7 +432,7 @@ namespace TalvaTia {
 			get {
 				// The minimum thumb size is the three thumb image lengths plus 20, or 0 when any
 				// of the checked images is missing.
-				return  (_image_ScrollerTop == null || _image_ScrollerMid == null || _image_ScrollBottom == null) ? 0 :
+				return  (_image_ScrollerTop == null || _image_ScrollerMid == null || _image_ScrollerBottom == null) ? 0 :
 					imageScrollerTopDimension + imageScrollerMidDimension + imageScrollerBottomDimension + 20;
 			}
 		}
@@ -836,7 +836,8 @@ namespace TalvaTia {
 
 		private int imageScrollerBottomDimension {
 			get {
-				return orientation == SrollBarOrientation.Vertical ? _image_ScrollerBottom.Height : _image_ScrollerBottom.Width;
+				return _image_ScrollerBottom == null ? 0 :
+					(orientation == SrollBarOrientation.Vertical ? _image_ScrollerBottom.Height : _image_ScrollerBottom.Width);
 			}
 		}
 
