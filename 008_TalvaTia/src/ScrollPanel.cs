@@ -238,6 +238,10 @@ namespace TalvaTia
                 if (!hScrollNeeded)
                 {
                     hScrollNeeded = maxChildWidth > innerPanelW;
+                    if (hScrollNeeded && HScroll != null)
+                    {
+                        innerPanelH -= HScroll.Height;
+                    }
                 }
             }
 
