@@ -334,6 +334,11 @@ namespace TalvaTia
         {
             // BeginInvoke defers the event until the current message is done, and it needs the
             // panel's handle to exist.
+            if (!this.IsHandleCreated)
+            {
+                this.OnChildSizeChanged(sender, e);
+                return;
+            }
             this.BeginInvoke(new dlgChildSizeChanged(this.OnChildSizeChanged), new object[] { sender, e });
         }
 
