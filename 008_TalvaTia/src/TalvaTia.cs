@@ -18,6 +18,8 @@ namespace TalvaTia
 
         private static int currDPI = -1;
 
+        private static bool _layeredRetry = false;
+
         /// <summary>
         /// Read once from the desktop DC and cached for the life of the process, so a DPI change
         /// made while the program runs is not seen. Only the horizontal DPI is read, and it is used
@@ -527,7 +529,19 @@ namespace TalvaTia
             {
                 Console.WriteLine(e.Message);
                 GC.Collect();
-                UpdateLayeredWindowFromBitmap(ctrl, bitmap, opacity);
+                if (_layeredRetry)
+                {
+                    throw;
+                }
+                _layeredRetry = true;
+                try
+                {
+                    UpdateLayeredWindowFromBitmap(ctrl, bitmap, opacity);
+                }
+                finally
+                {
+                    _layeredRetry = false;
+                }
             }
             finally
             {
@@ -575,7 +589,7 @@ namespace TalvaTia
         {
             string newStr = original;
             SizeF szText = gr.MeasureString(newStr, fnt);
-            if ((int) szText.Width > width)
+            if ((int) szText.Width > width && newStr.Length > 3)
             {
                 SizeF szTextEllipsis = gr.MeasureString("...", fnt);
                 int ellipsisWidth = (int)szTextEllipsis.Width;
@@ -1106,11 +1120,11 @@ namespace TalvaTia
             // Example with Minimum 0, Maximum 100, Value 50 and Width 200: numer = 50 * 200 / 100
             // = 100. The left 100 px come from the full bitmap and the rest from the empty one.
             int denom = Maximum;
-            // An empty range would divide by zero; with Value 0 the divisor becomes 1 and the bar
-            // shows empty.
+            // An empty range would divide by zero; the divisor becomes 1 and with Value at
+            // Minimum the bar shows empty.
             if (denom == Minimum)
-                denom = Value == 0 ? Minimum + 1 : Value;
-            int numer = (Value * Width) / (denom - Minimum);
+                denom = Minimum + 1;
+            int numer = ((Value - Minimum) * Width) / (denom - Minimum);
             
             if (numer > 0)
             {
