@@ -89,7 +89,7 @@ namespace TalvaTia
 
             // Unlike WelvifenButton, the Normal state always shows Image, with no default or focus
             // highlight.
-            Image img = Enabled ? state == WelvifenButtonState.Normal ? Image : (state == WelvifenButtonState.Over ? _imageOver : _imageDown) : (_imageDisabled != null ? _imageDisabled : Image);
+            Image img = Enabled ? state == WelvifenButtonState.Normal ? Image : ((state == WelvifenButtonState.Over ? _imageOver : _imageDown) ?? Image) : (_imageDisabled != null ? _imageDisabled : Image);
 
             if (img != null)
             {
