@@ -50,7 +50,7 @@ namespace TalvaTia
                 _verticallyScrolledPosition = 0;
             }
             else
-            { _verticallyScrolledPosition = (value > (virtualHeight - displayWindow)) ? 0 : value; }
+            { _verticallyScrolledPosition = (value > (virtualHeight - displayWindow)) ? Math.Max(0, virtualHeight - displayWindow) : value; }
             if (lastPosition == _verticallyScrolledPosition) { return; }
 
             if (lastPosition != _verticallyScrolledPosition)
