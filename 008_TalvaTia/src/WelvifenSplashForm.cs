@@ -159,11 +159,14 @@ namespace TalvaTia
 				this.opacityValue = 0;
 
 				// The owner's handle is read before Close so the message can still reach it.
-				IntPtr parent = this.Owner.Handle;
+				IntPtr parent = this.Owner != null ? this.Owner.Handle : IntPtr.Zero;
 
 				splashForm.Close();
 
-				WelvifenWin32APIs.SendMessage(parent, 1147, 0, 0);
+				if (parent != IntPtr.Zero)
+				{
+					WelvifenWin32APIs.SendMessage(parent, 1147, 0, 0);
+				}
 
 				return;
 			}
