@@ -147,9 +147,9 @@ namespace TalvaTia
 		private void SetFloat(float val)
 		{
 			// Float mode stores the value scaled by 10^FloatDecimals. With 2 decimals, 1.5 becomes
-			// ValueInt 150, and the cast truncates any further digits.
+			// ValueInt 150, and any further digits are rounded away.
 			int decimals = (Mode == WelvifenSwitchMode.Float) ? (int)Math.Pow(10, FloatDecimals) : 1;
-			ValueInt = (int)(val * decimals);
+			ValueInt = (int)Math.Round((double)val * decimals);
 		}
 		private float GetFloat()
 		{
