@@ -147,6 +147,7 @@ namespace TalvaTia
             panelPage.Controls.Add(tabPanel);
             
             ActiveTab = tabPanel;
+            panelPage.Controls.SetChildIndex(tabPanel, 0);
         }
 
         public void RemoveTab(Panel tabPanel)
