@@ -444,8 +444,8 @@ namespace TalvaTia
 					if (rectScrollerMid.Bottom-y<_image_ScrollerBack.Height)
 						rectDraw.Height=rectScrollerMid.Bottom-y;
 					g1.DrawImage(_image_ScrollerBack,rectDraw);
-					g2.DrawImage(_image_ScrollerBack_Down,rectDraw);
-					g3.DrawImage(_image_ScrollerBack_Over,rectDraw);
+					g2.DrawImage(Image_ScrollerBack_Down,rectDraw);
+					g3.DrawImage(Image_ScrollerBack_Over,rectDraw);
 				}
 				g1.Dispose();g2.Dispose();g3.Dispose();
 			}
@@ -544,7 +544,7 @@ namespace TalvaTia
 				if (Maximum==Minimum)
 					return 0;
 				int barHeight=this.barHeight;
-				return barHeight*Height/(Maximum-Minimum);
+				return barHeight*LargeChange/(Maximum-Minimum);
 			}
 		}
 		int scrollerHeight
@@ -813,33 +813,34 @@ namespace TalvaTia
 			switch (stateBarTop)
 			{
 				case WelvifenButtonState.Normal:	g.DrawImage(_image_ScrollTop,rectBarTop);break;
-				case WelvifenButtonState.Down:		g.DrawImage(_image_ScrollTop_Down,rectBarTop);break;
-				case WelvifenButtonState.Over:		g.DrawImage(_image_ScrollTop_Over,rectBarTop);break;
+				case WelvifenButtonState.Down:		g.DrawImage(Image_ScrollTop_Down,rectBarTop);break;
+				case WelvifenButtonState.Over:		g.DrawImage(Image_ScrollTop_Over,rectBarTop);break;
 			}
 			switch (stateBarBottom)
 			{
 				case WelvifenButtonState.Normal:	g.DrawImage(_image_ScrollBottom,rectBarBottom);break;
-				case WelvifenButtonState.Down:		g.DrawImage(_image_ScrollBottom_Down,rectBarBottom);break;
-				case WelvifenButtonState.Over:		g.DrawImage(_image_ScrollBottom_Over,rectBarBottom);break;
+				case WelvifenButtonState.Down:		g.DrawImage(Image_ScrollBottom_Down,rectBarBottom);break;
+				case WelvifenButtonState.Over:		g.DrawImage(Image_ScrollBottom_Over,rectBarBottom);break;
 			}
 			switch (stateScrollerTop)
 			{
 				case WelvifenButtonState.Normal:	g.DrawImage(_image_ScrollerTop,rectScrollerTop);break;
-				case WelvifenButtonState.Down:		g.DrawImage(_image_ScrollerTop_Down,rectScrollerTop);break;
-				case WelvifenButtonState.Over:		g.DrawImage(_image_ScrollerTop_Over,rectScrollerTop);break;
+				case WelvifenButtonState.Down:		g.DrawImage(Image_ScrollerTop_Down,rectScrollerTop);break;
+				case WelvifenButtonState.Over:		g.DrawImage(Image_ScrollerTop_Over,rectScrollerTop);break;
 			}
 			switch (stateScrollerBottom)
 			{
 				case WelvifenButtonState.Normal:	g.DrawImage(_image_ScrollerBottom,rectScrollerBottom);break;
-				case WelvifenButtonState.Down:		g.DrawImage(_image_ScrollerBottom_Down,rectScrollerBottom);break;
-				case WelvifenButtonState.Over:		g.DrawImage(_image_ScrollerBottom_Over,rectScrollerBottom);break;
+				case WelvifenButtonState.Down:		g.DrawImage(Image_ScrollerBottom_Down,rectScrollerBottom);break;
+				case WelvifenButtonState.Over:		g.DrawImage(Image_ScrollerBottom_Over,rectScrollerBottom);break;
 			}
-			g.DrawImage(bitmapScrollerBack(stateScrollerMid),rectScrollerMid);
+			if (rectScrollerMid.Height>0)
+				g.DrawImage(bitmapScrollerBack(stateScrollerMid),rectScrollerMid);
 			switch (stateScrollerMid)
 			{
 				case WelvifenButtonState.Normal:	g.DrawImage(_image_ScrollerMid,rectScrollerMidIcon);break;
-				case WelvifenButtonState.Down:		g.DrawImage(_image_ScrollerMid_Down,rectScrollerMidIcon);break;
-				case WelvifenButtonState.Over:		g.DrawImage(_image_ScrollerMid_Over,rectScrollerMidIcon);break;
+				case WelvifenButtonState.Down:		g.DrawImage(Image_ScrollerMid_Down,rectScrollerMidIcon);break;
+				case WelvifenButtonState.Over:		g.DrawImage(Image_ScrollerMid_Over,rectScrollerMidIcon);break;
 			}
 		}
 
