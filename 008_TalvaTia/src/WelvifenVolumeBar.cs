@@ -288,7 +288,7 @@ namespace TalvaTia
 			return WelvifenTools.OverRectangle (X, Y, this.knobRect);
 		}
 		/// <summary>
-		/// True inside the indicator only where Y is at least r.Height - X*r.Height/r.Width, a line
+		/// True inside the indicator only where Y is at least r.Height - (X-r.Left)*r.Height/r.Width, a line
 		/// that rises as X grows, so only the wedge below it hits.
 		/// </summary>
 		private bool OverTriangle (int X, int Y)
@@ -297,7 +297,7 @@ namespace TalvaTia
 
 			Rectangle r = this.indicatorRect;
 			if (WelvifenTools.OverRectangle (X, Y, r)) {
-				over = (Y >= (r.Height - (int) (((double) (X * r.Height)) / ((double) r.Width))));
+				over = (Y >= (r.Height - (int) (((double) ((X - r.Left) * r.Height)) / ((double) r.Width))));
 			}
 
 			return over;
