@@ -186,6 +186,9 @@ public class WelvifenVolumeBarDropDown : WelvifenRenderedButton,IWelvifenVolumeB
 		{
 			if (disposing && (components != null))
 				components.Dispose();
+
+			if (disposing && (dropDownForm != null))
+				dropDownForm.Dispose();
 				
 			base.Dispose(disposing);
 		}
