@@ -116,7 +116,10 @@ namespace VReveal
                 Guid riid = SHC.IID_IShellFolder;
                 hr = shellFolder.BindToObject(pidl, (IntPtr)0, ref riid, out ptrSF);
                 if (hr != SHC.S_OK)
+                {
+                    shellFolder = null;
                     break;
+                }
                 // The runtime wrapper holds its own reference, so the raw pointer from
                 // BindToObject is released right after.
                 shellFolder = (IShellFolder)(Marshal.GetObjectForIUnknown(ptrSF));
