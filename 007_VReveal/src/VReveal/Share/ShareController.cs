@@ -505,7 +505,7 @@ namespace VReveal.Share
                 int videoSizeLimit = FBuploader.VideoSizeLimit;
                 // VideoSizeLimit is in megabytes and the file length is in bytes. A limit of 1024
                 // becomes 1073741824.
-                double num = videoSizeLimit * 1024 * 1024;
+                double num = videoSizeLimit * 1024.0 * 1024;
                 long num2 = new FileInfo(fBuploader.fileName).Length;
                 if (num2 > num)
                 {
