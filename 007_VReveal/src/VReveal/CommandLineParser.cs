@@ -39,10 +39,13 @@ namespace VReveal
                     
                 } else if (cmdLineArgs[c].Length > 3 && cmdLineArgs[c].Substring(0, 4) == "/gpu")
                 {
-                    gpuOverride = true;
                     // Reads only the single character after "/gpu", so "/gpu12" gives device 1; a
-                    // bare "/gpu" or a non-digit throws.
-                    gpuDeviceId = int.Parse(cmdLineArgs[c].Substring(4, 1));
+                    // bare "/gpu" is ignored and a non-digit throws.
+                    if (cmdLineArgs[c].Length > 4)
+                    {
+                        gpuOverride = true;
+                        gpuDeviceId = int.Parse(cmdLineArgs[c].Substring(4, 1));
+                    }
 
                 } else if (Path.GetExtension( cmdLineArgs[c] ) == ".iproj")
                 {
