@@ -435,6 +435,10 @@ namespace SelleVel
                 string oldFileName = Path.Combine(destDir.ToString(), f.Name);           // gets old file name, which was kept from the source
                 string newDestPath = Path.Combine(destDir.ToString(), Path.GetFileName(newFileName));
 
+                if (String.Equals(oldFileName, newDestPath, StringComparison.OrdinalIgnoreCase))
+                    continue;
+                if (File.Exists(newDestPath))
+                    File.Delete(newDestPath);
                 File.Move(oldFileName, newDestPath);                                      // A new file name is set.
 
             }
