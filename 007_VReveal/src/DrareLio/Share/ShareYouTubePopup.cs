@@ -617,13 +617,16 @@ namespace DrareLio.Share
         }
 
         /// <summary>
-        /// Each time the category combo gains focus, the selection goes back to the placeholder.
+        /// When the category combo gains focus with nothing selected, the placeholder is selected.
         /// This does not re-run enableUploadButton, but buttonSave_Click validates again before
         /// raising the upload event.
         /// </summary>
         private void comboBoxCategory_Enter(object sender, EventArgs e)
         {
-            comboBoxCategory.SelectedIndex = 0;
+            if (comboBoxCategory.SelectedIndex < 0)
+            {
+                comboBoxCategory.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
