@@ -1284,7 +1284,7 @@ namespace DrareLio
           eventFolder.Videos.Remove(tag);
         if (this._videoManager.Events.Find(tag) == null)
           this._videoManager.Delete(tag.sourceVideoName);
-        if (eventFolder.ValidVideosCount("") == 0)
+        if (eventFolder != null && eventFolder.ValidVideosCount("") == 0)
         {
           this.videoBrowser.RemoveFolder(eventFolder);
           this._videoManager.Events.Root.Folders.Remove(eventFolder);
