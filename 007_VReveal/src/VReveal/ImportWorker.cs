@@ -62,7 +62,7 @@ namespace VReveal
                     entry = _videoManager.Add(file, thumbnailPath, true );
 
                     // Update workspace
-                    if (_browser != null && !_browser.Disposing )
+                    if (_browser != null && !_browser.Disposing && !_browser.IsDisposed)
                     {
                         if (VideoIsImported != null)
                             _browser.Invoke( this.VideoIsImported, new object[] { entry, new EventArgs()} );
