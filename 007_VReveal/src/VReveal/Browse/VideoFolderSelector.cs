@@ -35,6 +35,10 @@ namespace VReveal.Browse
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing) {
+				timerInertialScrolling.Stop();
+				timerInertialScrolling.Dispose();
+			}
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
