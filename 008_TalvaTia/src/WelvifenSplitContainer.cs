@@ -82,7 +82,10 @@ namespace TalvaTia
 
 			// The splitter is filled only when its colour differs from the control background.
 			if(SplitterColor != this.BackColor)
-				graphics.FillRectangle(new SolidBrush(SplitterColor), SplitterRectangle);
+			{
+				using (SolidBrush splitterBrush = new SolidBrush(SplitterColor))
+					graphics.FillRectangle(splitterBrush, SplitterRectangle);
+			}
 
 			Pen shadowPen = new Pen(_splitterColorShadow);
 			Pen lightPen = new Pen(_splitterColorLight);
@@ -140,6 +143,8 @@ namespace TalvaTia
 				// The image is drawn at its own pixel size, never scaled.
 				graphics.DrawImage(SplitterImage, new Rectangle(left, top, imgWidth, imgHeight), new Rectangle(0, 0, imgWidth, imgHeight), GraphicsUnit.Pixel);
 			}
+			shadowPen.Dispose();
+			lightPen.Dispose();
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
