@@ -139,7 +139,7 @@ namespace TalvaTia
             // Enabled and Normal: the over image if this is the default button or has focus,
             // otherwise Image. Over or Down: the matching image. Disabled: ImageDisabled, or Image
             // when none is set.
-            Image img = Enabled ? state == WelvifenButtonState.Normal ? (isDefault || Focused ? _imageOver : Image) : (state == WelvifenButtonState.Over ? _imageOver : _imageDown) : (_imageDisabled != null ? _imageDisabled : Image);
+            Image img = Enabled ? state == WelvifenButtonState.Normal ? (isDefault || Focused ? _imageOver : Image) : ((state == WelvifenButtonState.Over ? _imageOver : _imageDown) ?? Image) : (_imageDisabled != null ? _imageDisabled : Image);
 
             if (img != null)
             {
