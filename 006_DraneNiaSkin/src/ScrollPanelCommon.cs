@@ -221,7 +221,11 @@ namespace DraneNia.Skin
 			{
 				visibleClientWidth -= VScroll.Width;
 				if (!hNeeded)
+				{
 					hNeeded = maxChildOffsetX > visibleClientWidth; //changes due to the modified v scrollbar
+					if (hNeeded && HScroll != null)
+						visibleClientHeight -= HScroll.Height;
+				}
 			}
 
 			// determine the correct scroll range and scroll position
