@@ -108,10 +108,11 @@ namespace VReveal.Tools
             exporterIndex++;
             _canceled = e.Canceled;
 
-            // A cancel ends the whole batch at once, and the remaining files are not started.
+            // A cancel or a failed copy ends the whole batch at once, and the remaining files are
+            // not started.
             // Counters are reset before CopyFinished is raised, so a handler sees IsBusy false and
             // may start a new batch.
-            if (e.Canceled || exporterIndex >= fileCopierList.Count)
+            if (e.Canceled || e.Error != null || exporterIndex >= fileCopierList.Count)
             {
                 exporterBusy = false;
                 exporterProgress = 0;
