@@ -326,6 +326,12 @@ public class EnhanceTests
             };
             shows("buttonBasic", "fixSettingsBasic", "buttonClean");
             shows("buttonTuning", "fixSettingsFine", "trackBarWhiteBalance");
+            // a stored crop and focus come back as they were saved
+            FixSettingsFine fine = (FixSettingsFine)Get(workspace, "fixSettingsFine");
+            FixConfig stored = new FixConfig { stabilizationZoom = 1.15, sharpenFocus = 0.02f };
+            fine.Update(stored, fix.MediaInfo);
+            fine.Apply(stored);
+            Assert.Equal(new object[] { 1.15, (double)0.02f }, new object[] { stored.stabilizationZoom, stored.sharpenFocus });
             Assert.InRange(onScreen((Control)Get(Get(workspace, "fixSettingsEffectsFine"), "colorChooser")).Right, onScreen(host).Left, onScreen(host).Right);
         });
     }

@@ -151,6 +151,31 @@ public class OrganizeTests
         Directory.Delete(root, true);
     }
 
+    // A renamed watched folder takes its videos along, and leaves those of a folder whose name
+    // begins with its name where they are.
+    [Fact]
+    public void RenamedFolderMovesOnlyItsOwnVideos()
+    {
+        string root = NewFolder(), trip = Path.Combine(root, "Trip"), kept = Path.Combine(root, "Trip2", "b.mp4");
+        MakeVideo(Path.Combine(trip, "a.mp4"), 2);
+        MakeVideo(kept, 2);
+        bool renamed = false;
+        VideoManager manager = null;
+        Run(root, null, form =>
+        {
+            manager = Manager(form);
+            VideoMonitor monitor = (VideoMonitor)Field(Field(form, "browseWorkspace"), "_videoMonitor");
+            if (!renamed && !monitor.StillScanning && manager.FindEntry(kept) != null && manager.FindEntry(Path.Combine(trip, "a.mp4")) != null)
+            {
+                renamed = true;
+                Directory.Move(trip, Path.Combine(root, "Journey"));
+            }
+            return renamed && manager.FindEntry(Path.Combine(root, "Journey", "a.mp4")) != null;
+        });
+        Assert.NotNull(manager.FindEntry(kept));
+        Directory.Delete(root, true);
+    }
+
     // Job 5: a second start saves its command line as arguments.xml and posts message 1025 to the
     // first copy's window, which imports the videos (done here in-process: under Mono a window
     // of another process cannot be reached).
@@ -166,7 +191,7 @@ public class OrganizeTests
             if (!posted)
             {
                 posted = true;
-                new Arguments { files = new[] { "vRevealG.exe", video } }.Save();
+                new Arguments { files = new[] { "vRevealG.exe", "/gpu", video } }.Save();
                 object[] message = { Message.Create(form.Handle, CustomConstants.CM_LOAD_VIDEO, IntPtr.Zero, IntPtr.Zero) };
                 typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, message);
             }
@@ -187,9 +212,13 @@ public class OrganizeTests
         MakeVideo(clip, 4);
         File.WriteAllText(note, "not a video");
         string destination = Path.Combine(NewFolder(), "New Event");
+        // a second card whose copy cannot be written keeps its video
+        string card2 = NewFolder(), clip2 = Path.Combine(card2, "clip2.avi"), blocked = Path.Combine(NewFolder(), "Blocked");
+        MakeVideo(clip2, 1);
+        Directory.CreateDirectory(Path.Combine(blocked, "clip2.avi"));
         long size = new FileInfo(clip).Length, progress = 0;
-        ImportManager importer = null;
-        ImportFinishedEventArgs finished = null;
+        ImportManager importer = null, second = null;
+        ImportFinishedEventArgs finished = null, failed = null;
         Run(null, null, form =>
         {
             if (importer == null)
@@ -199,8 +228,16 @@ public class OrganizeTests
                 importer.Finished += (s, e) => finished = e;
                 Assert.Equal(ImporterStartResult.OK, importer.Start(card, destination, AfterCopyAction.deleteCopied));
             }
-            return finished != null;
+            else if (finished != null && second == null)
+            {
+                second = new ImportManager(Manager(form));
+                second.Finished += (s, e) => failed = e;
+                Assert.Equal(ImporterStartResult.OK, second.Start(card2, blocked, AfterCopyAction.deleteCopied));
+            }
+            return failed != null;
         });
+        Assert.Equal(ImporterExitResult.Error, failed.Result);
+        Assert.True(File.Exists(clip2));
         Assert.Equal(ImporterExitResult.OK, finished.Result);
         Assert.Equal(size, progress);
         Assert.Equal(size, new FileInfo(Path.Combine(destination, "clip.avi")).Length);

@@ -24,6 +24,8 @@ public class UploadServicesTests
         Assert.True(Uploader.ConnectionExists());
         Assert.False(offline.ConnectionExists());
         Assert.StartsWith("error", offline.UploadYouTube(TempFile(1000)));
+        // two uploads at once each complete on their own
+        Assert.All(new Jobs().UploadYouTubeAtOnce(TempFile(20000000), TempFile(1000)), log => Assert.EndsWith("100 done", log));
     }
 
     static int FreePort()
@@ -74,30 +76,43 @@ public class UploadServicesTests
 
         public string UploadYouTube(string file)
         {
+            return Run(YouTube(file))[0];
+        }
+
+        public string[] UploadYouTubeAtOnce(string file, string other)
+        {
+            return Run(YouTube(file), YouTube(other));
+        }
+
+        static YouTubeUploader YouTube(string file)
+        {
             var uploader = new YouTubeUploader { Username = User, Password = "sea", File = file };
             uploader.setVideoParameters("Beach day", "Waves at noon", "Travel", "*sea sand.waves");
             uploader.setAdditionalParameters("en-US", true);
-            return Run(uploader);
+            return uploader;
         }
 
-        static string Run(Uploader uploader)
+        /// <summary>Starts the uploads one after the other, then waits for all of them.</summary>
+        static string[] Run(params Uploader[] uploaders)
         {
             SynchronizationContext.SetSynchronizationContext(new InOrder());
-            var log = new List<string>();
-            var done = new ManualResetEvent(false);
-            ProgressChangedEventHandler progress = (s, e) => log.Add(e.ProgressPercentage.ToString());
-            RunWorkerCompletedEventHandler completed = (s, e) =>
+            var logs = uploaders.Select(u => new List<string>()).ToArray();
+            var done = uploaders.Select(u => new ManualResetEvent(false)).ToArray();
+            for (int i = 0; i < uploaders.Length; i++)
             {
-                log.Add(e.Error != null ? "error " + e.Error.Message : e.Cancelled ? "cancelled" : "done");
-                done.Set();
-            };
-            uploader.ProgressChanged += progress;
-            uploader.Completed += completed;
-            uploader.Upload();
-            done.WaitOne(30000);
-            uploader.ProgressChanged -= progress;
-            uploader.Completed -= completed;
-            return string.Join(" ", log);
+                List<string> log = logs[i];
+                ManualResetEvent finished = done[i];
+                uploaders[i].ProgressChanged += (s, e) => log.Add(e.ProgressPercentage.ToString());
+                uploaders[i].Completed += (s, e) =>
+                {
+                    log.Add(e.Error != null ? "error " + e.Error.Message : e.Cancelled ? "cancelled" : "done");
+                    finished.Set();
+                };
+            }
+            foreach (Uploader uploader in uploaders)
+                uploader.Upload();
+            WaitHandle.WaitAll(done, 30000);
+            return logs.Select(log => string.Join(" ", log)).ToArray();
         }
     }
 }
