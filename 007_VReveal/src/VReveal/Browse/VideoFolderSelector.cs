@@ -35,6 +35,10 @@ namespace VReveal.Browse
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing) {
+				timerInertialScrolling.Stop();
+				timerInertialScrolling.Dispose();
+			}
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
@@ -324,6 +328,9 @@ namespace VReveal.Browse
 			
 			button.CheckedChanged += delegate(object sender, EventArgs e)
 			{
+				if (!(sender as DraneNia.Skin.Button).Checked)
+					return;
+				
 				_selectedFolder = (sender as DraneNia.Skin.Button).Tag as EventFolder;
 				
 				if (FolderChanged != null)
