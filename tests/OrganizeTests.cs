@@ -176,7 +176,7 @@ public class OrganizeTests
         Directory.Delete(root, true);
     }
 
-    // Job 5: a second start saves its command line as arguments.xml and posts message 1025 to the
+    // A second start saves its command line as arguments.xml and posts message 1025 to the
     // first copy's window, which imports the videos (done here in-process: under Mono a window
     // of another process cannot be reached).
     [Fact]
@@ -204,7 +204,7 @@ public class OrganizeTests
         Assert.Equal(new System.Drawing.Size(320, 240), entry.videoSize);
     }
 
-    // Job 6: a copy from a card reports its progress, then deletes the copied videos only.
+    // A copy from a card reports its progress, then deletes the copied videos only.
     [Fact]
     public void ImportFromCardReportsProgressAndDeletesTheCopiedFiles()
     {
@@ -245,7 +245,7 @@ public class OrganizeTests
         Assert.True(File.Exists(note));
     }
 
-    // Job 7: the star on a thumbnail marks a favourite; the search text and the favourites
+    // The star on a thumbnail marks a favourite; the search text and the favourites
     // filter narrow the gallery to the matching videos.
     [Fact]
     public void StarMarksAFavouriteAndSearchFiltersTheGallery()
@@ -281,7 +281,7 @@ public class OrganizeTests
         Assert.Equal(1, favourites);
     }
 
-    // Job 8: the gallery menu's Delete (answered Yes) moves the file to the desktop's trash and
+    // The gallery menu's Delete (answered Yes) moves the file to the desktop's trash and
     // drops its entry; Remove from gallery drops the entry and keeps the file.
     [Fact]
     public void GalleryMenuDeletesToTheTrashOrRemovesFromTheGallery()
@@ -329,7 +329,7 @@ public class OrganizeTests
         Assert.True(File.Exists(kept));
     }
 
-    // Job 9: in the folder manager an excluded folder stays excluded when another folder, whose
+    // In the folder manager an excluded folder stays excluded when another folder, whose
     // parent is expanded, is ticked and unticked: its node is found through its parents' paths.
     // A click on a folder below a watched one excludes it.
     [Fact]

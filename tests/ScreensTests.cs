@@ -20,7 +20,7 @@ using VReveal.Tools;
 using VReveal.UsageTracking;
 using Xunit;
 
-// The main window's other screens (issue 13) through the program's own classes, with the stand-in
+// The main window's other screens through the program's own classes, with the stand-in
 // server on a free port for the outside hosts and the runtime and engine stand-ins for renders.
 public class ScreensTests
 {
