@@ -178,7 +178,7 @@ namespace DrareLio
     /// </summary>
     public bool CheckConfig()
     {
-      bool flag1 = false;
+      bool newConfig = false;
       MonitorConfig monitorConfig = new MonitorConfig();
       try
       {
@@ -187,19 +187,19 @@ namespace DrareLio
       catch (Exception ex)
       {
         if (ex is FileNotFoundException)
-          flag1 = true;
+          newConfig = true;
       }
       bool flag2 = monitorConfig.showWelcomeMessage && Protection.IsTrialVersion();
-      if (flag1 || flag2)
+      if (newConfig || flag2)
       {
-        this._startForm = new StartForm(flag1, flag2);
+        this._startForm = new StartForm(newConfig, flag2);
         this._startForm.StartScanning += new EventHandler(this._startForm_StartScanning);
         this._startForm.ShowWelcomeChanged += new EventHandler(this._startForm_ShowWelcomeChanged);
         this._startForm.FormClosed += new FormClosedEventHandler(this._startForm_FormClosed);
         this._startForm.Show();
       }
-      this._checkConfig = !flag1;
-      if (!flag1)
+      this._checkConfig = !newConfig;
+      if (!newConfig)
         return flag2;
       return true;
     }
@@ -292,12 +292,12 @@ namespace DrareLio
     /// </summary>
     public void AddSavedVideoEntry(string fileName, bool createFolderBrowser)
     {
-      VideoEntry videoEntry1 = this._videoManager.FindEntry(fileName);
-      if (videoEntry1 == null)
+      VideoEntry videoEntry = this._videoManager.FindEntry(fileName);
+      if (videoEntry == null)
         return;
-      videoEntry1.SetFlags(VideoEntry.Flags.Saving, false);
+      videoEntry.SetFlags(VideoEntry.Flags.Saving, false);
       this._videoManager.Update(fileName);
-      EventFolder eventFolder = this._videoManager.Events.Find(videoEntry1);
+      EventFolder eventFolder = this._videoManager.Events.Find(videoEntry);
       if (eventFolder != null)
       {
         VideoFolderBrowser folderBrowser = this.videoBrowser.FindFolderBrowser(eventFolder);
@@ -386,15 +386,15 @@ namespace DrareLio
       ProcessVideoEventArgs eventArgs)
     {
       ProcessVideoItem processVideoItem = eventArgs.item as ProcessVideoItem;
-      VideoEntry videoEntry1 = this._videoManager.FindEntry(processVideoItem.toolConfig.inputFile);
-      if (videoEntry1 == null)
+      VideoEntry inputEntry = this._videoManager.FindEntry(processVideoItem.toolConfig.inputFile);
+      if (inputEntry == null)
         return;
-      VideoEntry videoEntry2 = new VideoEntry();
-      videoEntry2.sourceVideoName = processVideoItem.toolConfig.outputFile;
-      videoEntry2.SetFlags(VideoEntry.Flags.Imported, (videoEntry1.flags & VideoEntry.Flags.Imported) != 0);
-      videoEntry2.SetFlags(VideoEntry.Flags.Saving, true);
-      this._videoManager.Videos.Add(videoEntry2);
-      this._videoManager.Events.Place(videoEntry2);
+      VideoEntry outputEntry = new VideoEntry();
+      outputEntry.sourceVideoName = processVideoItem.toolConfig.outputFile;
+      outputEntry.SetFlags(VideoEntry.Flags.Imported, (inputEntry.flags & VideoEntry.Flags.Imported) != 0);
+      outputEntry.SetFlags(VideoEntry.Flags.Saving, true);
+      this._videoManager.Videos.Add(outputEntry);
+      this._videoManager.Events.Place(outputEntry);
     }
 
     private void _videoMonitor_VideoRenamed(object sender, RenamedEventArgs e)
@@ -486,7 +486,7 @@ namespace DrareLio
       }
       catch (Exception)
       {
-        int num = (int) MessageBox.Show(Localization.useString("strLocDatabaseSaveUnable"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(Localization.useString("strLocDatabaseSaveUnable"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -639,7 +639,7 @@ namespace DrareLio
       if (videoFolderBrowser.SelectedItems.Count == 0)
       {
         string str = Localization.useString("strLocSelectEnhancedVideoToSave");
-        int num = (int) MessageBox.Show(str, Application.ProductName);
+        MessageBox.Show(str, Application.ProductName);
       }
       else
       {
@@ -655,61 +655,61 @@ namespace DrareLio
         shareSavePopup.SetDialog();
         if (shareSavePopup.ShowDialog() == DialogResult.Cancel || this.ShouldBeUpgraded(videoFolderBrowser, shareSavePopup.Clean2xSuperRes, shareSavePopup.SelectedFrameSize, shareSavePopup.Format == "mp4"))
           return;
-        FixConfig fixConfig1 = (FixConfig) null;
-        ToolConfig toolConfig1 = (ToolConfig) null;
+        FixConfig lastFixConfig = (FixConfig) null;
+        ToolConfig lastToolConfig = (ToolConfig) null;
         foreach (ListViewItem selectedItem in videoFolderBrowser.SelectedItems)
         {
-          VideoEntry tag2 = selectedItem.Tag as VideoEntry;
+          VideoEntry tag = selectedItem.Tag as VideoEntry;
           // Videos already in the render queue are skipped.
-          if (this.processVideo.FindItem(tag2.sourceVideoName) == null)
+          if (this.processVideo.FindItem(tag.sourceVideoName) == null)
           {
-            VideoSettings videoSettings2 = VideoSettingsManager.Load(tag2.sourceVideoName);
-            ToolConfig toolConfig2 = new ToolConfig();
-            toolConfig2.inputFile = videoSettings2.Folder + "\\" + videoSettings2.fileName;
-            toolConfig2.outputFile = ProcessVideo.GetOutputFileName(videoSettings2.Folder, Path.GetFileNameWithoutExtension(videoSettings2.fileName), shareSavePopup.Format);
-            toolConfig2.useGPU = this.desktopConfig.useGPU;
-            toolConfig2.startTimestamp = videoSettings2.selectionStart;
-            toolConfig2.endTimestamp = videoSettings2.selectionEnd;
-            toolConfig2.duration = tag2.duration;
-            toolConfig2.frameSize = shareSavePopup.SelectedFrameSize;
-            toolConfig2.qualitySettings = shareSavePopup.QualitySettings;
-            toolConfig2.qualitySettings.mediaLooksPriority = this.desktopConfig.mediaLooksPriority;
-            toolConfig2.videoAspect = videoSettings2.videoAspect;
-            toolConfig2.GPUDeviceId = this.desktopConfig.CUDADeviceId;
+            VideoSettings videoSettings = VideoSettingsManager.Load(tag.sourceVideoName);
+            ToolConfig toolConfig = new ToolConfig();
+            toolConfig.inputFile = videoSettings.Folder + "\\" + videoSettings.fileName;
+            toolConfig.outputFile = ProcessVideo.GetOutputFileName(videoSettings.Folder, Path.GetFileNameWithoutExtension(videoSettings.fileName), shareSavePopup.Format);
+            toolConfig.useGPU = this.desktopConfig.useGPU;
+            toolConfig.startTimestamp = videoSettings.selectionStart;
+            toolConfig.endTimestamp = videoSettings.selectionEnd;
+            toolConfig.duration = tag.duration;
+            toolConfig.frameSize = shareSavePopup.SelectedFrameSize;
+            toolConfig.qualitySettings = shareSavePopup.QualitySettings;
+            toolConfig.qualitySettings.mediaLooksPriority = this.desktopConfig.mediaLooksPriority;
+            toolConfig.videoAspect = videoSettings.videoAspect;
+            toolConfig.GPUDeviceId = this.desktopConfig.CUDADeviceId;
             // Super-res is kept only when the source is at most 576 lines tall and a frame size
             // was chosen that is not shorter than the source. Example: a 480-line source at 720
             // keeps it. At 360, or with no size chosen, it is dropped. A 720-line source always
             // drops it.
-            bool flag = shareSavePopup.Clean2xSuperRes;
-            if (flag)
+            bool superRes = shareSavePopup.Clean2xSuperRes;
+            if (superRes)
             {
-              int height = tag2.videoSize.Height;
+              int height = tag.videoSize.Height;
               if (height > 576 || shareSavePopup.SelectedFrameSize == Size.Empty || shareSavePopup.SelectedFrameSize.Height < height && shareSavePopup.SelectedFrameSize != Size.Empty)
-                flag = false;
+                superRes = false;
             }
-            FixConfig fixConfig2 = (FixConfig) videoSettings2.fixConfig.Copy();
-            fixConfig2.clean2xSuperRes = flag;
+            FixConfig fixConfig = (FixConfig) videoSettings.fixConfig.Copy();
+            fixConfig.clean2xSuperRes = superRes;
             // Trial output never carries these filters, whatever the checks above decided.
             if (Protection.IsTrialVersion())
             {
-              fixConfig2.clean = false;
-              fixConfig2.vintage = false;
-              fixConfig2.clean2xSuperRes = false;
+              fixConfig.clean = false;
+              fixConfig.vintage = false;
+              fixConfig.clean2xSuperRes = false;
             }
-            ProcessVideoItem processVideoItem = new ProcessVideoItem(this.processVideo, toolConfig2, fixConfig2);
-            BBPing.TrackInputVideoSize(tag2.videoSize);
+            ProcessVideoItem processVideoItem = new ProcessVideoItem(this.processVideo, toolConfig, fixConfig);
+            BBPing.TrackInputVideoSize(tag.videoSize);
             this.processVideo.Items.Add((RenderVideoItem) processVideoItem);
             // Only the last queued item's configs are kept, and only for usage tracking. They stay
             // null when every selected video was already queued.
-            fixConfig1 = (FixConfig) fixConfig2.Copy();
-            toolConfig1 = toolConfig2.Copy();
+            lastFixConfig = (FixConfig) fixConfig.Copy();
+            lastToolConfig = toolConfig.Copy();
           }
         }
-        BBPing.TrackFilters(fixConfig1);
+        BBPing.TrackFilters(lastFixConfig);
         BBPing.TrackOutputLocation(BBPing.OutputLocation.fs_batch);
         // Counts all selected items, including ones skipped as already queued.
         BBPing.TrackBatchSaveCount(videoFolderBrowser.SelectedItems.Count);
-        BBPing.TrackToolConfig(toolConfig1);
+        BBPing.TrackToolConfig(lastToolConfig);
         if (this.processVideo.Items.Count <= 0)
           return;
         this.fixPlayer.Pause();
@@ -852,12 +852,12 @@ namespace DrareLio
           }
           else
           {
-            double result1 = 0.0;
-            Size result2 = Size.Empty;
-            this._videoManager.createThumbnail(fileName, ref result1, ref result2);
+            double duration = 0.0;
+            Size frameSize = Size.Empty;
+            this._videoManager.createThumbnail(fileName, ref duration, ref frameSize);
             // createThumbnail fills in duration and frame size, and CheckVideoSize decides from
             // that size alone.
-            switch (this._videoManager.CheckVideoSize(result2))
+            switch (this._videoManager.CheckVideoSize(frameSize))
             {
               case VideoManager.CheckVideoState.OK:
                 videoEntry = this._videoManager.Add(fileName, true);
@@ -881,7 +881,7 @@ namespace DrareLio
                 }
               case VideoManager.CheckVideoState.TooLarge:
                 string text = Localization.useString("strLocTooLargeVideoFile");
-                int num = (int) MessageBox.Show(fileName + "\r\n" + text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(fileName + "\r\n" + text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 continue;
               default:
                 continue;
@@ -925,8 +925,8 @@ namespace DrareLio
 
     private void textBoxSearch_TextChanged(object sender, EventArgs e)
     {
-      bool flag = this.textBoxSearch.Text != "";
-      if (flag)
+      bool searching = this.textBoxSearch.Text != "";
+      if (searching)
       {
         this.panelReminder.Visible = true;
         string str = Localization.useString("strLocDisplayResultsFor");
@@ -937,7 +937,7 @@ namespace DrareLio
       }
       this.videoBrowser.SearchString = this.textBoxSearch.Text;
       this.videoBrowser.RefreshBrowser(this._videoManager.Events.Root);
-      if (!flag)
+      if (!searching)
       {
         this.panelReminder.Visible = false;
         this.labelReminder.Text = "";
@@ -956,9 +956,9 @@ namespace DrareLio
       VideoEntry videoEntry = this._videoManager.FindEntry(this.fixPlayer.MediaInfo.Format.name);
       if (videoEntry == null)
         return;
-      VideoEntry.Flags flags1 = videoEntry.flags;
+      VideoEntry.Flags oldFlags = videoEntry.flags;
       videoEntry.SetFlags(flags, set);
-      if (videoEntry.flags == flags1)
+      if (videoEntry.flags == oldFlags)
         return;
       this.videoBrowser.SelectedFolderBrowser.UpdateHeader();
       this.videoBrowser.SelectedFolderBrowser.Invalidate(true);
@@ -970,7 +970,7 @@ namespace DrareLio
     /// </summary>
     public bool IsFolderMonitored(string path)
     {
-      bool flag = false;
+      bool monitored = false;
       EventFolder eventFolder = (EventFolder) null;
       foreach (EventFolder folder in this._videoManager.Events.Folders)
       {
@@ -981,8 +981,8 @@ namespace DrareLio
         }
       }
       if (eventFolder != null)
-        flag = eventFolder.Entry.eventType != EventEntry.Type.Folder || this._videoMonitor.Config.isMonitored(path);
-      return flag;
+        monitored = eventFolder.Entry.eventType != EventEntry.Type.Folder || this._videoMonitor.Config.isMonitored(path);
+      return monitored;
     }
 
     /// <summary>
@@ -1003,35 +1003,35 @@ namespace DrareLio
         }
       }
       EventFolder otherEventFolder = otherFolderBrowser != null ? otherFolderBrowser.EventFolder : (EventFolder) null;
-      int num1 = -1;
+      int anchorTop = -1;
       if (otherFolderBrowser != null)
-        num1 = otherFolderBrowser.Top;
-      bool flag1 = false;
+        anchorTop = otherFolderBrowser.Top;
+      bool changed = false;
       // Walks backwards because entries can be removed from Events.Folders inside the loop.
       for (int index1 = this._videoManager.Events.Folders.Count - 1; index1 >= 0; --index1)
       {
         EventFolder folder = this._videoManager.Events.Folders[index1];
-        bool flag2 = true;
+        bool included = true;
         if (folder.Entry.eventType == EventEntry.Type.Folder)
         {
           string eventPath = folder.Entry.eventPath;
-          int num2 = 0;
+          int longestInclude = 0;
           // Include and exclude lists are matched by substring (Contains), not by prefix, and the
           // longest match wins. Example: folders "C:\Videos" and nmfolders "C:\Videos\Old".
           // "C:\Videos\Old\Trip" matches 9 against 13 characters, so it is hidden. "C:\Videos\New"
           // matches 9 against 0, so it is shown. An equal length hides the folder.
-          foreach (string folder1 in this._videoMonitor.Config.folders)
+          foreach (string includedFolder in this._videoMonitor.Config.folders)
           {
-            if (eventPath.Contains(folder1))
-              num2 = Math.Max(num2, folder1.Length);
+            if (eventPath.Contains(includedFolder))
+              longestInclude = Math.Max(longestInclude, includedFolder.Length);
           }
-          int num3 = 0;
+          int longestExclude = 0;
           foreach (string nmfolder in this._videoMonitor.Config.nmfolders)
           {
             if (eventPath.Contains(nmfolder))
-              num3 = Math.Max(num3, nmfolder.Length);
+              longestExclude = Math.Max(longestExclude, nmfolder.Length);
           }
-          flag2 = num2 > num3;
+          included = longestInclude > longestExclude;
         }
         // Folders with no videos matching the current search are left untouched here, even when
         // they are now excluded.
@@ -1040,22 +1040,22 @@ namespace DrareLio
           VideoFolderBrowser folderBrowser = this.videoBrowser.FindFolderBrowser(folder);
           if (folderBrowser == null)
           {
-            if (flag2)
+            if (included)
             {
               folderBrowser = this.videoBrowser.AddFolder(folder);
-              flag1 = true;
+              changed = true;
             }
           }
-          else if (!flag2)
+          else if (!included)
           {
             this.videoBrowser.RemoveFolder(folder);
-            flag1 = true;
+            changed = true;
           }
-          if (!flag2)
+          if (!included)
             this._videoManager.Events.Folders.Remove(folder);
           else if (folderBrowser.listView.Items.Count != folder.ValidVideosCount(this.videoBrowser.SearchString))
           {
-            flag1 = true;
+            changed = true;
             try
             {
               folderBrowser.RefreshBrowser();
@@ -1068,7 +1068,7 @@ namespace DrareLio
             folderBrowser.CacheThumbsAsync();
         }
       }
-      if (!flag1)
+      if (!changed)
         return;
       this._videoManager.Save();
       this.SortFolders();
@@ -1076,27 +1076,27 @@ namespace DrareLio
         otherFolderBrowser = this.videoBrowser.FindFolderBrowser(otherEventFolder);
       if (otherFolderBrowser == null)
         return;
-      int index2 = this.videoBrowser.FolderBrowsers.IndexOf(otherFolderBrowser);
-      if (index2 <= -1 || index2 >= this.videoBrowser.FolderBrowsers.Count)
+      int anchorIndex = this.videoBrowser.FolderBrowsers.IndexOf(otherFolderBrowser);
+      if (anchorIndex <= -1 || anchorIndex >= this.videoBrowser.FolderBrowsers.Count)
         return;
-      // num4 is the new height of the valid browsers above the anchor. num5 is zero when the
-      // anchor already sits at its old Top, so nothing needs to move.
-      int num4 = 0;
-      for (int index1 = 0; index1 < index2; ++index1)
+      // heightAbove is the new height of the valid browsers above the anchor. scrollShift is zero
+      // when the anchor already sits at its old Top, so nothing needs to move.
+      int heightAbove = 0;
+      for (int index1 = 0; index1 < anchorIndex; ++index1)
       {
         VideoFolderBrowser folderBrowser = this.videoBrowser.FolderBrowsers[index1];
         if (folderBrowser.Valid)
-          num4 += folderBrowser.CalculateNewHeight(this.videoBrowser.panelFolders.ClientRectangle.Width);
+          heightAbove += folderBrowser.CalculateNewHeight(this.videoBrowser.panelFolders.ClientRectangle.Width);
       }
-      int num5 = this.videoBrowser.panelFolders.VerticallyScrolledPosition + num1 - num4;
-      if (num5 == 0)
+      int scrollShift = this.videoBrowser.panelFolders.VerticallyScrolledPosition + anchorTop - heightAbove;
+      if (scrollShift == 0)
         return;
       // Example: the anchor was at Top 40 and the browsers above it now total 300 pixels, so the
       // scroll becomes 260 and the anchor again shows 40 pixels down. vsmax adds the heights of
       // the anchor and the browsers below it.
-      int singleValue = num4 - num1;
-      int vsmax = num4;
-      for (int index1 = index2; index1 < this.videoBrowser.FolderBrowsers.Count; ++index1)
+      int singleValue = heightAbove - anchorTop;
+      int vsmax = heightAbove;
+      for (int index1 = anchorIndex; index1 < this.videoBrowser.FolderBrowsers.Count; ++index1)
       {
         VideoFolderBrowser folderBrowser = this.videoBrowser.FolderBrowsers[index1];
         if (folderBrowser.Valid)
@@ -1262,7 +1262,7 @@ namespace DrareLio
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
