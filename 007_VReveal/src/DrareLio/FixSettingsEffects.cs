@@ -49,24 +49,24 @@ namespace DrareLio
       if (!CarmelTools.dpiIsChanged)
         return;
       this.panel1.Left = 3;
-      int num1 = 9;
-      this.buttonBlackAndWhite.Left = num1;
-      this.labelBlackAndWhite.Left = num1;
-      int num2 = num1 + (this.buttonBlackAndWhite.Width + 15);
-      this.buttonSepia.Left = num2;
-      this.labelSepia.Left = num2;
-      int num3 = num2 + (this.buttonSepia.Width + 15);
-      this.buttonVividColors.Left = num3;
-      this.labelVividColors.Left = num3;
-      int num4 = 12;
-      this.buttonGlow.Left = num4;
-      this.labelGlow.Left = num4;
-      int num5 = num4 + (this.buttonGlow.Width + 15);
-      this.buttonNoise.Left = num5;
-      this.labelNoise.Left = num5;
-      int num6 = num5 + (this.buttonNoise.Width + 15);
-      this.buttonVintage.Left = num6;
-      this.labelVintage.Left = num6;
+      int blackAndWhiteLeft = 9;
+      this.buttonBlackAndWhite.Left = blackAndWhiteLeft;
+      this.labelBlackAndWhite.Left = blackAndWhiteLeft;
+      int sepiaLeft = blackAndWhiteLeft + (this.buttonBlackAndWhite.Width + 15);
+      this.buttonSepia.Left = sepiaLeft;
+      this.labelSepia.Left = sepiaLeft;
+      int vividColorsLeft = sepiaLeft + (this.buttonSepia.Width + 15);
+      this.buttonVividColors.Left = vividColorsLeft;
+      this.labelVividColors.Left = vividColorsLeft;
+      int glowLeft = 12;
+      this.buttonGlow.Left = glowLeft;
+      this.labelGlow.Left = glowLeft;
+      int noiseLeft = glowLeft + (this.buttonGlow.Width + 15);
+      this.buttonNoise.Left = noiseLeft;
+      this.labelNoise.Left = noiseLeft;
+      int vintageLeft = noiseLeft + (this.buttonNoise.Width + 15);
+      this.buttonVintage.Left = vintageLeft;
+      this.labelVintage.Left = vintageLeft;
     }
 
     public event EventHandler SettingModified;
