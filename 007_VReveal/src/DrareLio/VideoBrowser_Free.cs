@@ -1081,17 +1081,17 @@ namespace DrareLio
 		private void locateInGalleryToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			VideoFolderBrowser vfb = SelectedFolderBrowser;
-			int i0 = FolderBrowsers.IndexOf(vfb);
-			if (i0 < 0) return;
+			int selectedIndex = FolderBrowsers.IndexOf(vfb);
+			if (selectedIndex < 0) return;
 
-			VideoFolderBrowser vfb0 = vfb;
+			VideoFolderBrowser firstValidVfb = vfb;
 
 			int j;
-			for (j = 0; j < i0; j++)
+			for (j = 0; j < selectedIndex; j++)
 			{
 				if (FolderBrowsers[j].Valid)
 				{
-					vfb0 = FolderBrowsers[j];
+					firstValidVfb = FolderBrowsers[j];
 					break;
 				}
 			}
@@ -1099,12 +1099,12 @@ namespace DrareLio
 			// The scroll position is the selected browser's distance from the first valid browser,
 			// so Tops of -300 and 500 give 800. If no valid browser comes before it, the selected
 			// browser itself is used, giving 0.
-			int scrollPos = vfb.Top - vfb0.Top;
-			int y2 = vfb.listView.FocusedItemBounds.Top;
+			int scrollPos = vfb.Top - firstValidVfb.Top;
+			int focusedItemTop = vfb.listView.FocusedItemBounds.Top;
 
 			// If the focused thumb starts within one thumb height of the bottom or lower, its
 			// offset is added so it comes into view.
-			if (y2 > (this.Height - ThumbSize.Height)) scrollPos += y2;
+			if (focusedItemTop > (this.Height - ThumbSize.Height)) scrollPos += focusedItemTop;
 
 			carmelVScrollBar.Value = scrollPos;
 			vfb.Invalidate();
