@@ -719,15 +719,15 @@ namespace DrareLio {
         // The percentage is capped at 100 for display and for the 90 % warning test below.
         if (percent > 100) percent = 100;
         
-        string gpu0 = Localization.useString("strLocGPUNo"); //No GPU in the system
-        string gpu1 = Localization.useString("strLocGPUOn"); // grabbed available GPU
-        string gpu2 = Localization.useString("strLocGPUOff"); //for non-supported Feature
-        gpu = gpu0;
+        string gpuNone = Localization.useString("strLocGPUNo"); //No GPU in the system
+        string gpuOn = Localization.useString("strLocGPUOn"); // grabbed available GPU
+        string gpuOff = Localization.useString("strLocGPUOff"); //for non-supported Feature
+        gpu = gpuNone;
         // A device with no reported GPU memory counts as "no GPU". Otherwise the text follows the
         // UseGPU setting.
         if (DraneNia.Core.GPU.TotalGPUMemory(_player.CUDADeviceId) > 0) {
-          if (_fixPlayer.UseGPU) gpu = gpu1;
-          else gpu = gpu2;
+          if (_fixPlayer.UseGPU) gpu = gpuOn;
+          else gpu = gpuOff;
         }
         // Rates below 5 fps keep one decimal and higher rates are truncated. For example, 3.46
         // shows as "3.5 fps" and 29.97 shows as "29 fps".
