@@ -452,8 +452,8 @@ namespace DrareLio
 			trackBarBorderCrop.Value = value - 100;
 			// The text is rebuilt from the track bar's value rather than from the computed one, so
 			// it matches what the bar actually accepted.
-			int value2 = trackBarBorderCrop.Value + 100;
-			textBoxBorderCrop.Text = value2.ToString() + "%";
+			int shownValue = trackBarBorderCrop.Value + 100;
+			textBoxBorderCrop.Text = shownValue.ToString() + "%";
 
 			panelSmoothFlow.Visible = config.smoothFlow;
 			checkBoxSmoothFlow.Checked = config.smoothFlow;
