@@ -279,10 +279,10 @@ namespace DrareLio
                 bmp = Resources.chrome_window_gradient;
 
             //Draw SplitButton Split Line
-            Rectangle r2 = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height - 2);
-            Rectangle r3 = new Rectangle(0, 0, bmp.Width, bmp.Height);
+            Rectangle destRect = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height - 2);
+            Rectangle srcRect = new Rectangle(0, 0, bmp.Width, bmp.Height);
             // The header image is stretched over the header minus its bottom 2 px.
-            g.DrawImage(bmp, r2, r3, GraphicsUnit.Pixel);
+            g.DrawImage(bmp, destRect, srcRect, GraphicsUnit.Pixel);
 
             e.DrawText(TextFormatFlags.Default);
 
@@ -777,7 +777,7 @@ namespace DrareLio
                     List<TreeNode> drives = new List<TreeNode>();
                     List<TreeNode> fileFoldersAndFile = new List<TreeNode>();
                     List<TreeNode> fileSysAncestors = new List<TreeNode>();
-                    List<TreeNode> virtual1 = new List<TreeNode>();
+                    List<TreeNode> movable = new List<TreeNode>();
                     List<TreeNode> nonFileSystems = new List<TreeNode>();
                     List<TreeNode> readOnlyFolders = new List<TreeNode>();
 
@@ -868,7 +868,7 @@ namespace DrareLio
                                 readOnlyFolders.Add(n);
                             }
                             else if (Shell.Tools.HaveAttribute(isfDesktop, pidl, Types.SFGAO.SFGAO_CANMOVE))
-                                virtual1.Add(n);
+                                movable.Add(n);
                             else if (((FolderData)n.Tag).isFileSystem)
                                 fileFoldersAndFile.Add(n);
                             else if (((FolderData)n.Tag).isFileSysAncestor)
@@ -909,7 +909,7 @@ namespace DrareLio
                     FMTools.SortTreeNodesList(ref fileFoldersAndFile, false);
                     FMTools.SortTreeNodesList(ref fileSysAncestors, false);
                     FMTools.SortTreeNodesList(ref nonFileSystems, false);
-                    FMTools.SortTreeNodesList(ref virtual1, false);
+                    FMTools.SortTreeNodesList(ref movable, false);
                     FMTools.SortTreeNodesList(ref readOnlyFolders, false);
 
                     foreach (TreeNode x in drives)
@@ -928,7 +928,7 @@ namespace DrareLio
                     {
                         node.Nodes.Add(x);
                     }
-                    foreach (TreeNode x in virtual1)
+                    foreach (TreeNode x in movable)
                     {
                         node.Nodes.Add(x);
                     }
