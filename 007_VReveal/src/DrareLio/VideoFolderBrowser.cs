@@ -630,13 +630,13 @@ namespace DrareLio
                     break;
 
                 case 1:
-                    string sttring1File = Localization.useString("strLocFile1");
-                    videoFolderHeader.NumFiles = sttring1File;
+                    string oneFileText = Localization.useString("strLocFile1");
+                    videoFolderHeader.NumFiles = oneFileText;
                     break;
 
                 default:
-                    string sttringManyFiles = Localization.useString("strLocFiles");
-                    videoFolderHeader.NumFiles = String.Format("{0} "+sttringManyFiles, numSelected);
+                    string manyFilesText = Localization.useString("strLocFiles");
+                    videoFolderHeader.NumFiles = String.Format("{0} "+manyFilesText, numSelected);
                     break;
 
             }
