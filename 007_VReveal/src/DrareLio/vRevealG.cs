@@ -156,26 +156,26 @@ namespace DrareLio
                 Tools.GetPIDL(sDir, ref pidl);
                 if (pidl != IntPtr.Zero)
                 {
-                    List<IntPtr> ptrList = new List<IntPtr>();
-                    List<IntPtr> ptrList2 = new List<IntPtr>();
+                    List<IntPtr> monitoredPidls = new List<IntPtr>();
+                    List<IntPtr> notMonitoredPidls = new List<IntPtr>();
                     List<string> subFolders = Tools.GetSubFolders(pidl);
                     Marshal.FreeCoTaskMem(pidl);
                     foreach (string folder in _monitorConfig.folders)
                     {
                         IntPtr ptr = IntPtr.Zero;
                         Tools.GetPIDL(folder, ref ptr);
-                        ptrList.Add(ptr);
+                        monitoredPidls.Add(ptr);
                     }
                     foreach (string folder in _monitorConfig.nmfolders)
                     {
                         IntPtr ptr = IntPtr.Zero;
                         Tools.GetPIDL(folder, ref ptr);
-                        ptrList2.Add(ptr);
+                        notMonitoredPidls.Add(ptr);
                     }
                     searchedDirs.Add(sDir);
                     foreach (string folder in subFolders)
                     {
-                        if (_monitorConfig.isMonitored(folder, ptrList, ptrList2))
+                        if (_monitorConfig.isMonitored(folder, monitoredPidls, notMonitoredPidls))
                         {
                             DirSearch(folder, searchedDirs);
                         }
@@ -184,14 +184,14 @@ namespace DrareLio
                             break;
                         }
                     }
-                    foreach (IntPtr ptr in ptrList)
+                    foreach (IntPtr ptr in monitoredPidls)
                     {
                         if (ptr != IntPtr.Zero)
                         {
                             Marshal.FreeCoTaskMem(ptr);
                         }
                     }
-                    foreach (IntPtr ptr in ptrList2)
+                    foreach (IntPtr ptr in notMonitoredPidls)
                     {
                         if (ptr != IntPtr.Zero)
                         {
