@@ -254,7 +254,7 @@ namespace DraneNia.Skin
             ColorMatrix colorMatrix = new ColorMatrix();
             // This maps the percentage to alpha scale. For example, Opacity 50 gives a factor of
             // 0.5.
-            colorMatrix.Matrix33 = (float)(_opacity / 100f);
+            colorMatrix.Matrix33 = _opacity / 100f;
             imageAttr.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             Renderer.DrawImage(pe.Graphics, _backBmp, new Rectangle(0, 0, this.Width, this.Height),new Rectangle(0, 0, this.Width, this.Height), imageAttr);
               

@@ -147,7 +147,7 @@ namespace DraneNia.Skin
 			// Inverse of ValueToBarPos, clamped to [Minimum, Maximum - PageSize] because a drag
 			// can run past either end of the track. Example: barPos 80 with the numbers above
 			// gives 0 + 80*80/160 = 40.
-			int currentValue = Minimum + (int)Math.Round((double)((double)(barPos * (Maximum - Minimum - PageSize)) / (double)(BarLength - ScrollerLength)));
+			int currentValue = Minimum + (int)Math.Round((double)(barPos * (Maximum - Minimum - PageSize)) / (double)(BarLength - ScrollerLength));
 			if (currentValue < Minimum)
 				currentValue = Minimum;
 			if (currentValue > (Maximum - PageSize))

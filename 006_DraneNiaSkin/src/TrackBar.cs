@@ -103,7 +103,7 @@ namespace DraneNia.Skin
 
             // Inverse of ValueToBarPos, clamped to [Minimum, Maximum]. For example, offset 100 on
             // a 200-pixel bar with range 0..100 gives 50.
-            val = (int)Minimum + (int)Math.Round((
+            val = Minimum + (int)Math.Round((
                 (double)barPos * ((double)(Maximum - Minimum) / (double)(barRect.Width))));
 
             if (val < Minimum)
