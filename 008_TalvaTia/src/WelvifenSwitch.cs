@@ -155,7 +155,7 @@ namespace TalvaTia
 		{
 			// Outside Float mode the divisor is 1, so ValueFloat equals ValueInt.
 			float decimals = (Mode == WelvifenSwitchMode.Float) ? (float)Math.Pow(10, FloatDecimals) : 1;
-			return ((float)ValueInt / (float)decimals);
+			return ((float)ValueInt / decimals);
 		}
 
 		// properties
