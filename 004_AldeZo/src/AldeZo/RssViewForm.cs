@@ -67,13 +67,13 @@ namespace AldeZo
 
             //add now
             foreach ( NewsItem item in items) {
-                NewsItemControll i2 = CreateNewsItemControll(item);
+                NewsItemControll itemControl = CreateNewsItemControll(item);
 
-                i2.Location = new Point(x,y);
-                this.pnpMain.Controls.Add(i2);
-                y += i2.Size.Height + 2;
+                itemControl.Location = new Point(x,y);
+                this.pnpMain.Controls.Add(itemControl);
+                y += itemControl.Size.Height + 2;
                     
-                this.newsControls.Add(i2);
+                this.newsControls.Add(itemControl);
                 
             }
             
