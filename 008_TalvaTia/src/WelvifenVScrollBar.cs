@@ -921,7 +921,7 @@ namespace TalvaTia
 			{
 				int curMouseY=Control.MousePosition.Y;
 				int scrolerHeight=this.scrollerHeight;
-				int scrlrY1=this.scrlrY+curMouseY-mouseY;
+				int draggedScrlrY=this.scrlrY+curMouseY-mouseY;
 				int scrollBackTop_Height=_image_ScrollTop==null?0:_image_ScrollTop.Height-1;
 				int barHeight=this.barHeight;
 				// Keeps the free travel barHeight-scrolerHeight at 1 or more for the division
@@ -931,7 +931,7 @@ namespace TalvaTia
 				// Target value from the thumb's drag position in screen coordinates, so tracking
 				// continues while the pointer is outside the control. Example: thumb top 50, top
 				// cap offset 15, range 0..80, free travel 100 gives round(35*80/100.0)=28.
-				int value=(int)Math.Round((scrlrY1-scrollBackTop_Height)*(this.maxValue-this.Minimum)/(double)(barHeight-scrolerHeight));
+				int value=(int)Math.Round((draggedScrlrY-scrollBackTop_Height)*(this.maxValue-this.Minimum)/(double)(barHeight-scrolerHeight));
 				if (Value != value)
 				{
 					int valueDelta=value-Value;
