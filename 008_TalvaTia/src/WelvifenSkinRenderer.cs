@@ -1292,12 +1292,12 @@ namespace TalvaTia
 
             // bottom part
             int w2 = result.Width;
-            int y2 = resultNew.Height - h;
-            int y3 = result.Height - h;
-            gNew.DrawImage(result, new Rectangle(0, y2, w2, h), new Rectangle(0, y3, w2, h), GraphicsUnit.Pixel);
+            int dstBottomY = resultNew.Height - h;
+            int srcBottomY = result.Height - h;
+            gNew.DrawImage(result, new Rectangle(0, dstBottomY, w2, h), new Rectangle(0, srcBottomY, w2, h), GraphicsUnit.Pixel);
 
             int midStart = h;
-            int midEnd = y2;
+            int midEnd = dstBottomY;
             // When the two halves meet or overlap, no filling is needed.
             if (midEnd > midStart)
             {
