@@ -457,7 +457,6 @@ namespace DraneNia.Skin
                     tff |= TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter;
                     break;
                 case ContentAlignment.TopLeft:
-                    tff = tff;
                     break;
                 case ContentAlignment.TopCenter:
                     tff |= TextFormatFlags.HorizontalCenter;
