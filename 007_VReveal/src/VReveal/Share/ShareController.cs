@@ -197,16 +197,16 @@ namespace VReveal.Share
                         CreateButtons = delegate
                         {
                             List<ButtonParam> list = new List<ButtonParam>();
-                            ButtonParam buttonParam = new ButtonParam();
-                            buttonParam.DialogResult = DialogResult.OK;
-                            string text = buttonParam.Text = Localization.useString("strLocContinueAnyway");
-                            buttonParam.IsAcceptButton = true;
-                            list.Add(buttonParam);
-                            ButtonParam buttonParam2 = new ButtonParam();
-                            buttonParam2.DialogResult = DialogResult.Cancel;
-                            string text2 = buttonParam2.Text = Localization.useString("strLocCancel");
-                            buttonParam2.IsCancelButton = true;
-                            list.Add(buttonParam2);
+                            ButtonParam continueButton = new ButtonParam();
+                            continueButton.DialogResult = DialogResult.OK;
+                            continueButton.Text = Localization.useString("strLocContinueAnyway");
+                            continueButton.IsAcceptButton = true;
+                            list.Add(continueButton);
+                            ButtonParam cancelButton = new ButtonParam();
+                            cancelButton.DialogResult = DialogResult.Cancel;
+                            cancelButton.Text = Localization.useString("strLocCancel");
+                            cancelButton.IsCancelButton = true;
+                            list.Add(cancelButton);
                             return list;
                         }
                     };
@@ -228,29 +228,29 @@ namespace VReveal.Share
             uploader.Completed += uploader_Completed;
             try
             {
-                long num = new FileInfo(uploader.File).Length;
+                long fileLength = new FileInfo(uploader.File).Length;
                 // 1073741824 bytes is 1 GiB. Larger files cancel the upload and restore the
                 // popups' upload state.
-                if (num > 1073741824L)
+                if (fileLength > 1073741824L)
                 {
-                    string text3 = Localization.useString("strLocShareVideoSizeLimit");
+                    string message = Localization.useString("strLocShareVideoSizeLimit");
                     string title = Localization.useString("strLocWarning");
-                    MessageBoxEx messageBoxEx2 = new MessageBoxEx(title, text3, showCheckBox: false, checkBoxText: "")
+                    MessageBoxEx messageBoxEx = new MessageBoxEx(title, message, showCheckBox: false, checkBoxText: "")
                     {
                         Width = 480,
                         StartPosition = FormStartPosition.CenterParent,
                         CreateButtons = delegate
                         {
                             List<ButtonParam> list = new List<ButtonParam>();
-                            ButtonParam buttonParam3 = new ButtonParam();
-                            buttonParam3.DialogResult = DialogResult.OK;
-                            string text4 = buttonParam3.Text = "OK";
-                            buttonParam3.IsAcceptButton = true;
-                            list.Add(buttonParam3);
+                            ButtonParam okButton = new ButtonParam();
+                            okButton.DialogResult = DialogResult.OK;
+                            okButton.Text = "OK";
+                            okButton.IsAcceptButton = true;
+                            list.Add(okButton);
                             return list;
                         }
                     };
-                    messageBoxEx2.ShowDialog();
+                    messageBoxEx.ShowDialog();
                     shareYouTube.enableUploadButton();
                     shareYouTube.removeUploadNotifications();
                     shareFacebook.removeUploadNotifications();
@@ -455,8 +455,8 @@ namespace VReveal.Share
             if (dialogResult == DialogResult.OK)
             {
                 // VideoLengthLimit is in minutes. A limit of 20 becomes 1200 seconds.
-                double num = (double)FBuploader.VideoLengthLimit * 60.0;
-                if (fixPlayer.MediaInfo.Format.duration > num)
+                double lengthLimitSeconds = FBuploader.VideoLengthLimit * 60.0;
+                if (fixPlayer.MediaInfo.Format.duration > lengthLimitSeconds)
                 {
                     string text = Localization.useString("strLocShareVideoLengthLimit_FB");
                     text = text.Replace("{MIN}", FBuploader.VideoLengthLimit.ToString());
@@ -505,14 +505,14 @@ namespace VReveal.Share
                 int videoSizeLimit = FBuploader.VideoSizeLimit;
                 // VideoSizeLimit is in megabytes and the file length is in bytes. A limit of 1024
                 // becomes 1073741824.
-                double num = videoSizeLimit * 1024.0 * 1024;
-                long num2 = new FileInfo(fBuploader.fileName).Length;
-                if (num2 > num)
+                double sizeLimitBytes = videoSizeLimit * 1024.0 * 1024;
+                long fileLength = new FileInfo(fBuploader.fileName).Length;
+                if (fileLength > sizeLimitBytes)
                 {
                     // The limit is shown in gigabytes with one decimal, so 1024 becomes "1.0".
-                    double num3 = (double)videoSizeLimit / 1024.0;
+                    double sizeLimitGigabytes = videoSizeLimit / 1024.0;
                     string text = Localization.useString("strLocShareVideoSizeLimit");
-                    text = text.Replace("1", num3.ToString("N1"));
+                    text = text.Replace("1", sizeLimitGigabytes.ToString("N1"));
                     MessageBox.Show(text);
                     shareFacebook.enableUploadButton();
                     shareYouTube.removeUploadNotifications();
@@ -584,10 +584,10 @@ namespace VReveal.Share
                 // Replacing an existing file needs a Yes. Any other answer cancels the save.
                 if (File.Exists(shareSavePopup.FileName))
                 {
-                    string text = Localization.useString("strLocSureReplace1");
-                    string text2 = Localization.useString("strLocSureReplace2");
-                    string text3 = Localization.useString("strLocSureReplace3");
-                    if (MessageBox.Show(text + " " + shareSavePopup.FileName + " " + text2 + "\n" + text3, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                    string theFileText = Localization.useString("strLocSureReplace1");
+                    string alreadyExistsText = Localization.useString("strLocSureReplace2");
+                    string replaceQuestion = Localization.useString("strLocSureReplace3");
+                    if (MessageBox.Show(theFileText + " " + shareSavePopup.FileName + " " + alreadyExistsText + "\n" + replaceQuestion, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
                         return false;
                     }
@@ -622,22 +622,21 @@ namespace VReveal.Share
             // A frame height of 0 means the source height is kept, so the HD test uses the
             // player's video height. Above 576 counts as HD, so a 720-line output is HD and a
             // 576-line one is not.
-            int num = (frameSize.Height == 0) ? fixPlayer.player.VideoSize.Height : frameSize.Height;
-            bool flag = num > 576;
-            bool flag2 = fixPlayer.player.VideoSize.Height > 576;
-            bool num2 = clean2xSuperRes;
-            bool flag3 = Path.GetExtension(outputFileName).ToLower() == ".mp4";
+            int outputHeight = (frameSize.Height == 0) ? fixPlayer.player.VideoSize.Height : frameSize.Height;
+            bool hdOutput = outputHeight > 576;
+            bool hdSource = fixPlayer.player.VideoSize.Height > 576;
+            bool mp4Output = Path.GetExtension(outputFileName).ToLower() == ".mp4";
             // In the trial version, registered filters, HD output, 2x super-resolution or MP4
             // output only show the upgrade form. Returning null queues nothing, and the caller
             // treats null as a failed save.
             if (Protection.IsTrialVersion())
             {
-                if (fixPlayer._fixConfig.HasRegFilters || flag || num2 || flag3)
+                if (fixPlayer._fixConfig.HasRegFilters || hdOutput || clean2xSuperRes || mp4Output)
                 {
                     bool clean = fixPlayer._fixConfig.clean;
                     bool vintage = fixPlayer._fixConfig.vintage;
                     bool colorAuto = fixPlayer._fixConfig.colorAuto;
-                    SaveUpgradeForm saveUpgradeForm = new SaveUpgradeForm(flag, clean, vintage, flag3, colorAuto);
+                    SaveUpgradeForm saveUpgradeForm = new SaveUpgradeForm(hdOutput, clean, vintage, mp4Output, colorAuto);
                     saveUpgradeForm.ShowDialog();
                     return null;
                 }
@@ -672,7 +671,7 @@ namespace VReveal.Share
             toolConfig.qualitySettings = qualitySettings;
             toolConfig.qualitySettings.mediaLooksPriority = desktopConfig.mediaLooksPriority;
             toolConfig.compareMode = compareMode;
-            toolConfig.videoAspect = new SizeF((float)fixPlayer.MediaInfo.Video.aspectWidth, (float)fixPlayer.MediaInfo.Video.aspectHeight);
+            toolConfig.videoAspect = new SizeF(fixPlayer.MediaInfo.Video.aspectWidth, fixPlayer.MediaInfo.Video.aspectHeight);
             fixPlayer.AdjustVideoAspect(ref toolConfig.videoAspect, fixConfig.aspectRatioValue);
             toolConfig.GPUDeviceId = desktopConfig.CUDADeviceId;
             if (desktopConfig.CUDADeviceId >= 0)
@@ -680,18 +679,18 @@ namespace VReveal.Share
                 // 921600 is 1280*720. Output smaller than that, or a GPU reporting over 512 of
                 // memory, lets the same CUDA device also do the encoding. Otherwise the encoding
                 // device is left at its default.
-                int num3 = 921600;
-                int num4 = toolConfig.frameSize.Width * toolConfig.frameSize.Height;
-                if (num4 < num3 || GPU.TotalGPUMemory(desktopConfig.CUDADeviceId) > 512)
+                int hdFramePixels = 921600;
+                int outputPixels = toolConfig.frameSize.Width * toolConfig.frameSize.Height;
+                if (outputPixels < hdFramePixels || GPU.TotalGPUMemory(desktopConfig.CUDADeviceId) > 512)
                 {
                     toolConfig.qualitySettings.cudaEncodingDevice = desktopConfig.CUDADeviceId;
                 }
             }
             // Super-resolution is dropped when the source is already HD, when no frame size was
             // chosen, or when the output is smaller than the source.
-            if (num2 && (flag2 || frameSize == Size.Empty || (frameSize.Height < fixPlayer.player.VideoSize.Height && frameSize != Size.Empty)))
+            if (clean2xSuperRes && (hdSource || frameSize == Size.Empty || (frameSize.Height < fixPlayer.player.VideoSize.Height && frameSize != Size.Empty)))
             {
-                num2 = false;
+                clean2xSuperRes = false;
             }
             // The trial version may still render, but with clean and vintage switched off in the
             // copy only.
