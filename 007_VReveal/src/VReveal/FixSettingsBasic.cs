@@ -113,8 +113,8 @@ namespace VReveal
                 config.contrastShadows = 0;
             }
             // Fill light has no bool of its own: it is on whenever the amount is above zero.
-            bool flag = config.contrastFillLight > 0;
-            if (flag != this.buttonFillLight.Checked)
+            bool fillLightOn = config.contrastFillLight > 0;
+            if (fillLightOn != this.buttonFillLight.Checked)
             {
                 config.contrastFillLight = FixConsts.contrastFillLight(this.buttonFillLight.Checked);
             }
@@ -231,10 +231,9 @@ namespace VReveal
         private int FlowPanelHeight(FlowLayoutPanel flowLayoutPanel)
         {
             Size size = flowLayoutPanel.Controls[0].Size;
-            int num = flowLayoutPanel.Width / size.Width;
-            int num2 = (flowLayoutPanel.Controls.Count + num - 1) / num;
-            int num3 = num2 * size.Height + 4;
-            return num3;
+            int controlsPerRow = flowLayoutPanel.Width / size.Width;
+            int rows = (flowLayoutPanel.Controls.Count + controlsPerRow - 1) / controlsPerRow;
+            return rows * size.Height + 4;
         }
 
         public event EventHandler OnResetAll;
