@@ -480,16 +480,16 @@ namespace VReveal.Fix
             {
                 // Each tick moves half the remaining distance, truncated toward zero and capped at
                 // 250 px. Going from Left 17 to -295 takes steps of -156, -78, -39, -19 and so on,
-                // until the gap is 1 px; then num is 0, so the panel snaps to the target and the
+                // until the gap is 1 px; then step is 0, so the panel snaps to the target and the
                 // timer stops.
-                int num = (-this.ScrollTarget - panelHolder.Left) / 2;
-                if (Math.Abs(num) > 250)
+                int step = (-this.ScrollTarget - panelHolder.Left) / 2;
+                if (Math.Abs(step) > 250)
                 {
-                    num = (num < 0) ? -250 : 250;
+                    step = (step < 0) ? -250 : 250;
                 }
-                if (num != 0)
+                if (step != 0)
                 {
-                    panelHolder.Left += num;
+                    panelHolder.Left += step;
                 }
                 else
                 {
