@@ -75,11 +75,11 @@ namespace VReveal
                     // receives.
                     if (cmdLine.autoPlay)
                     {
-                        Win32API.PostMessage(process.MainWindowHandle, 1026u, 0, 0);
+                        Win32API.PostMessage(process.MainWindowHandle, CustomConstants.CM_AUTOPLAY, 0, 0);
                     }
                     else
                     {
-                        Win32API.PostMessage(process.MainWindowHandle, 1025u, 0, 0);
+                        Win32API.PostMessage(process.MainWindowHandle, CustomConstants.CM_LOAD_VIDEO, 0, 0);
                     }
                     return 1;
                 }
@@ -96,7 +96,7 @@ namespace VReveal
             // this copy sets itself up.
             if (cmdLine.restarted)
             {
-                Win32API.PostMessage(cmdLine.restartedHWnd, 1690u, 0, 0);
+                Win32API.PostMessage(cmdLine.restartedHWnd, CustomConstants.CM_RESTART, 0, 0);
             }
 
             // Both folders must exist before Restore10Database and the config code write into
