@@ -748,8 +748,8 @@ namespace VReveal.Browse
             int row = index / Cols;
             int col = index % Cols;
             int horizontalTotal = PredictedWidth - Padding.Horizontal;
-            int unusedRemainder = (horizontalTotal - Cols * ItemSize.Width) / Cols;
-            int left = Padding.Left + col * (ItemSize.Width + unusedRemainder) + unusedRemainder / 2;
+            int spareShare = (horizontalTotal - Cols * ItemSize.Width) / Cols;
+            int left = Padding.Left + col * (ItemSize.Width + spareShare) + spareShare / 2;
 
             if (SelectedItems.Count == 1 && HasAssets)
             {
@@ -773,7 +773,7 @@ namespace VReveal.Browse
         public Rectangle AssetBounds()
         {
             int horizontalTotal = PredictedWidth - Padding.Horizontal;
-            int unusedRemainder = (horizontalTotal - Cols * ItemSize.Width) / Cols;
+            int spareShare = (horizontalTotal - Cols * ItemSize.Width) / Cols;
 
             if (SelectedItems.Count == 1 && HasAssets)
             {
