@@ -46,10 +46,10 @@ namespace VReveal
 
             Common.VersionInfo vi = Common.GetVersion();
 
-            string useString = Localization.useString("strLocVersion");
+            string versionText = Localization.useString("strLocVersion");
             // For example, distro "X", assembly 3.1.2 and revision 4567 show as "<localized
             // Version>: X-3.1.2.4567".
-            labelCarmelVersion.Text = String.Format(useString+ ": {0}-{1}.{2}.{3}.{4}",
+            labelCarmelVersion.Text = String.Format(versionText+ ": {0}-{1}.{2}.{3}.{4}",
                     vi.szDistro, apVersion.Major, apVersion.Minor, apVersion.Build, SvnData.Revision);
 
             // Shown only when the installed copy is not a trial.

@@ -85,29 +85,29 @@ namespace VReveal
         /// </summary>
         public void setImage( UploadType upType )
         {
-            string useString = Localization.useString("strLocUploadComplete");
-            string useString2 = Localization.useString("strLocYouCanViewVideos");
-            string useString3 = Localization.useString("strLocYouCanViewPhotos");
+            string uploadComplete = Localization.useString("strLocUploadComplete");
+            string viewVideos = Localization.useString("strLocYouCanViewVideos");
+            string viewPhotos = Localization.useString("strLocYouCanViewPhotos");
 
             // YouTube
             if( upType == UploadType.YouTube ){
                 panelSite.Image = VReveal.Properties.Resources.youtube_icon;
                 uploadCompletePopup.SetLink( "http://www.youtube.com/my_videos" );
-                uploadCompletePopup.NotificationText = useString + " \n" + useString2;
+                uploadCompletePopup.NotificationText = uploadComplete + " \n" + viewVideos;
             }
             
             // Facebook
             if( upType == UploadType.FacebookVideo ){
                 panelSite.Image = VReveal.Properties.Resources.facebook_icon;
                 uploadCompletePopup.SetLink("http://www.facebook.com/video/");
-                uploadCompletePopup.NotificationText = useString + " \n" + useString2;
+                uploadCompletePopup.NotificationText = uploadComplete + " \n" + viewVideos;
             }
 
             // Facebook photos
             if (upType == UploadType.FacebookImg){
                 panelSite.Image = VReveal.Properties.Resources.facebook_icon;
                 uploadCompletePopup.SetLink("http://www.facebook.com/profile.php");
-                uploadCompletePopup.NotificationText = useString + " \n" + useString3;
+                uploadCompletePopup.NotificationText = uploadComplete + " \n" + viewPhotos;
             }
         }
 
@@ -141,22 +141,22 @@ namespace VReveal
             labelRenderPercent.Text = "0%";
             labelRenderTime.Text = "";
 
-            string useString = Localization.useString("strLocUploading");
-            this.groupBox1.Text = useString;
+            string uploading = Localization.useString("strLocUploading");
+            this.groupBox1.Text = uploading;
 
             // The popup appears only on success. A cancelled upload just hides the form, and an
             // error shows a message box instead.
             if (!e.Cancelled && e.Error == null)
             {
                 TimeSpan passedTime = DateTime.Now - timeStartUpload;
-                string useString2 = Localization.useString("strLocTotalTime");
+                string totalTime = Localization.useString("strLocTotalTime");
                 uploadCompletePopup.Show();
             }
 
             if (e.Error != null)
             {
-                string useString3 = Localization.useString("strLocUploadSuccessNotificationError2");
-                string msg = useString3 + "\n" + e.Error.Message;
+                string uploadFailed = Localization.useString("strLocUploadSuccessNotificationError2");
+                string msg = uploadFailed + "\n" + e.Error.Message;
                 MessageBox.Show(msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -192,10 +192,10 @@ namespace VReveal
                 {
                     previousProgressChangeTime = DateTime.Now.Ticks;
 
-                    string useString = Localization.useString("strLocTimeRemaining");
+                    string timeRemaining = Localization.useString("strLocTimeRemaining");
                     // remainingTime is in whole seconds. For example, 3725 shows as 01:02:05.
                     labelRenderTime.Text =
-                        String.Format(useString+" {0:00}:{1:00}:{2:00}", remainingTime / 3600, remainingTime / 60 % 60, remainingTime % 60);
+                        String.Format(timeRemaining+" {0:00}:{1:00}:{2:00}", remainingTime / 3600, remainingTime / 60 % 60, remainingTime % 60);
                     // Mirrors the percent in the owner's title bar.
                     _owner.Text = this.groupBox1.Text + " - " + labelRenderPercent.Text;
                 }
@@ -218,9 +218,9 @@ namespace VReveal
 
         protected override void CancelClicked()
         {
-            string useString = Localization.useString("strLocSureToCancelUpload");
+            string sureToCancel = Localization.useString("strLocSureToCancelUpload");
             DialogResult result = MessageBox.Show(
-                                    useString,
+                                    sureToCancel,
                                 Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
             if (result == DialogResult.Yes)
