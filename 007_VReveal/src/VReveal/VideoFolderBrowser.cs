@@ -376,7 +376,6 @@ namespace VReveal
             int seconds = (int)timestamp % 60;
             int minutes = (int)timestamp / 60 % 60;
             int hours =  (int)timestamp / 3600;
-            int Millis = (int)(timestamp * 100.0) % 100;
             if (hours > 0)
             {
                 return hours + ":" + String.Format("{0:00}", minutes) + ":" + String.Format("{0:00}", seconds);
@@ -392,15 +391,15 @@ namespace VReveal
             // The overlay is static and shared by every folder. It is redrawn only when
             // AllocRenderBitmap reports a fresh allocation, so all thumbs must share one image
             // size.
-            bool bNewAlloc3 = DraneNia.Skin.Renderer.AllocRenderBitmap(ref _bmpShadeOverlay, rectImage.Size);
+            bool bNewAlloc = DraneNia.Skin.Renderer.AllocRenderBitmap(ref _bmpShadeOverlay, rectImage.Size);
 
             Graphics gr = null;
-            if (bNewAlloc3)
+            if (bNewAlloc)
             {
                 gr = Graphics.FromImage(_bmpShadeOverlay);
             }
 
-            if (bNewAlloc3)
+            if (bNewAlloc)
             {
                 Rectangle rectImageInside;
                 Bitmap bmpT = Resources.gallery_overlay;
