@@ -821,10 +821,10 @@ namespace VReveal
 					bool isMyComputerNode = FMTools.FolderPathFromTag(node.Tag).ToUpperInvariant() == this._myComp.ToUpperInvariant();
 					if (isMyComputerNode)
 						this.EnumDrives(shellFolder, node, ref listDrives);
-					int ret2 = shellFolder.EnumObjects(IntPtr.Zero,
+					int ret = shellFolder.EnumObjects(IntPtr.Zero,
 						DrareLio.Shell.Types.SHCONTF.SHCONTF_FOLDERS,
 						out pEnumIDListTmp);
-					if (ret2 == SHCONST.S_OK)
+					if (ret == SHCONST.S_OK)
 					{
 						pEnumIDList = 
 							(IEnumIDList)Marshal.GetObjectForIUnknown(pEnumIDListTmp);
@@ -1563,7 +1563,7 @@ namespace VReveal
 			{
 				if (this.folders.IndexOf(checkedName) != -1)//since the node is unchecked we remove it from monitored folders
 					this.RemoveFolderFromFoldersList(checkedName);
-				TreeNode nd1 = this.FindNode(checkedName);
+				TreeNode unchknd = this.FindNode(checkedName);
 				//removing children folders from the monitored folders list which are unchecked ones
 				for (int i = this.folders.Count - 1; i >= 0; i--)
 				{
@@ -1578,14 +1578,14 @@ namespace VReveal
 						}
 						//go up until the level of the unchecked node, a not monitored folder
 						//or a not selectable node
-						while (nd.Level > nd1.Level)
+						while (nd.Level > unchknd.Level)
 						{
 							nd = nd.Parent;
 							string ndp = FMTools.FolderPathFromTag(nd.Tag);
 							if (this.notMonitoredFolders.IndexOf(ndp) != -1 || !((nd.Tag as FolderData).Selectable))
 								break;
 						}
-						if (nd == nd1)
+						if (nd == unchknd)
 							this.folders.Remove(monFolder);
 					}
 				}
