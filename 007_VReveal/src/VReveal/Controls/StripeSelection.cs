@@ -640,11 +640,11 @@ namespace VReveal.Controls
 			
 			if (hitTest == Marker.None)
 			{
-				Rectangle rect3 = new Rectangle(
+				Rectangle rectPos = new Rectangle(
 					x - ScrollSensitiveWidth / 2, rect.Top,
 					ScrollSensitiveWidth, rect.Height);
 
-				if (rect3.Contains(point))
+				if (rectPos.Contains(point))
 					hitTest = Marker.Pos;
 			}
 			
