@@ -342,16 +342,16 @@ namespace VReveal
 		        else 
 		        {
 			        rez = false;
-			        Boolean stop2 = false;
+			        Boolean found = false;
                     
 			        // This falls back to case-sensitive string matching, cutting one segment per
 			        // pass: C:\A\B, then C:\A, then C:, then stop.
 			        string foldParent = folderName; //If none of previous worked, try to find if any of parents is monitored or not
-			        while(!stop2)
+			        while(!found)
 			        {
-				        if(this.folders.Contains(foldParent)) { rez = true; stop2 = true; }
-				        else if(this.nmfolders.Contains(foldParent)) { rez = false; stop2 = true; }
-				        if(!stop2)
+				        if(this.folders.Contains(foldParent)) { rez = true; found = true; }
+				        else if(this.nmfolders.Contains(foldParent)) { rez = false; found = true; }
+				        if(!found)
 				        {
 					        if(!foldParent.Contains("\\")) { break; }
 					        foldParent = foldParent.Substring(0,foldParent.LastIndexOf("\\"));
