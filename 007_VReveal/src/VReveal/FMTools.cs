@@ -112,7 +112,7 @@ namespace VReveal
             DrareLio.Shell.Tools.GetDesktopShellFolder(ref shellFolder);
             for (int i = 0; i < pidls.Count; i++)
             {
-                pidl = (IntPtr)((IntPtr)pidls[i]);
+                pidl = pidls[i];
                 Guid riid = SHC.IID_IShellFolder;
                 hr = shellFolder.BindToObject(pidl, (IntPtr)0, ref riid, out ptrSF);
                 if (hr != SHC.S_OK)

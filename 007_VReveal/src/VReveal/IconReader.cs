@@ -91,7 +91,7 @@ namespace VReveal
                     IntPtr.Zero,
                     out yIunknown);
 
-                if ((double)ret.ToInt32() == (double)myConst.S_OK)
+                if (ret.ToInt32() == myConst.S_OK)
                 {
                     int yFlags = 0;
                     myIExtractIcon = (IExtractIcon)System.Runtime.InteropServices.Marshal.GetTypedObjectForIUnknown(yIunknown, typeof(IExtractIcon));
@@ -111,7 +111,7 @@ namespace VReveal
                 }
 
                 //もし取得していたら、、
-                if ((double)ret.ToInt32() == (double)myConst.S_OK)
+                if (ret.ToInt32() == myConst.S_OK)
                 {
                     // A null or empty buffer becomes "", so ExtractIconEx always gets a non-null
                     // string.
