@@ -256,14 +256,14 @@ namespace VReveal
          this.trackBarSharpenFocus.Value = (int)Math.Round(config.sharpenFocus*50);
          TextBoxValidatingTool.UpdateTextBox(trackBarSharpenFocus, false);   
          
-         this.trackBarSharpenLevel.Value = (int)(config.sharpenLevel); 
+         this.trackBarSharpenLevel.Value = config.sharpenLevel; 
          TextBoxValidatingTool.UpdateTextBox(trackBarSharpenLevel, false);
         
-         this.trackBarFillLight.Value = (int)(config.contrastFillLight);
+         this.trackBarFillLight.Value = config.contrastFillLight;
          TextBoxValidatingTool.UpdateTextBox(trackBarFillLight, false);
-         this.trackBarHighlights.Value = (int)(config.contrastHighlights);
+         this.trackBarHighlights.Value = config.contrastHighlights;
          TextBoxValidatingTool.UpdateTextBox(trackBarHighlights, false);
-         this.trackBarShadows.Value = (int)(config.contrastShadows);
+         this.trackBarShadows.Value = config.contrastShadows;
          TextBoxValidatingTool.UpdateTextBox(trackBarShadows, false);
          
          if(config.contrastAuto == true)
@@ -275,10 +275,10 @@ namespace VReveal
 				this.checkBoxAutoContrastOff.Checked = true;
 			}
 
-         this.trackBarWhiteBalance.Value = (int)(config.colorTemperature);
+         this.trackBarWhiteBalance.Value = config.colorTemperature;
 			// Keeps the white balance preview in step with the slider, as the Scroll handler does.
-			this.wbLutControl.ColorTemperaturePercent = (int)(trackBarWhiteBalance.Value);
-         this.trackBarSaturation.Value = (int)(config.colorSaturation);
+			this.wbLutControl.ColorTemperaturePercent = trackBarWhiteBalance.Value;
+         this.trackBarSaturation.Value = config.colorSaturation;
          TextBoxValidatingTool.UpdateTextBox(trackBarSaturation, false);
          
 
@@ -367,7 +367,7 @@ namespace VReveal
 
       private void trackBarWhiteBalance_Scroll(object sender, System.EventArgs e)
       {
-			this.wbLutControl.ColorTemperaturePercent = (int)(trackBarWhiteBalance.Value);
+			this.wbLutControl.ColorTemperaturePercent = trackBarWhiteBalance.Value;
 			this.modified = true;
 		}
 
