@@ -60,10 +60,10 @@ namespace VReveal
                     // The .csr file holds four little-endian 32-bit integers in the order top,
                     // left, bottom, right, in original-image pixels; any length other than 16
                     // bytes yields an empty rectangle.
-                    int top = (int)(rcbytes[0] + (rcbytes[1] << 8) + (rcbytes[2] << 16) + (rcbytes[3] << 24));
-                    int left = (int)(rcbytes[4] + (rcbytes[5] << 8) + (rcbytes[6] << 16) + (rcbytes[7] << 24));
-                    int bottom = (int)(rcbytes[8] + (rcbytes[9] << 8) + (rcbytes[10] << 16) + (rcbytes[11] << 24));
-                    int right = (int)(rcbytes[12] + (rcbytes[13] << 8) + (rcbytes[14] << 16) + (rcbytes[15] << 24));
+                    int top = rcbytes[0] + (rcbytes[1] << 8) + (rcbytes[2] << 16) + (rcbytes[3] << 24);
+                    int left = rcbytes[4] + (rcbytes[5] << 8) + (rcbytes[6] << 16) + (rcbytes[7] << 24);
+                    int bottom = rcbytes[8] + (rcbytes[9] << 8) + (rcbytes[10] << 16) + (rcbytes[11] << 24);
+                    int right = rcbytes[12] + (rcbytes[13] << 8) + (rcbytes[14] << 16) + (rcbytes[15] << 24);
                     rect = new Rectangle(left, top, right - left, bottom - top);
                 }
             }

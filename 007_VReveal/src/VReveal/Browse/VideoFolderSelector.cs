@@ -380,7 +380,7 @@ namespace VReveal.Browse
 			// Each slot is 120 px, a 110 px button plus a 10 px gap, and the trailing gap is
 			// dropped. With 5 folders the row is 590 px, so a 400 px panel allows offsets 0 to
 			// 190. Zero is checked last, so a row narrower than the panel always stays at 0.
-			int width = (int)panelDates.Controls.Count * 120 - _separatorWidth;
+			int width = panelDates.Controls.Count * 120 - _separatorWidth;
 			
 			if (newValue > width - panelDates.Width)
 				newValue = width - panelDates.Width;

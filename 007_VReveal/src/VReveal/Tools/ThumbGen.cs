@@ -287,7 +287,7 @@ namespace VReveal.Tools
                 // 1600x900 crop into 100x100, width becomes 900 and X moves by 350.
                 int cropWidth = (int)(thumbnailAspectRatio * cropRect.Height);
                 //recenter
-                cropRect.X += (int)((cropRect.Width - cropWidth) / 2);
+                cropRect.X += (cropRect.Width - cropWidth) / 2;
                 cropRect.Width = cropWidth;
             }
             else if (thumbnailAspectRatio > cropAspectRatio)
@@ -295,12 +295,12 @@ namespace VReveal.Tools
                 // Crop is taller than the target: keep the width and shorten the height, moving Y
                 // by half the removed amount.
                 int cropHeight = (int)(cropRect.Width / thumbnailAspectRatio);
-                cropRect.Y += (int)((cropRect.Height - cropHeight) / 2);
+                cropRect.Y += (cropRect.Height - cropHeight) / 2;
                 cropRect.Height = cropHeight;
             }
 
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
-            graphics.DrawImage(inputBitmap, new Rectangle(0, 0, (int)cropSize.Width, (int)cropSize.Height), cropRect, GraphicsUnit.Pixel);
+            graphics.DrawImage(inputBitmap, new Rectangle(0, 0, cropSize.Width, cropSize.Height), cropRect, GraphicsUnit.Pixel);
         }
 
     }
