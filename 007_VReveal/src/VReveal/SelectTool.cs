@@ -328,8 +328,8 @@ namespace VReveal
 		Point PointToRenderRect(Point point)
 		{
 			Point result = new Point();
-            result.X = (int)((double)(((double)point.X - (double)_target.RenderRect.Left)) / Zoom.X);
-            result.Y = (int)((double)(((double)point.Y - (double)_target.RenderRect.Top)) / Zoom.Y);
+            result.X = (int)(((double)point.X - (double)_target.RenderRect.Left) / Zoom.X);
+            result.Y = (int)(((double)point.Y - (double)_target.RenderRect.Top) / Zoom.Y);
 			return result;
 		}
         
