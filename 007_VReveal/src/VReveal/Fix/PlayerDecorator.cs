@@ -394,10 +394,10 @@ namespace VReveal.Fix
                 DateTimeFormatInfo dtfmt = new DateTimeFormatInfo();
                 dtfmt = Program.systemCulture.DateTimeFormat;
 
-                string d1 = _player.DateModified.ToString("d", dtfmt);
-                string t1 = _player.DateModified.ToString("t", dtfmt);
-                string d2 = "";
-                d2 = "     " + d1 + ", " + t1;
+                string date = _player.DateModified.ToString("d", dtfmt);
+                string time = _player.DateModified.ToString("t", dtfmt);
+                string dateTime = "";
+                dateTime = "     " + date + ", " + time;
 
                 Graphics gr = Graphics.FromHwnd(_player.HostControl.Handle);
                 // Widths are measured from fixed worst-case samples, not the current values, so
@@ -406,7 +406,7 @@ namespace VReveal.Fix
                 int fntSizeWSmm = (int)fontSize.Width;
                 fontSize = gr.MeasureString( "   30.0 fps [100%]   "+mode, panelInfo.Font);
                 int fntSizeFR = (int)fontSize.Width;
-                fontSize = gr.MeasureString(d2, panelInfo.Font);
+                fontSize = gr.MeasureString(dateTime, panelInfo.Font);
                 int fntDateTime = (int)fontSize.Width;
                 int ButtonsWidth = 0;
                 if (buttonUpgradePremium.Visible)
@@ -421,7 +421,7 @@ namespace VReveal.Fix
                 int t_flen = _player.HostControl.Width - 32 - ButtonsWidth - fntSizeWSmm - fntSizeFR - fntDateTime; // left & right margin pixels 
                 if (t_flen < 150)
                 {
-                    d2 = ""; fntDateTime = 0;
+                    dateTime = ""; fntDateTime = 0;
                     t_flen = _player.HostControl.Width - 32 - ButtonsWidth - fntSizeWSmm - fntSizeFR;
                 }
 
@@ -437,7 +437,7 @@ namespace VReveal.Fix
                 }
                
                 // gpustate is always empty here.
-                panelInfo.Text = fn + d2 + resol + fps + gpustate;
+                panelInfo.Text = fn + dateTime + resol + fps + gpustate;
                 panelInfo.LinkText = info;
 
                 _fixPlayer.playerHost.Text = panelInfo.Text;
