@@ -431,21 +431,21 @@ namespace DrareLio.Controls
       Graphics g = e.Graphics;
       Pen p = new Pen(Color.Orange, 2);
 
-      double value1;
-      double value2;
+      double percent;
+      double trackWidth;
       int x;
 
       foreach (double val in this.framesPositions)
       {
-        value1 = val;
+        percent = val;
 
         // Frame positions are percentages; values above 100 are not drawn.
-        if (value1 <= 100)
+        if (percent <= 100)
         {
-          value2 = (double)(this.Width - buttonThumb.Width);
+          trackWidth = (double)(this.Width - buttonThumb.Width);
           // Scaled over the control width minus the knob width: 263 - 24 = 239, so 50 gives 119.5,
           // which Convert.ToInt32 rounds to the even 120.
-          x = Convert.ToInt32(value2 * value1 / 100);
+          x = Convert.ToInt32(trackWidth * percent / 100);
 
           g.DrawLine(p, x, 0, x, this.Height);
         }
