@@ -330,9 +330,9 @@ namespace VReveal.Share
 					return false;
 				}
 				comboBoxCategory.Items.Clear();
-				foreach (object item2 in list)
+				foreach (object category in list)
 				{
-					comboBoxCategory.Items.Add(item2);
+					comboBoxCategory.Items.Add(category);
 				}
 			}
 			else
