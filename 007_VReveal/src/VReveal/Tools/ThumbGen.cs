@@ -194,7 +194,7 @@ namespace VReveal.Tools
                 {
                     if (_exited != null)
                     {
-                        _exited((object)this, null);
+                        _exited(this, null);
                     }
                 }
             }
