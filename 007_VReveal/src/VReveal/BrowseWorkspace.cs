@@ -1512,7 +1512,7 @@ namespace VReveal
 		/// </summary>
 		private void CheckGPUMemory(Size vSize)
 		{
-			if (desktopConfig.useGPU && vSize.Height >= 1080 && DraneNia.Core.GPU.TotalGPUMemory(desktopConfig.CUDADeviceId) < 480)
+			if (desktopConfig.useGPU && vSize.Height >= 1080 && DraneNia.Core.GPU.TotalGPUMemory(desktopConfig.CUDADeviceId) < FixPlayer.GPU_MEMORY_512_MIN)
 			{
 				string strEnhancing1080p = Localization.useString("strLocEnhancing1080p");
 				if (desktopConfig.showGPUMemoryWarning)

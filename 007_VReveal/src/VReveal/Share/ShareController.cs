@@ -650,7 +650,7 @@ namespace VReveal.Share
             {
                 // A source of 1080 lines or more on a GPU reporting under 480 of memory falls back
                 // to the CPU. Every other case passes the user's GPU setting through unchanged.
-                if (fixPlayer.player.VideoSize.Height >= 1080 && GPU.TotalGPUMemory(desktopConfig.CUDADeviceId) < 480)
+                if (fixPlayer.player.VideoSize.Height >= 1080 && GPU.TotalGPUMemory(desktopConfig.CUDADeviceId) < FixPlayer.GPU_MEMORY_512_MIN)
                 {
                     toolConfig.useGPU = false;
                 }
