@@ -187,12 +187,12 @@ namespace VReveal
 
       var now = DateTime.Now.Ticks;
       // There are 10,000,000 ticks in one second.
-      var secsTranscurridos = (now - timeStartRender.Ticks) / 10000000.0;
+      var secsRendered = (now - timeStartRender.Ticks) / 10000000.0;
       // Only the first Processing event in each new whole second is acted on. Events within the
       // same second are dropped.
-      if ((int)secsTranscurridos == (int)oldSecsRendered) 
+      if ((int)secsRendered == (int)oldSecsRendered) 
         return;
-      oldSecsRendered = secsTranscurridos;        
+      oldSecsRendered = secsRendered;        
 
       var item = eventArgs.item as ProcessVideoItem;
       this.groupBox1.Text = item.ToString();
@@ -210,12 +210,12 @@ namespace VReveal
         return;
       
       // No estimate is shown before 3 seconds have elapsed.
-      if (secsTranscurridos < 3) 
+      if (secsRendered < 3) 
         return;
 
       // Remaining time is extrapolated at the rate so far. For example, 30 s elapsed at 25% gives
       // 30*75/25 = 90 s, shown as 00:01:30.
-      var remainingSecs = (int)(secsTranscurridos * (100 - progress) / progress);
+      var remainingSecs = (int)(secsRendered * (100 - progress) / progress);
       this.labelRenderPercent.Text = String.Format("{0}%", (int)progress);
       var tstr = Localization.useString("strLocTimeRemaining");
 
