@@ -52,15 +52,15 @@ namespace VReveal
 
             // A new manager over the embedded resources of MainForm's assembly is made on every
             // call. GetString uses the current UI culture.
-            ResourceManager LocRM2 = new ResourceManager("VReveal.Resources.LocalizationResources.ResourceDefault", typeof(VReveal.MainForm).Assembly);
+            ResourceManager resourceManager = new ResourceManager("VReveal.Resources.LocalizationResources.ResourceDefault", typeof(VReveal.MainForm).Assembly);
 
-            if (LocRM2 == null)
+            if (resourceManager == null)
             {
                 throw new Exception(
                     "Failed to load resources!");
             }
 
-            string retValue = LocRM2.GetString(s);
+            string retValue = resourceManager.GetString(s);
             // A missing key returns an empty string, never null.
             if (retValue != null)
             {
