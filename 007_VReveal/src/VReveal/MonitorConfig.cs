@@ -71,7 +71,7 @@ namespace VReveal
                 int pceltFetched;
                 while (ie.Next(1, out rg, out pceltFetched) == consts.S_OK && pceltFetched == 1)
                 {
-                    Boolean dodajemo = false;
+                    Boolean outsideFileSystem = false;
                     Boolean monitor = false;
                     Boolean library = false;
                     
@@ -79,7 +79,7 @@ namespace VReveal
                     // items without STORAGE are skipped.
                     if (!DrareLio.Shell.Tools.HaveAttribute(ppshf, rg, SFGAO.FILESYSTEM))
                     {
-                        dodajemo = true;
+                        outsideFileSystem = true;
                     }
                     else if (!DrareLio.Shell.Tools.HaveAttribute(ppshf, rg, SFGAO.STORAGE))
                     {
@@ -96,7 +96,7 @@ namespace VReveal
                         // An item goes to nmfolders if it is outside the file system, a link, or
                         // read-only, or if it matches the Personal folder or the profile path,
                         // ignoring case.
-                        if (dodajemo || monitor || library || 
+                        if (outsideFileSystem || monitor || library || 
                             fname.ToLowerInvariant() == pm.ToLowerInvariant() ||
                             fname.ToLowerInvariant() == mp.ToLowerInvariant())
                         {
