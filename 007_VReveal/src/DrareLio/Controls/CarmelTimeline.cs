@@ -486,9 +486,9 @@ namespace DrareLio.Controls
     /// </summary>
     private void timerMoveMarkers_Tick(object sender, EventArgs e)
 		{
-      int MarkerMouseX2 = Control.MousePosition.X;
+      int mouseX = Control.MousePosition.X;
 
-      int delta = MarkerMouseX2 - this.MarkerMouseX;
+      int delta = mouseX - this.MarkerMouseX;
       int imagePos = this.MarkerImageX + delta;
       if (pictMarkerLeft.Capture)
       {
