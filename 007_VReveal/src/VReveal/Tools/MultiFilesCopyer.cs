@@ -95,9 +95,9 @@ namespace VReveal.Tools
             // Reported progress spans the whole batch: bytes of files already finished plus bytes
             // of the current file. For example, with files of 100 and 50 bytes, 30 bytes into the
             // second file reports 130 of 150.
-            CopyProgressEventArgs err = new CopyProgressEventArgs(exporterTotal, exporterProgress + e.TotalBytesTransferred);
-            err.Cancel = fileExporter.CancelationRequested;
-            InvokeCopyProgress(err);
+            CopyProgressEventArgs batchProgress = new CopyProgressEventArgs(exporterTotal, exporterProgress + e.TotalBytesTransferred);
+            batchProgress.Cancel = fileExporter.CancelationRequested;
+            InvokeCopyProgress(batchProgress);
         }
 
         //----------------------------------------------------------------------------------------
