@@ -622,21 +622,22 @@ namespace VReveal.Share
             // A frame height of 0 means the source height is kept, so the HD test uses the
             // player's video height. Above 576 counts as HD, so a 720-line output is HD and a
             // 576-line one is not.
-            int outputHeight = (frameSize.Height == 0) ? fixPlayer.player.VideoSize.Height : frameSize.Height;
-            bool hdOutput = outputHeight > 576;
-            bool hdSource = fixPlayer.player.VideoSize.Height > 576;
-            bool mp4Output = Path.GetExtension(outputFileName).ToLower() == ".mp4";
+            int num = (frameSize.Height == 0) ? fixPlayer.player.VideoSize.Height : frameSize.Height;
+            bool flag = num > 576;
+            bool flag2 = fixPlayer.player.VideoSize.Height > 576;
+            bool num2 = clean2xSuperRes;
+            bool flag3 = Path.GetExtension(outputFileName).ToLower() == ".mp4";
             // In the trial version, registered filters, HD output, 2x super-resolution or MP4
             // output only show the upgrade form. Returning null queues nothing, and the caller
             // treats null as a failed save.
             if (Protection.IsTrialVersion())
             {
-                if (fixPlayer._fixConfig.HasRegFilters || hdOutput || clean2xSuperRes || mp4Output)
+                if (fixPlayer._fixConfig.HasRegFilters || flag || num2 || flag3)
                 {
                     bool clean = fixPlayer._fixConfig.clean;
                     bool vintage = fixPlayer._fixConfig.vintage;
                     bool colorAuto = fixPlayer._fixConfig.colorAuto;
-                    SaveUpgradeForm saveUpgradeForm = new SaveUpgradeForm(hdOutput, clean, vintage, mp4Output, colorAuto);
+                    SaveUpgradeForm saveUpgradeForm = new SaveUpgradeForm(flag, clean, vintage, flag3, colorAuto);
                     saveUpgradeForm.ShowDialog();
                     return null;
                 }
@@ -688,9 +689,9 @@ namespace VReveal.Share
             }
             // Super-resolution is dropped when the source is already HD, when no frame size was
             // chosen, or when the output is smaller than the source.
-            if (clean2xSuperRes && (hdSource || frameSize == Size.Empty || (frameSize.Height < fixPlayer.player.VideoSize.Height && frameSize != Size.Empty)))
+            if (num2 && (flag2 || frameSize == Size.Empty || (frameSize.Height < fixPlayer.player.VideoSize.Height && frameSize != Size.Empty)))
             {
-                clean2xSuperRes = false;
+                num2 = false;
             }
             // The trial version may still render, but with clean and vintage switched off in the
             // copy only.
