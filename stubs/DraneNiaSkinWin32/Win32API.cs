@@ -1,4 +1,4 @@
-// Stand-in, compiled into DraneNia.Skin (006_DraneNiaSkin/DraneNia.Skin.csproj), for its missing
+// Stand-in, compiled into DraneNia.Skin (DraneNia.Skin/DraneNia.Skin.csproj), for its missing
 // Win32API class of user32/gdi32 calls, which Mono does not have. Device contexts are tokens that
 // remember the object selected into them; UpdateLayeredWindow paints the bitmap selected into the
 // source DC onto the window, at the blend's constant alpha; window styles are kept per window.

@@ -1,4 +1,4 @@
-// Stand-in, compiled into TalvaTia (008_TalvaTia/TalvaTia.csproj) when it is built off Windows, for
+// Stand-in, compiled into TalvaTia (TalvaTia/TalvaTia.csproj) when it is built off Windows, for
 // the user32/gdi32 calls with which TalvaTia reads the screen DPI (WelvifenTools.GetDPI, reached
 // whenever a skin image is assigned): GetDesktopWindow, GetDC, ReleaseDC and GetDeviceCaps. Mono
 // has no Windows device contexts: the desktop DC is a token, and LOGPIXELSX/LOGPIXELSY report the

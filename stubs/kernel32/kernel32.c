@@ -1,4 +1,4 @@
-/* Stand-in for the kernel32.dll calls of vRevealG (007_VReveal), which do not exist off Windows:
+/* Stand-in for the kernel32.dll calls of vRevealG (VReveal), which do not exist off Windows:
  * GetPrivateProfileStringW / WritePrivateProfileStringW (System.IniFiles.IniFile: vRevealSetup.ini,
  * vReveal.ini, the filter-chain ini of ConfigWriter) and CopyFileExW (VReveal.Tools.CopyFileAsync).
  * Built by the build with the machine's gcc into libkernel32.so beside the exe; vRevealG.exe.config

@@ -1,4 +1,4 @@
-/* Stand-in for the shell32.dll calls of vRevealG (007_VReveal, VReveal.Win32API), which do not exist
+/* Stand-in for the shell32.dll calls of vRevealG (VReveal, VReveal.Win32API), which do not exist
  * off Windows. Built by the build with the machine's gcc into libshell32.so beside the exe;
  * vRevealG.exe.config maps shell32.dll to it.
  * - SHFileOperationW FO_DELETE: with FOF_ALLOWUNDO the files go to the desktop's trash

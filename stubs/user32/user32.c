@@ -1,4 +1,4 @@
-/* Stand-in for the user32.dll calls of vRevealG (007_VReveal), which do not exist off Windows:
+/* Stand-in for the user32.dll calls of vRevealG (VReveal), which do not exist off Windows:
  * DestroyIcon (VReveal.IconReader) and the window calls of VReveal.Win32API. Built by the build with the machine's gcc into libuser32.so
  * beside the exe; vRevealG.exe.config maps user32.dll to it.
  *
