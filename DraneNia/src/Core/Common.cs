@@ -151,10 +151,10 @@ namespace DraneNia.Core
     }
 
     /// <summary>
-    /// The settings struct is passed by reference to the native dialog, but the parameter is a
-    /// copy, so changes the dialog makes do not reach the caller.
+    /// The settings struct is passed by reference to the native dialog, so the caller gets the
+    /// changes the dialog makes.
     /// </summary>
-    public static void ShowCompressorDialog(Control parent, StreamType type, QualitySettings settings)
+    public static void ShowCompressorDialog(Control parent, StreamType type, ref QualitySettings settings)
     {
       ImportedFunctions.dll_ShowCompressorDialog(parent.Handle, (int)type, ref settings);
 

@@ -421,11 +421,13 @@ namespace DrareLio.Share{
 		}
 
 		private void buttonVideoProperties_Click(object sender, EventArgs e) {
-			DraneNia.Core.Common.ShowCompressorDialog(this, StreamType.stVIDEO, this.QualitySettings);
+			DraneNia.Core.Common.QualitySettings settings = this.QualitySettings;
+			DraneNia.Core.Common.ShowCompressorDialog(this, StreamType.stVIDEO, ref settings);
 		}
 
 		private void buttonAudioProperties_Click(object sender, EventArgs e) {
-			DraneNia.Core.Common.ShowCompressorDialog(this, StreamType.stAUDIO, this.QualitySettings);
+			DraneNia.Core.Common.QualitySettings settings = this.QualitySettings;
+			DraneNia.Core.Common.ShowCompressorDialog(this, StreamType.stAUDIO, ref settings);
 		}
 
 		private void linkLabelDIVXhelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
