@@ -73,6 +73,7 @@ namespace DraneNia.Processing
 			_timerTerminateTimeout = new Timer();
 			_timerTerminateTimeout.Interval = 5000;
 			_timerTerminateTimeout.Tick += new EventHandler(TimerTick);
+			_timerTerminateTimeout.Start();
 		}
 		private void TimerTick(object sender, EventArgs e)
 		{
