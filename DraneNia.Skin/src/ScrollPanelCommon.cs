@@ -176,7 +176,7 @@ namespace DraneNia.Skin
 				// The grip fills the corner only when both bars are showing.
 				if (this.VScrollIsVisible && this.HScrollIsVisible)
 				{
-					this.ScrollGrip.Size = new Size(this.VScroll.Width, this.HScroll.Height);
+					((System.Windows.Forms.Control)this.ScrollGrip).Size = new Size(this.VScroll.Width, this.HScroll.Height);
 					this.ScrollGrip.Location = new Point(this.VScroll.Left, this.HScroll.Top);
 					this.ScrollGrip.BackColor = this.BackColor;
 					this.ScrollGrip.Visible = true;

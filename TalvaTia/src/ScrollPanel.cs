@@ -370,7 +370,7 @@ namespace TalvaTia
                 // copies BackColor so the corner matches the panel.
                 if (VScrollIsVisible && HScrollIsVisible)
                 {
-                    ScrollGrip.Size = new Size(VScroll.Width, HScroll.Height);
+                    ((Control)ScrollGrip).Size = new Size(VScroll.Width, HScroll.Height);
                     ScrollGrip.Location = new Point(VScroll.Left, HScroll.Top);
                     ScrollGrip.BackColor = BackColor;
                     ScrollGrip.Visible = true;
