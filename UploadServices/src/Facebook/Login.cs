@@ -14,7 +14,7 @@ namespace Facebook
         internal static getSession LoginAndGetSession(string email, string pass, bool browserVisible, Form owner)
         {
             string authToken = CreateAuthToken();
-            LoginToFacebook(authToken, email, pass, browserVisible,owner);
+            LoginToFacebook(ref authToken, email, pass, browserVisible,owner);
             return GetSession(authToken);
         }
 
@@ -31,10 +31,11 @@ namespace Facebook
         }
 
         /// <summary>
-        /// This function show the login page and automates login from the token create previously
+        /// This function show the login page and automates login from the token create previously;
+        /// the hidden login makes its own token, which is handed back
         /// </summary>
         /// <param name="facebookAuthToken"></param>
-        private static void LoginToFacebook(string facebookAuthToken, string email, string pass, bool browserVisible, Form owner)
+        private static void LoginToFacebook(ref string facebookAuthToken, string email, string pass, bool browserVisible, Form owner)
         {
             LoginForm loginFrm = new LoginForm(GetFacebookLoginPage(facebookAuthToken));
             
@@ -48,6 +49,7 @@ namespace Facebook
                 loginFrm.browser.Navigate(GetFacebookLoginPage(facebookAuthToken));
                 wa.waitLoadFinished();
                 wa.Login(email, pass);
+                facebookAuthToken = wa.authToken;
                 wa.waitLoadFinished();
 
                 if (!AuthenticatedSuccessfully(loginFrm.browser))
