@@ -13,6 +13,7 @@ namespace VReveal
         public event EventHandler ImportFinished;
 
         List<string> _filesToImport;
+        int _filesReached;
 
         BackgroundWorker _worker;
 
@@ -37,36 +38,53 @@ namespace VReveal
         {
             VideoEntry entry = null;
 
-            for (int i = 0; i < _filesToImport.Count; i++)
+            // Import adds files from the UI thread meanwhile, so the list is read under its lock;
+            // the completion handler drops only the files this run reached.
+            for (int i = 0; ; i++)
             {
-                string file = _filesToImport[i];
+                string file;
+                lock (_filesToImport)
+                {
+                    _filesReached = i;
+                    if (i >= _filesToImport.Count)
+                        break;
+                    file = _filesToImport[i];
+                }
 
                 double duration = 0.0;
                 Size resolution = Size.Empty;
                 string thumbnailPath = "";
 
-                bool regular_import = this.RegularImport;
-                if (regular_import)
-                    thumbnailPath = _videoManager.createThumbnail(file, ref duration, ref resolution);
-                else
+                // A file that fails, like one that is not a proper video, is skipped; the rest
+                // are still imported.
+                try
                 {
-                    thumbnailPath = Path.GetFileNameWithoutExtension(file) + ".thumb.jpg";
-                    resolution = new Size( 640, 480 );
-                }
-
-                VideoManager.CheckVideoState state = _videoManager.CheckVideoSize(resolution);
-
-                // Consume only proper videos
-                if (state == VideoManager.CheckVideoState.OK)
-                {
-                    entry = _videoManager.Add(file, thumbnailPath, true );
-
-                    // Update workspace
-                    if (_browser != null && !_browser.Disposing && !_browser.IsDisposed)
+                    bool regular_import = this.RegularImport;
+                    if (regular_import)
+                        thumbnailPath = _videoManager.createThumbnail(file, ref duration, ref resolution);
+                    else
                     {
-                        if (VideoIsImported != null)
-                            _browser.Invoke( this.VideoIsImported, new object[] { entry, new EventArgs()} );
+                        thumbnailPath = Path.GetFileNameWithoutExtension(file) + ".thumb.jpg";
+                        resolution = new Size( 640, 480 );
                     }
+
+                    VideoManager.CheckVideoState state = _videoManager.CheckVideoSize(resolution);
+
+                    // Consume only proper videos
+                    if (state == VideoManager.CheckVideoState.OK)
+                    {
+                        entry = _videoManager.Add(file, thumbnailPath, true );
+
+                        // Update workspace
+                        if (_browser != null && !_browser.Disposing && !_browser.IsDisposed)
+                        {
+                            if (VideoIsImported != null)
+                                _browser.Invoke( this.VideoIsImported, new object[] { entry, new EventArgs()} );
+                        }
+                    }
+                }
+                catch (Exception)
+                {
                 }
 
             }
@@ -85,7 +103,14 @@ namespace VReveal
 
         void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            _filesToImport.Clear();
+            lock (_filesToImport)
+                _filesToImport.RemoveRange(0, _filesReached);
+            // Files added after the loop had ended get a run of their own.
+            if (_filesToImport.Count > 0)
+            {
+                _worker.RunWorkerAsync();
+                return;
+            }
             _filesToImport = null;
 
             if (!_browser.Disposing && !e.Cancelled && ImportFinished != null)
@@ -102,7 +127,8 @@ namespace VReveal
                 }
                 else
                 {
-                    _filesToImport.AddRange(files);
+                    lock (_filesToImport)
+                        _filesToImport.AddRange(files);
                 }
             
 
