@@ -180,7 +180,7 @@ public class ShareTests
         }
         if (!(dialog is ShareFacebookPopup || dialog is ShareImageToFacebookPopup))
             return false;
-        SetText(dialog, "textBoxDescription", "Waves at noon");
+        SetText(dialog, "textBoxDescription", "Waves at noon in Sète");
         Click(dialog, "buttonUpload");
         return true;
     }
@@ -281,8 +281,21 @@ public class ShareTests
         Assert.Equal(new[] { "FacebookLoginForm", "ShareFacebookPopup" }, RunShare(Share("ButtonFacebook"), Facebook, () => Uploaded(1)));
         Received video = Assert.Single(Server.Received);
         Assert.Equal("/me/videos", video.Path);
-        Assert.Equal(new[] { "beach", "Waves at noon" }, new[] { video.Field("title"), video.Field("description") });
+        Assert.Equal(new[] { "beach", "Waves at noon in Sète" }, new[] { video.Field("title"), video.Field("description") });
         Assert.Equal(File.ReadAllBytes(Video), video.File);
+        // a sign-in that the server has since forgotten ends the upload with a message, not as done
+        bool reported = false;
+        Func<Form, bool> forgotten = dialog =>
+        {
+            if (dialog.GetType().Name == "MessageBoxForm")
+                return reported = (dialog.DialogResult = DialogResult.OK) == DialogResult.OK;
+            var tokens = (Dictionary<string, string>)Field(Server, "tokens");
+            if (dialog is ShareFacebookPopup)
+                lock (tokens)
+                    tokens.Clear();
+            return Facebook(dialog);
+        };
+        Assert.Equal(new[] { "FacebookLoginForm", "ShareFacebookPopup", "MessageBoxForm" }, RunShare(Share("ButtonFacebook"), forgotten, () => reported));
     }
 
     [Fact]
@@ -294,10 +307,10 @@ public class ShareTests
         bool pressed = false;
         // the gallery opens an image in the viewer, whose Facebook button shares it
         Func<Form, bool> answer = dialog => dialog is PanoramaViewer ? pressed || (pressed = true) && Click(dialog, "buttonUploadFacebook") : Facebook(dialog);
-        bool overlayShown = true;
+        bool overlayShown = true, panorama = false;
         Func<MainForm, bool> view = form =>
         {
-            PanoramaViewer viewer = new PanoramaViewer(image, "", false);
+            PanoramaViewer viewer = new PanoramaViewer(image, "", panorama);
             Form overlay = (Form)Field(viewer, "_decorator");
             bool shown = viewer.ShowDialog(form) != DialogResult.None;
             overlayShown = overlay.Visible;
@@ -309,8 +322,16 @@ public class ShareTests
         Assert.False(overlayShown);
         Received photo = Assert.Single(Server.Received);
         Assert.Equal("/me/photos", photo.Path);
-        Assert.Equal("Waves at noon", photo.Field("message"));
+        Assert.Equal("Waves at noon in Sète", photo.Field("message"));
         Assert.Equal(File.ReadAllBytes(image), photo.File);
+        // a panorama goes to the gallery under the user's id, then its link is posted
+        Server.Received.Clear();
+        pressed = false;
+        panorama = true;
+        RunShare(view, answer, () => Uploaded(2));
+        Assert.Equal(new[] { "/p/", "/me/links" }, Server.Received.Select(r => r.Path));
+        Assert.Matches("^[0-9]+$", Server.Received[0].Field("fb_id"));
+        Assert.Equal("ann", Server.Received[0].Field("fb_name"));
     }
 
     /// <summary>

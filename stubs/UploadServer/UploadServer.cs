@@ -163,7 +163,7 @@ namespace UploadServer
                         return Refuse(response, 400, "{\"error_code\":190,\"error_msg\":\"Invalid OAuth access token.\"}");
                     if (r.Field("fields") == "video_upload_limits")
                         return "{\"video_upload_limits\":{\"length\":1200,\"size\":1073741824},\"id\":\"" + Id(user) + "\"}";
-                    return "{\"id\":\"" + Id(user) + "\",\"name\":\"" + user.Split('@')[0] + "\",\"email\":\"" + user + "\"}";
+                    return "{\"name\":\"" + user.Split('@')[0] + "\",\"id\":\"" + Id(user) + "\",\"email\":\"" + user + "\"}";
                 case "/me/videos":
                 case "/me/photos":
                 case "/me/links":

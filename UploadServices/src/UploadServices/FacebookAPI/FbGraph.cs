@@ -133,15 +133,9 @@ namespace UploadServices.FacebookAPI {
             string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me");
             var meString = CallFbFunctionGet(functionUrl, access_token, session_secret, new string[0]);
             try {
-                // Takes the text between the first colon and the first comma, so "id" must be the
-                // first field: {"id":"123","name":...} gives "123" once the quotes are removed.
-                // With no comma, Substring throws and null is returned.
-                int Idx = meString.IndexOf(":") + 1;
-                int commaIdx = meString.IndexOf(",");
-                int idstrLen = commaIdx - Idx;
-                string id = meString.Substring(Idx, idstrLen);
-                id = id.Replace("\"", "");
-                return id;
+                // The "id" field, wherever it stands in the reply; a reply that is not JSON gives
+                // null.
+                return (string)Newtonsoft.Json.Linq.JObject.Parse(meString).SelectToken("id");
             }
             catch (Exception) { return null; }
 
@@ -151,17 +145,8 @@ namespace UploadServices.FacebookAPI {
             string functionUrl = OutsideHosts.Map("https://graph.facebook.com/me");
             var meString = CallFbFunctionGet(functionUrl, access_token, session_secret, new string[0]);
             try {
-                // Skips "name" plus three characters (quote, colon, quote) and reads up to the
-                // next comma: "name":"Ann Lee", gives Ann Lee. A comma inside the name cuts it
-                // short.
-                int Idx = meString.IndexOf("name") + "name".Length + 3;
-                meString = meString.Substring(Idx);
-                Idx = 0;
-                int commaIdx = meString.IndexOf(",");
-                int idstrLen = commaIdx - Idx;
-                string id = meString.Substring(Idx, idstrLen);
-                id = id.Replace("\"", "");
-                return id;
+                // The "name" field, whole and wherever it stands: "name":"Lee, Ann" gives Lee, Ann.
+                return (string)Newtonsoft.Json.Linq.JObject.Parse(meString).SelectToken("name");
             }
             catch (Exception) { return null; }
         }

@@ -177,7 +177,7 @@ namespace UploadServices.FacebookAPI
             sb.Append("Content-Type: " + contentType).Append("\r\n").Append("\r\n");
 
             // Encode string
-            byte[] outputBytes = Encoding.ASCII.GetBytes(sb.ToString());
+            byte[] outputBytes = Encoding.UTF8.GetBytes(sb.ToString());
 
             #endregion
 
@@ -294,6 +294,9 @@ namespace UploadServices.FacebookAPI
             }
             catch (Exception)//"bad file system" popped up when user press "cancel" button
             {
+                // Only a cancel ends quietly; any other failure reaches the caller.
+                if (!bw.CancellationPending)
+                    throw;
             }
             return "";
         }//----------
@@ -320,13 +323,10 @@ namespace UploadServices.FacebookAPI
                 {
                     throw new Exception(string.Format("Error calling facebook API!\nJSON: {0} \nAPI CALL: {1}", responseString, apiUri));
                 }
-                //{"length":600, "size":104857600, ...} 
-                string[] parts = responseString.Split(",".ToCharArray());
-                int math = parts[0].IndexOf(":") + 1;
-                lengthInSec = parts[0].Substring(math);
-                math = parts[1].IndexOf(":") + 1;
-                int len = parts[1].IndexOf("}");
-                sizeInB = parts[1].Substring(math, len - math);
+                //{"length":600, "size":104857600, ...} in any order
+                Newtonsoft.Json.Linq.JObject limits = Newtonsoft.Json.Linq.JObject.Parse(responseString);
+                lengthInSec = (string)limits["length"];
+                sizeInB = (string)limits["size"];
                 //res now contains the response form server
                 return responseString;
             }
