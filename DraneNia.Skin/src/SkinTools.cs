@@ -7,14 +7,18 @@ namespace DraneNia.Skin
 	public class SkinTools
 	{	
 		/// <summary>
-		/// Created from the first control passed in and cached for the process lifetime, so later
-		/// calls measure with that first window's context.
+		/// Created from the first control passed in and cached while that control lives; once it
+		/// is disposed, the next control passed in gives the context.
 		/// </summary>
 		private static Graphics _measureGraphics;
+		private static System.Windows.Forms.Control _measureControl;
 		public static Graphics getMeasureGraphics(System.Windows.Forms.Control ctrl)
 		{
-			if(_measureGraphics == null)
+			if(_measureGraphics == null || _measureControl.IsDisposed)
 			{
+				if(_measureGraphics != null)
+					_measureGraphics.Dispose();
+				_measureControl = ctrl;
 				_measureGraphics  = Graphics.FromHwnd(ctrl.Handle);
 			}
 			return _measureGraphics;
