@@ -106,6 +106,15 @@ public class TalvaTiaTests
             Assert.Equal(new Size(60, 29), tiny.Image.Size);
             Assert.NotNull(tiny.ImageDisabled);
             Assert.Equal(WelvifenResource.GetImage("btn_small_up").Size, small.Image.Size);
+            // an image aligned to the top left is drawn at the top
+            var red = new Bitmap(10, 10);
+            using (Graphics g = Graphics.FromImage(red))
+                g.Clear(Color.Red);
+            var button = new WelvifenButton { Size = new Size(40, 40), BackColor = Color.White, Image = red, ImageAlign = ContentAlignment.TopLeft };
+            form.Controls.Add(button);
+            var shot = new Bitmap(40, 40);
+            button.DrawToBitmap(shot, new Rectangle(0, 0, 40, 40));
+            Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(5, 5).ToArgb());
         }
     }
 }

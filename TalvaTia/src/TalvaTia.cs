@@ -185,7 +185,7 @@ namespace TalvaTia
         }
 
         /// <summary>
-        /// Resets left and top to 0 first, so BottomLeft and unlisted values give (0, 0). Example:
+        /// Resets left and top to 0 first, so TopLeft and unlisted values give (0, 0). Example:
         /// width 200, childWidth 50, centered gives left 75. A child wider than the area gives a
         /// negative offset.
         /// </summary>
@@ -194,11 +194,11 @@ namespace TalvaTia
             left = top = 0;
             switch (align)
             {
-                case ContentAlignment.BottomCenter:
+                case ContentAlignment.TopCenter:
                     left = (width - childWidth) / 2;
                     break;
 
-                case ContentAlignment.BottomRight:
+                case ContentAlignment.TopRight:
                     left = width - childWidth;
                     break;
 
@@ -216,16 +216,16 @@ namespace TalvaTia
                     top = (height - childHeight) / 2;
                     break;
 
-                case ContentAlignment.TopLeft:
+                case ContentAlignment.BottomLeft:
                     top = height - childHeight;
                     break;
 
-                case ContentAlignment.TopCenter:
+                case ContentAlignment.BottomCenter:
                     left = (width - childWidth) / 2;
                     top = height - childHeight;
                     break;
 
-                case ContentAlignment.TopRight:
+                case ContentAlignment.BottomRight:
                     left = width - childWidth;
                     top = height - childHeight;
                     break;
@@ -254,12 +254,14 @@ namespace TalvaTia
                     hAlign = StringAlignment.Center;
                     vAlign = StringAlignment.Far;
                     left = width / 2;
+                    top = height;
                     break;
 
                 case ContentAlignment.BottomRight: // origin at the bottom right, text right / bottom aligned
                     hAlign = StringAlignment.Far;
                     vAlign = StringAlignment.Far;
                     left = width;
+                    top = height;
                     break;
 
                 case ContentAlignment.MiddleLeft: // origin at the middle left, text left / center aligned
@@ -281,8 +283,8 @@ namespace TalvaTia
                     top = height / 2;
                     break;
 
-                case ContentAlignment.TopLeft: // origin at the top left, text left / top aligned
-                    vAlign = StringAlignment.Near;
+                case ContentAlignment.BottomLeft: // origin at the bottom left, text left / bottom aligned
+                    vAlign = StringAlignment.Far;
                     top = height;
                     break;
 
@@ -290,14 +292,12 @@ namespace TalvaTia
                     hAlign = StringAlignment.Center;
                     vAlign = StringAlignment.Near;
                     left = width / 2;
-                    top = height;
                     break;
 
                 case ContentAlignment.TopRight: // origin at the top right, text right/top aligned
                     hAlign = StringAlignment.Far;
                     vAlign = StringAlignment.Near;
                     left = width;
-                    top = height;
                     break;
 
                 default:
