@@ -122,7 +122,8 @@ namespace DrareLio.Tools.Processing
 		{
 			AbstractModalProgressForm form = new RatingModalProgressForm(mainForm);
 
-			// One processing object is reused across runs but retargeted to each new form.
+			// The base constructor calls this once per renderer, so the processing object is bound
+			// to this renderer's own form.
 			if (ratingProcessVideo == null)
 			{
 				ratingProcessVideo = new RatingProcessVideo(form);
